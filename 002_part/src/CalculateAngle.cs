@@ -1,0 +1,32 @@
+using UnityEngine;
+
+[System.Serializable]
+public class CalculateAngle : MonoBehaviour {
+
+	//http://www.dummies.com/how-to/content/how-to-calculate-an-angle-using-vector-algebra.html
+
+	//Radians
+	public static float CalclulateAngleRad(Vector3 origin, Vector3 point1, Vector3 point2) {
+
+		Vector3 v1 = origin;
+		Vector3 v2 = point1;
+		Vector3 v3 = point2;
+		   
+		Vector3 OA = v3 - v1;
+		Vector3 OB = v2 - v1;
+		float dot = Vector3.Dot(OA, OB);
+		OA = OA.normalized;
+		OB = OB.normalized;
+		return Mathf.Acos(Vector3.Dot(OA,OB));
+	}
+
+	//Degrees
+	public static float CalclulateAngleDeg(Vector3 origin, Vector3 point1, Vector3 point2) {
+		float angle = CalclulateAngleRad(origin, point1, point2);
+
+		// Converts radians to degrees. Example: pi/2 gives 90.
+		angle = 360 / (2 * Mathf.PI) * angle;
+
+		return angle;
+	}
+}

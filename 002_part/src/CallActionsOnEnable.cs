@@ -1,0 +1,33 @@
+using UnityEngine;
+
+
+[System.Serializable]
+public class CallActionsOnEnable : MonoBehaviour {
+	public BaseAction[] actions;
+
+	public CallActionsOnEnable()
+	{
+		this.actions = (new BaseAction[0]);
+	}
+
+	/// <summary>
+	/// Runs each assigned action in array order every time this component is enabled. Null entries
+	/// are skipped.
+	/// </summary>
+	public virtual void OnEnable()
+	{
+		BaseAction ua;
+		 int actionIndex = 0;
+		BaseAction[] actionList = this.actions;
+		int actionCount = ((System.Array)actionList).Length;
+		while (actionIndex < actionCount)
+		{
+			ua=actionList[actionIndex];
+			if (ua != null)
+			{
+				ua.OnAction();
+			}
+			actionIndex++;
+		}
+	}
+}

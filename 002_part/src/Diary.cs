@@ -1,0 +1,210 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class Diary : MonoBehaviour
+{
+	[System.NonSerialized]
+	public static string CurrentMissionStuff;
+
+	[System.NonSerialized]
+	public static string PilotsInMission = string.Empty;
+	[System.NonSerialized]
+	public static UnityScript.Lang.Array SellectedPilots = new UnityScript.Lang.Array();
+	[System.NonSerialized]
+	public static int CurrentMissionID;
+
+	public static string FormatedDiaryText ()
+	{
+		return GetMissionDate() + "\n \n" + Translator.GetText("Dir" + CurrentMissionID.ToString());
+	}
+
+	public static string GetMissionTypeString ()
+	{
+		return "Dog";
+	}
+
+	/// <summary>
+	/// Picks distinct random roster indices, one per wingman, and stores them in PilotsInMission as
+	/// a "|"-joined list such as "3|0|7".
+	/// </summary>
+	public static void AssignMissionTeam ()
+	{
+		SellectedPilots.clear();
+		int MissionFlightCount = 0;
+		// The third character of CurrentMissionStuff is read as a single digit, so the count is 0
+		// to 9; a non-digit there makes int.Parse throw.
+		MissionFlightCount = int.Parse(CurrentMissionStuff[2].ToString()); //the amount of hed pilots in the flight for the misson.
+		int i;
+		for (; MissionFlightCount > 0; MissionFlightCount -= 1) {
+			
+			i = UnityEngine.Random.Range(0, SquadronRec.HowManyRoster());
+			// Rerolls until the index is not already chosen; if the roster holds fewer pilots than
+			// the flight count, this never ends.
+			while (!(CompareArray(i))) {
+				i = UnityEngine.Random.Range(0, SquadronRec.HowManyRoster());
+			}
+			SellectedPilots.push(i);
+		}
+		
+		PilotsInMission = string.Empty;
+
+		int j = 0;
+		for (j = 0; j < SellectedPilots.length; j += 1) {
+			
+			PilotsInMission += SellectedPilots[j];
+			// No separator after the last entry, so Split("|") gives exactly one element per
+			// pilot.
+			if (j < SellectedPilots.length - 1) PilotsInMission += "|";
+		}
+	}
+
+	public static bool CompareArray (int NewVar)
+	{
+		bool result = true;
+		for (int i = 0; i < SellectedPilots.length; i += 1) {
+			if (object.Equals(SellectedPilots[i], NewVar)) result = false;
+		}
+		return result;
+	}
+
+	public static string GetMissionDate ()
+	{
+		return null;
+	}
+
+	public static string GetMissionIntroText ()
+	{
+		return Translator.GetText("Int" + CurrentMissionID.ToString());
+	}
+
+	public static string GetListORanks ()
+	{
+		string[] SplitMissionTeam;
+		// Splitting an empty string gives one empty element, which is why the empty check below
+		// must come before the parse loop.
+		SplitMissionTeam = PilotsInMission.Split("|"[0]);
+		
+		string ReturnString = CharRec.GetPlayerRank(GlobalVars.PlayerSellected) + "\n";
+		
+		// With no wingmen, only the player's line is returned.
+		if (PilotsInMission == string.Empty) return ReturnString;
+		
+		for (int i = 0; i < SplitMissionTeam.Length; i++) {
+			int theInt = int.Parse(SplitMissionTeam[i]);
+			ReturnString += (SquadronRec.GenerateSpecificRank(theInt) + "\n");
+		}
+		return ReturnString;
+	}
+
+	public static string GetListONames ()
+	{
+		string[] SplitMissionTeam;
+		SplitMissionTeam = PilotsInMission.Split("|"[0]);
+		
+		string ReturnString = CharRec.RequestSpecificName(GlobalVars.PlayerSellected) + "\n";
+		
+		if (PilotsInMission == string.Empty) return ReturnString;
+		
+		for (int i = 0; i < SplitMissionTeam.Length; i++) {
+			int theInt = int.Parse(SplitMissionTeam[i]);
+			ReturnString += (SquadronRec.GetSpecificName(theInt) + "\n");
+			
+		}
+		return ReturnString;
+	}
+
+	public static string GetMissionRosterDiaryFormat ()
+	{
+		string[] SplitMissionTeam;
+		SplitMissionTeam = PilotsInMission.Split("|"[0]);
+		
+		string ReturnString = CharRec.GetPlayerRank(GlobalVars.PlayerSellected) + "   " + CharRec.RequestSpecificName(GlobalVars.PlayerSellected) + "\n";
+		
+		if (PilotsInMission == string.Empty) return ReturnString;
+		
+		for (int i = 0; i < SplitMissionTeam.Length; i++) {
+			int theInt = int.Parse(SplitMissionTeam[i]);
+			ReturnString += (SquadronRec.GenerateSpecificRank(theInt) + "   " + SquadronRec.GetSpecificName(theInt) + "\n");
+			
+		}
+		return ReturnString;
+	}
+
+	public static string GetObjectives ()
+	{
+		return CurrentMissionStuff[1].ToString();
+	}
+
+	public static string GetAllyPilotsList ()
+	{
+		return PilotsInMission;
+	}
+
+	public static string GetAllyFromPossInList (int AllyNeed)
+	{
+		string[] SplitAllyTeam;
+		SplitAllyTeam = PilotsInMission.Split("|"[0]);
+		// AllyNeed is a slot in the flight, not a roster index; out of range throws.
+		return SplitAllyTeam[AllyNeed];
+	}
+
+	public static string GetAllyRankFromPossInList (int AllyNeed)
+	{
+		string[] SplitAllyTeam;
+		// The rank list starts with the player's rank, so slot 0 is the player and wingman slots
+		// start at 1.
+		SplitAllyTeam = GetListORanks().Split("\n"[0]);
+		
+		return SplitAllyTeam[AllyNeed];
+	}
+
+	public static string GetPilotName (int AllyNeeded)
+	{
+		return SquadronRec.GetSpecificName(int.Parse(GetAllyFromPossInList(AllyNeeded)));
+	}
+
+	/// <summary>
+	/// Maps a roster ID back to its slot in the flight; an ID not in the flight also returns 0, the
+	/// same as the first slot.
+	/// </summary>
+	public static int AllyPilotPlaceFromID (int AllyID)
+	{
+		string[] SplitPilotTeam;
+		SplitPilotTeam = PilotsInMission.Split("|"[0]);
+		for (int i = 0; i < SplitPilotTeam.Length; i++) {
+			if (SplitPilotTeam[i] == AllyID.ToString()) {
+				return i;
+			}
+		}
+		return 0;
+	}
+
+	public static int HowManyAllyPilots ()
+	{
+		string[] SplitPilotTeam;
+		SplitPilotTeam = PilotsInMission.Split("|"[0]);
+		// Guards against the single empty element that Split returns for an empty string.
+		if (PilotsInMission != string.Empty)
+			return SplitPilotTeam.Length;
+		else return 0;
+	}
+
+	public static int GetMissionType ()
+	{
+		// Compares the first character with the char codes 0, 1 and 2, not with the digits '0',
+		// '1' and '2'.
+		if (CurrentMissionStuff[0] == 0) {
+			return 0;
+		}
+		if (CurrentMissionStuff[0] == 1) {
+			return 1;
+		}
+		if (CurrentMissionStuff[0] == 2) {
+			return 2;
+		}
+		return 0;
+	}
+}

@@ -1,0 +1,214 @@
+using System;
+using UnityEngine;
+
+ [System.Serializable]
+public class GUIScale : MonoBehaviour
+{
+	
+	// Infor For Locating It 
+	
+		public bool ScalePosition =  true ;
+	
+		
+		public Vector2 PositionIndent = new Vector2();
+	
+		
+		public Transform ParentIfAny ;
+	
+		
+		public float ObjectDepth ; 
+	
+		
+		
+	// For Sizing 
+	
+		public bool AutomaticScaling =  true ;
+	
+		
+		public Texture2D TextureIfUsed ;
+	
+		
+		public  float ObjectSize =  1 ;
+	
+		
+	
+	// If Button
+		public Texture2D DownTextureIfUsed ;
+	
+		
+		
+		public Texture2D ClickedTextureIfUsed ;
+	
+		
+		
+		public bool ButtonDownIfAble ;
+	
+		
+		
+		
+		public bool ButtonClickedIfAble ;
+	
+		
+		
+		
+	// Advanced Stuff
+		public bool OriginalSizeUsed ;
+	
+		
+		
+		public Vector2 OriginalSize = new Vector2();
+		
+		public Camera SpecificCamIfNeeded ;
+	
+		 
+ public virtual void ApplyNewTexture (Texture2D newTex){
+		if (newTex != null )
+		{
+			TextureIfUsed = newTex ;
+			renderer.material.mainTexture = newTex ;
+		}
+	}
+	
+	 
+ public virtual void Start (){
+	 bool check = true;
+		if (TextureIfUsed != null )
+		SetTexture();
+		
+		if (AutomaticScaling == check)
+		GetAutomaticScale();
+		
+		if (ScalePosition == check)
+		 CalculateLocation();
+	
+	}
+	
+	 
+ public virtual void Update  (){
+	
+}
+	
+	// Maths
+	 
+	 
+ public virtual void GetAutomaticScale (){
+		// Scales the sprite from the screen's world width so it covers the same share of screen at
+		// any resolution; only x and z are set, y keeps its inspector value.
+		Camera c = Camera.main ;
+		if (SpecificCamIfNeeded != null )
+			c = SpecificCamIfNeeded ;
+			
+		var widthOfTex = ( float) 1 ;
+		if (TextureIfUsed != null )
+		{
+			// Aspect ratio of the texture, or of OriginalSize when that flag is set; a 512x256
+			// texture gives 2, so x ends up twice z.
+			if ( ! OriginalSizeUsed ) 
+				widthOfTex = ((float) TextureIfUsed.width + (float)0)  / ( (float)TextureIfUsed.height + (float)0) ;
+			else 
+				widthOfTex = ( OriginalSize.x + (float)0) / ( OriginalSize.y + (float)0) ;
+			
+			// Despite the names, v3Bottom is the top-right screen corner and v3Top the
+			// bottom-left, so their x difference is the visible world width at the near plane.
+			var v3Bottom = c.ScreenToWorldPoint( new Vector3( (float)0 + (float)1 * (float) Screen.width , (float)0 + (float)1 * (float) Screen.height , Camera.main.nearClipPlane )  );
+			var v3Top = c.ScreenToWorldPoint( new Vector3((float) 0 + 0 * (float) Screen.width , (float) 0 + 0 * (float)Screen.height , Camera.main.nearClipPlane )  );
+			
+			// One three-hundredth of the screen width; if the visible width is 6 units this gives
+			// 0.02, which the cap below cuts to 0.002516655.
+			var RelativeDistanceX = (v3Bottom.x - v3Top.x )/300;
+			
+			//minmax
+			if ( RelativeDistanceX >= 0.002516655f )
+				RelativeDistanceX = 0.002516655f ;
+			
+			// With ObjectSize 1, ratio 2 and the capped step, x scale comes to about 0.00503 and z
+			// to about 0.00252.
+			var d = ObjectSize * (1 * RelativeDistanceX) * widthOfTex  ;
+			Vector3 scaleX = transform.localScale ;
+			scaleX.x = d  ;
+			transform.localScale = scaleX ;
+			
+				// Depth 
+			var d2 = 1 * (ObjectSize * 1  ) * RelativeDistanceX  ;
+			Vector3 scaleZ = transform.localScale ;
+			scaleZ.z = d2  ;
+			transform.localScale = scaleZ ;
+			
+		}
+		else 
+		{
+			// Without a texture there is no ratio to use, so a fixed 0.1 is applied to both axes.
+			Vector3 scaleX = transform.localScale ;
+			scaleX.x = 0.1f ;
+			transform.localScale = scaleX ;
+			
+			Vector3 scaleZ = transform.localScale ;
+			scaleZ.z = 0.1f   ;
+			transform.localScale = scaleZ ;
+		}
+		
+	}
+	 
+	 
+ /// <summary>
+ /// PositionIndent is a fraction of the screen, so (0.5, 0.5) places the object at screen centre,
+ /// or half a screen right and up from the parent's screen point.
+ /// </summary>
+ public virtual void CalculateLocation (){
+		Camera c = Camera.main ;
+		if (SpecificCamIfNeeded != null )
+			c = SpecificCamIfNeeded ;
+			
+		Vector3 pos = new Vector3()	 ;
+		
+		
+		if (ParentIfAny == null )
+		{
+			pos = c.ScreenToWorldPoint(new Vector3((float)0 + (float)PositionIndent.x * (float) Screen.width , (float) 0 + (float)PositionIndent.y * (float)Screen.height , c.nearClipPlane ) ) ;
+			Vector3 posX = transform.position ;
+			posX.x = pos.x ;
+			transform.position = posX ;
+			Vector3 posY = transform.position ;
+			posY.y = pos.y ;
+			transform.position = posY ;
+		}
+		else 
+		{
+			var sPos = c.WorldToScreenPoint( ParentIfAny.position ) ;
+			pos = c.ScreenToWorldPoint(new Vector3((float)sPos.x + (float)PositionIndent.x * (float) Screen.width , (float) sPos.y + (float)PositionIndent.y * (float)Screen.height , c.nearClipPlane ) ) ;
+			Vector3 posX = transform.position ;
+			posX.x = pos.x ;
+			transform.position = posX ;
+			Vector3 posY = transform.position ;
+			posY.y = pos.y  ;
+			transform.position = posY ;
+		}
+		
+		Vector3 posZ = transform.position ;
+		// Adds 0.002 past the near plane plus ObjectDepth so the sprite sits just in front of the
+		// camera instead of on the clip plane.
+		posZ.z = pos.z  + (float)0.002f  + ObjectDepth ;
+		transform.position = posZ ;
+		
+	}
+	
+	 
+ /// <summary>
+ /// Clicked wins over down; down falls back to the normal texture when no down texture is set.
+ /// </summary>
+ public virtual void SetTexture (){
+		if ( ! ButtonClickedIfAble )
+			if ( ! ButtonDownIfAble )
+				renderer.material.mainTexture = TextureIfUsed ;
+			else 
+			{
+				if ( DownTextureIfUsed == null )
+					renderer.material.mainTexture = TextureIfUsed ;
+				else 
+					renderer.material.mainTexture = DownTextureIfUsed ;
+			}
+		else 
+			renderer.material.mainTexture = ClickedTextureIfUsed ;
+	}
+	
+}

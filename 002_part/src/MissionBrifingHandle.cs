@@ -1,0 +1,139 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Mission briefing. The first character of CurrentMissionStuff sets the mission kind, and the next
+/// three digits give the level number.
+/// </summary>
+[Serializable]
+public class MissionBrifingHandle : MobileMenuHandle {
+	
+	public TextMesh primartTargetText;
+	public TextMesh flightGroupText;
+	public GameObject flightGroupRoot;
+	public GameObject secondaryTargetsRoot;
+	public TextMesh secondaryTargetsText;
+	public TextMesh dateText;
+	public TextMesh missionsText;
+	public TextMesh killsText;
+	public GameObject AvoidTextParent;
+
+	public MissionBrifingHandle() {
+	}
+
+	public override void StartMenu()
+	{
+		base.StartMenu();
+		// Kind '1' hides the avoid text. Every other kind shows it.
+		if (Diary.CurrentMissionStuff[0] == "1"[0]) {
+			if (this.AvoidTextParent != null) {
+				this.AvoidTextParent.SetActive(false);
+			}
+		} else if (this.AvoidTextParent != null) {
+			this.AvoidTextParent.SetActive(true);
+		}
+		if (Diary.CurrentMissionStuff[0] == "2"[0]) {
+			this.SetUpScoreCalcStrafing(true);
+		}
+		if (this.primartTargetText != null) {
+			this.primartTargetText.text = Translator.GetCurrentObjective();
+		}
+		// When flight group text is present it replaces the secondary targets panel, and the other
+		// way round.
+		bool flag = false;
+		if (this.flightGroupText != null) {
+			this.flightGroupText.text = Translator.GetMembersJoining();
+			if (this.flightGroupText.text.Length > 0) {
+				flag = true;
+			}
+		}
+		if (this.secondaryTargetsText != null && this.secondaryTargetsRoot != null && this.flightGroupRoot != null) {
+			this.secondaryTargetsRoot.SetActive(!flag);
+			this.flightGroupRoot.SetActive(flag);
+			this.secondaryTargetsText.text = Translator.GetCurrentSubObjective();
+		}
+		if (this.dateText != null) {
+			this.dateText.text = Diary.GetMissionDate();
+		}
+		if (this.missionsText != null) {
+			this.missionsText.text = CharRec.TotalMissionsDone(GlobalVars.PlayerSellected).ToString();
+		}
+		if (this.killsText != null) {
+			this.killsText.text = CharRec.RequestKIllCount(GlobalVars.PlayerSellected).ToString();
+		}
+		GetDogfightInfo.LoadLevelDetails(SaveLoadData.currentSaveData.MissionUpto);
+		if (Diary.CurrentMissionStuff[0] == "3"[0]) {
+			// For example, "3042" gives level 42, which loads "Level Files/BombingInfo42".
+			int num = int.Parse(Diary.CurrentMissionStuff[1].ToString() + Diary.CurrentMissionStuff[2].ToString() + Diary.CurrentMissionStuff[3].ToString());
+			string str = "Level Files/BombingInfo" + num;
+			TextAsset textAsset = Resources.Load(str) as TextAsset;
+			string text = textAsset.text;
+			char[] array = new char[]{ '|' };
+			string[] array2 = null;
+			array2 = text.Split(array);
+			string text2 = null;
+			// The first '|' field is skipped, and each later field is one secondary objective.
+			ScoreCalcBombing.secondaryObjectives = new BombingEnemyTypes[array2.Length - 1];
+			for (int i = 1; i < array2.Length; i++) {
+				ScoreCalcBombing.secondaryObjectives[i - 1] = ScoreCalcBombing.ConvertNameToType(array2[i]);
+				// A "NONE" entry resets both texts to empty or "None". Entries after it append
+				// again.
+				if (array2[i] != "NONE") {
+					ShowCurrentObjectives.SecondaryObjectives = ShowCurrentObjectives.SecondaryObjectives + Translator.GetText("#" + array2[i]);
+					text2 += Translator.GetText("#" + array2[i]);
+					if (i < array2.Length - 1) {
+						ShowCurrentObjectives.SecondaryObjectives += ", ";
+						text2 += ", ";
+					}
+				} else {
+					text2 = string.Empty;
+					ShowCurrentObjectives.SecondaryObjectives = Translator.GetText("#None");
+				}
+			}
+			this.secondaryTargetsText.text = text2;
+		}
+	}
+
+	public override void EndMenu()
+	{
+		base.EndMenu();
+	}
+
+	/// <summary>
+	/// Loads primary and secondary strafing targets from "StrafingInfo" plus the level number. It
+	/// returns null if the digits do not parse or the file is missing, and the result is always
+	/// null.
+	/// </summary>
+	private object SetUpScoreCalcStrafing(bool strafing)
+	{
+		int num = 0;
+		try {
+			num = int.Parse(Diary.CurrentMissionStuff[1].ToString() + Diary.CurrentMissionStuff[2].ToString() + Diary.CurrentMissionStuff[3].ToString());
+		} catch (Exception) {
+			return null;
+		}
+		string str = string.Empty;
+		if (strafing) {
+			str = "Level Files/StrafingInfo" + num;
+		} else {
+			str = "Level Files/BombingInfo" + num;
+		}
+		TextAsset textAsset = Resources.Load(str) as TextAsset;
+		if (textAsset != null) {
+			string[] array = textAsset.text.Split(new char[]{ '|' });
+			if (array.Length > 0) {
+				if (strafing) {
+					ScoreCalcStrafing.SetPrimary((EnemyTypes)Enum.Parse(typeof(EnemyTypes), array[0]));
+					// The first field is the primary target, and the rest fill SecondryTargets
+					// from index 0.
+					ScoreCalcStrafing.SecondryTargets = new EnemyTypes[array.Length - 1];
+					for (int j = 1; j < array.Length; j++) {
+						ScoreCalcStrafing.SetSecondry((EnemyTypes)Enum.Parse(typeof(EnemyTypes), array[j]), j - 1);
+					}
+				}
+			}
+		}
+		return null;
+	}
+
+}

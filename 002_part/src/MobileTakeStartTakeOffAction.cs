@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Take-off action with no behaviour of its own.
+/// </summary>
+[Serializable]
+public class MobileTakeStartTakeOffAction : BaseAction {
+
+	public MobileTakeStartTakeOffAction() {
+	}
+}

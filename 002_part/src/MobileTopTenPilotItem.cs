@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class MobileTopTenPilotItem : MonoBehaviour
+{
+	public TextMesh pilotNameText;
+	public TextMesh killsText;
+	public GameObject deadLineObject;
+	public MobileTopTenPilotItem()
+	{
+	}
+	public virtual void SetUp(string pilotName, int kills, bool isAlive)
+	{
+		if (pilotNameText != null)
+		{
+			pilotNameText.text = pilotName;
+		}
+		if (killsText != null)
+		{
+			killsText.text = kills.ToString();
+		}
+		// The dead-line object follows isAlive directly: it is shown when the pilot is alive.
+		if (deadLineObject != null)
+		{
+			deadLineObject.SetActive(isAlive);
+		}
+	}
+	public virtual void Main()
+	{
+	}
+}

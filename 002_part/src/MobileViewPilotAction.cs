@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MobileViewPilotAction : BaseAction 
+{
+	/// <summary>
+	/// Holds no behaviour; the selection is read from the selecter flags in FlightSchoolHandle.
+	/// </summary>
+	public override void  OnAction()
+	{
+	}
+}

@@ -1,0 +1,75 @@
+using System;
+using UnityEngine;
+
+ [System.Serializable]
+public class NewsPaperScript : MonoBehaviour
+{
+	
+	
+	
+	public TextMesh TextObject ;
+	
+	
+	[System.NonSerialized]
+	public static int NewsPaperState =  0 ;
+	
+	
+	
+	public GUISkin newSkin ;
+	[System.NonSerialized]
+	public static bool LastMission =  false ;
+	 
+ /// <summary>
+ /// NewsPaperState selects one of seven pages; any value outside 0 to 6 leaves the text empty.
+ /// </summary>
+ public virtual void Start (){
+		BindingTest.UpdateButtonBits() ;
+			
+		var G = "" ;
+		if ( NewsPaperState == 0)
+			G = (Translator.GetText("#News01") ) ;
+		if ( NewsPaperState == 1)
+			G = ( Translator.GetText("#News02") ) ;
+		if ( NewsPaperState == 2)
+			G = ( Translator.GetText("#News03") ) ;
+		if ( NewsPaperState == 3)
+			G = ( Translator.GetText("#News04") ) ;
+		if ( NewsPaperState == 4)
+			G = ( Translator.GetText("#News05") ) ;
+		if ( NewsPaperState == 5 )
+			G = ( Translator.GetText("#News06") ) ;
+		if ( NewsPaperState == 6 )
+			G = ( Translator.GetText("#News07") ) ;
+		
+		// The translated strings use * as a line break marker.
+		TextObject.text =	G.Replace("*","\n") ;
+	}
+	
+	
+ public virtual void Update  (){
+		
+		BindingTest.UpdateButtonBits() ;
+		
+	}
+	
+	 
+ public virtual void OnGUI (){
+		bool check = true;
+		GUI.skin = newSkin ;
+		// A click anywhere or the OK button moves on.
+		if (GUI.Button(new Rect((float)(Screen.width * 0 ) ,  (float)(Screen.height * 0 ) ,  (float)(Screen.width * 1 ) , (float)(Screen.height * 1 )  ) ,"" ) ||
+			BindingTest.ButtonDownGet( InputRequest.MenuNavOk ) == check) 
+		{
+			if(!LastMission) {	 		
+				// Touch builds go to their own diary scene; after the last mission the end scene
+				// loads instead.
+				if ( GlobalVars.BuildDevice() == buildDevices.PC ) 
+					LoadingScript.LoadLevel("DiaryNew") ;
+				else 							
+				LoadingScript.LoadLevel("DiaryNewiPad") ;   
+			} else {
+				Application.LoadLevel("End");
+			}
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+ [System.Serializable]
+public class SkillBarScript : MonoBehaviour
+{
+	 
+ /// <summary>
+ /// Start and Update are empty; the component carries no behaviour.
+ /// </summary>
+ public virtual void Start (){
+		
+	}
+	
+	 
+ public virtual void Update  (){
+		
+	}
+	
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TextEntButton : BaseAction
+{
+
+    public PilotNameInput NameScript;
+    
+	public override void OnAction()
+	{
+        // NameScript must be assigned.
+        NameScript.SettupInput();
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+[System.Serializable]
+public class WingsChangeSceneAction : BaseAction
+{
+	public string sceneName = string.Empty;
+	
+	public override void OnAction()
+	{
+		// sceneName must match a scene known to LoadingScript.
+		LoadingScript.LoadLevel(sceneName);
+	}
+	
+}
