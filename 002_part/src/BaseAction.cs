@@ -16,4 +16,11 @@ public class BaseAction : MonoBehaviour
 	{
 		Debug.Log("DONT CALL THIS BASE ACTION!!!");
 	}
+
+	// Unity messages that subclasses override.
+	public virtual void Start() { }
+	public virtual void OnEnable() { }
+	public virtual void Update() { }
+	public virtual void OnDisable() { }
+	public virtual void OnApplicationFocus(bool focus) { }
 }

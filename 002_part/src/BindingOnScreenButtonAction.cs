@@ -51,7 +51,7 @@ public class BindingOnScreenButtonAction : BaseAction
 		isDogfightGame = Application.loadedLevelName == "DogfightSceneMobile";
 	}
 
-	public override void ResetState() {
+	public virtual void ResetState() {
 		if (buttonType == ButtonType.SHOOT) {
 			BindingTest.onScreenShoot = false;
 			if (shootingTexture != null) {

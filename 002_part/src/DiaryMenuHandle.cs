@@ -125,13 +125,13 @@ public class DiaryMenuHandle : MobileMenuHandle {
 	
 
 	//when someone continues the text next happens
-	public override void DiaryContinue()
+	public virtual void DiaryContinue()
 	{
 		
 	
 		if (onDiaryLogo)
 		{
-			menuManger.StartCallBackFade(SwitchDiaryToDiaryPage);
+			menuManger.StartCallBackFade(new MenuCallable(SwitchDiaryToDiaryPage));
 		}
 		else
 		{
@@ -144,7 +144,7 @@ public class DiaryMenuHandle : MobileMenuHandle {
 			{
 		
 				//switch to next page
-				menuManger.StartCallBackFade(SwitchDiaryContent);
+				menuManger.StartCallBackFade(new MenuCallable(SwitchDiaryContent));
 	
 			}
 			else

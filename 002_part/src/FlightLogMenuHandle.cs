@@ -407,7 +407,7 @@ public class FlightLogMenuHandle : MobileMenuHandle
 		{
 			float height = 0.0f;
 			
-			EnemyTypes[] targets = ScoreCalcStrafing.GetSecondaryTargets();
+			LevelLayoutData.EnemyTypes[] targets = ScoreCalcStrafing.GetSecondaryTargets();
 			
 			if(targets.Length > 0)
 			{

@@ -58,7 +58,7 @@ public class FlightSchoolHandle : MobileMenuHandle
 	/// <summary>
 	/// Only the first active selecter is handled, checked in the order delete, view, train, join.
 	/// </summary>
-	public override void PilotSelected(int pilotID)
+	public virtual void PilotSelected(int pilotID)
 	{
 		if(deletePilotSelecter == null || viewPilotSelecter == null || beginTrainingSelecter == null || joinSquadrenSelecter == null)
 			return;

@@ -17,7 +17,7 @@ public class GUIScaleSwitchTextureAction : BaseAction
 	/// Falls back to a GUIScale on this object when none is assigned; OnAction repeats the lookup
 	/// in case Start has not run.
 	/// </summary>
-	virtual public void Start()
+	override public void Start()
 	{
 		if(target == null)
 			target = (GUIScale)gameObject.GetComponent(typeof(GUIScale));

@@ -23,7 +23,7 @@ public class KeyBindButton : BaseAction
 	{	
 	}
 	
-	virtual public void OnEnable()
+	override public void OnEnable()
 	{
 		SetTexture();
 	}

@@ -33,7 +33,7 @@ public class MainMenuHandle : MobileMenuHandle {
 
         if (buttonFunctionCaller != null)
         {
-            buttonFunctionCaller.functionToCall = new DelegateFunctinoNoArgument(this.DonePressed);
+            buttonFunctionCaller.functionToCall = new MenuCallable(this.DonePressed);
         }
 
         // Leaving to the main menu always clears the tutorial mission flag.

@@ -27,7 +27,7 @@ public class MedalScreenHandle : MobileMenuHandle {
 		base.StartMenu();
 		if (this.buttonFunctionCaller != null) {
 			// The shared button is rebound here each time the menu starts.
-			this.buttonFunctionCaller.functionToCall = new DelegateFunctinoNoArgument(this.DonePressed);
+			this.buttonFunctionCaller.functionToCall = new MenuCallable(this.DonePressed);
 		}
 		if (this.medalManager != null) {
 			this.medalManager.SetupHand();

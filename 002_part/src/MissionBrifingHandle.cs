@@ -123,12 +123,12 @@ public class MissionBrifingHandle : MobileMenuHandle {
 			string[] array = textAsset.text.Split(new char[]{ '|' });
 			if (array.Length > 0) {
 				if (strafing) {
-					ScoreCalcStrafing.SetPrimary((EnemyTypes)Enum.Parse(typeof(EnemyTypes), array[0]));
+					ScoreCalcStrafing.SetPrimary((LevelLayoutData.EnemyTypes)Enum.Parse(typeof(LevelLayoutData.EnemyTypes), array[0]));
 					// The first field is the primary target, and the rest fill SecondryTargets
 					// from index 0.
-					ScoreCalcStrafing.SecondryTargets = new EnemyTypes[array.Length - 1];
+					ScoreCalcStrafing.SecondryTargets = new LevelLayoutData.EnemyTypes[array.Length - 1];
 					for (int j = 1; j < array.Length; j++) {
-						ScoreCalcStrafing.SetSecondry((EnemyTypes)Enum.Parse(typeof(EnemyTypes), array[j]), j - 1);
+						ScoreCalcStrafing.SetSecondry((LevelLayoutData.EnemyTypes)Enum.Parse(typeof(LevelLayoutData.EnemyTypes), array[j]), j - 1);
 					}
 				}
 			}

@@ -21,7 +21,7 @@ public class MobileButtonSelectedAction : BaseAction {
 		selected = true;
 	}
 	
-	public override void ClearSelection (){
+	public virtual void ClearSelection (){
 		// Set back to deselected
 		SetTexture(deselectedTexure);
 		selected = false;

@@ -8,7 +8,7 @@ public class MobileMenuChangeSceneAction : BaseAction{
 	public override void OnAction (){
 		// The scene loads only after the menu manager's fade completes. menuManger must be
 		// assigned.
-		menuManger.StartCallBackFade(SwitchScene);
+		menuManger.StartCallBackFade(new MenuCallable(SwitchScene));
 	}
 	
 	private void SwitchScene(){

@@ -24,6 +24,12 @@ public class MobileMenuHandle : MonoBehaviour
 		remasteredMusicTracks = new string[0];
 		originalMusicTracks = new string[0];
 	}
+	public virtual void Update()
+	{
+	}
+	public virtual void DonePressed()
+	{
+	}
 	public virtual void StartMenu()
 	{
 		if (rootObject != null)

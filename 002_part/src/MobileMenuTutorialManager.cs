@@ -236,7 +236,7 @@ public class MobileMenuTutorialManager : MonoBehaviour
 		if(continueCallBack != null){
 			// This hooks the continue button to this manager at startup, and it is only done when
 			// a caller is assigned.
-			continueCallBack.functionToCall = ContinueButtonCallBack;
+			continueCallBack.functionToCall = new MenuCallable(ContinueButtonCallBack);
 		}
 	}
 	

@@ -17,7 +17,7 @@ public class MultiButonSelectAction : BaseAction
             selectManager.SetSelected(thisIndex);
     }
 
-    public override void SetSelected(bool selected)
+    public virtual void SetSelected(bool selected)
     {
         // Nothing is switched unless both texture switches are assigned.
         if (selectedSwitch != null && deselectedSwitch != null)

@@ -62,7 +62,7 @@ public class NewspaperMenuHandle : MobileMenuHandle
 	/// Sends the player to the end-game menu when the chosen entry was game over, otherwise back to
 	/// the roster.
 	/// </summary>
-	public virtual void DonePressed()
+	public override void DonePressed()
 	{
 		if (menuManager != null)
 		{

@@ -163,7 +163,7 @@ public class OptionsMenuAction : BaseAction
         UpdateVisibleTarget();
 	}
 	
-	public override void UpdateVisibleTarget()
+	public virtual void UpdateVisibleTarget()
 	{
         // Only the four toggle choices use the target; all others return here or fall through the
         // switch.
@@ -189,7 +189,7 @@ public class OptionsMenuAction : BaseAction
 	    }
 	}
 	
-    public override void UpdateTextures()
+    public virtual void UpdateTextures()
     {
         // Any missing renderer, material or texture leaves the button unchanged rather than
         // throwing.

@@ -25,7 +25,7 @@ public class OptionsMenuHandle : MobileMenuHandle {
 	/// <summary>
 	/// Switches between the three tabs, keeping exactly one active. Exit leaves them as they are.
 	/// </summary>
-	public override void SwitchScene(SwitchMobileMenuOptions sceneVar)
+	public virtual void SwitchScene(SwitchMobileMenuOptions sceneVar)
 	{
 		if (sceneVar == SwitchMobileMenuOptions.exit) {
 			return;

@@ -27,7 +27,7 @@ public class SwitchTexureAction : BaseAction
 	    }
 	}
 	
-	public override void GetTarget()
+	public virtual void GetTarget()
 	{
 		if(target == null)
 			target = gameObject.GetComponent(typeof(Renderer)) as Renderer;

@@ -29,14 +29,14 @@ public class ToggleButtonAction : BaseAction
 	/// <summary>
 	/// Sets the state without calling toggledCallBack.
 	/// </summary>
-	public override void SetToggle(bool selected)
+	public virtual void SetToggle(bool selected)
 	{
 		toggledOn = selected;
 		
 		SetSelected();
 	}
 	
-	public override bool GetToggle()
+	public virtual bool GetToggle()
 	{
 		return toggledOn;
 	}

@@ -1,0 +1,164 @@
+// Stand-in for the Unity engine's rendering, text, GUI, gizmo, audio, animation, particle and cloth types:
+// they only keep the values that the game sets; nothing is drawn or played.
+using System.Linq;
+
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
+		public int width;
+		public int height;
+	}
+
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+	}
+
+	public class Font : Object { }
+
+	public class Material : Object
+	{
+		public Texture mainTexture;
+		public Color color = Color.white;
+		public Vector2 mainTextureScale = new Vector2(1, 1);
+		public Vector2 mainTextureOffset;
+		public Material() { }
+		public Material(Material source) { mainTexture = source.mainTexture; color = source.color; mainTextureScale = source.mainTextureScale; mainTextureOffset = source.mainTextureOffset; }
+	}
+
+	public class Mesh : Object
+	{
+		public Vector3[] vertices = new Vector3[0];
+		public Bounds bounds
+		{
+			get
+			{
+				if (vertices.Length == 0) return new Bounds(Vector3.zero, Vector3.zero);
+				var b = new Bounds(vertices[0], Vector3.zero);
+				foreach (Vector3 v in vertices) b.Encapsulate(v);
+				return b;
+			}
+		}
+	}
+
+	public class MeshFilter : Component
+	{
+		public Mesh mesh;
+		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		Material mat;
+		public Material material { get { return mat ?? (mat = new Material()); } set { mat = value; } }
+		public Material sharedMaterial { get { return material; } set { material = value; } }
+		public Material[] materials { get { return new[] { material }; } set { material = value.FirstOrDefault(); } }
+		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+
+		/// <summary>The world bounds of the object's mesh (its MeshFilter), or an empty box at its position.</summary>
+		public Bounds bounds
+		{
+			get
+			{
+				var filter = GetComponent<MeshFilter>();
+				if (filter == null || filter.mesh == null || filter.mesh.vertices.Length == 0) return new Bounds(transform.position, Vector3.zero);
+				Matrix4x4 m = transform.localToWorldMatrix;
+				var b = new Bounds(m.MultiplyPoint3x4(filter.mesh.vertices[0]), Vector3.zero);
+				foreach (Vector3 v in filter.mesh.vertices) b.Encapsulate(m.MultiplyPoint3x4(v));
+				return b;
+			}
+		}
+	}
+
+	public class MeshRenderer : Renderer { }
+
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAlignment { Left, Center, Right }
+
+	public class TextMesh : Component
+	{
+		public string text = "";
+		public Color color = Color.white;
+		public float characterSize = 1f;
+		public int fontSize;
+		public float lineSpacing = 1f;
+		public TextAnchor anchor;
+		public TextAlignment alignment;
+		public Font font;
+	}
+
+	public class AudioClip : Object
+	{
+		public float length;
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f;
+		public float pitch = 1f;
+		public bool mute;
+		public bool loop;
+		public bool playOnAwake = true;
+		public float time;
+		public bool isPlaying;
+		public void Play() { isPlaying = true; }
+		public void Pause() { isPlaying = false; }
+		public void Stop() { isPlaying = false; time = 0f; }
+		public void PlayOneShot(AudioClip oneShot) { }
+		public void PlayOneShot(AudioClip oneShot, float volumeScale) { }
+	}
+
+	public class Animator : Behaviour
+	{
+		public float speed = 1f;
+	}
+
+	public class ParticleSystem : Component
+	{
+		public float emissionRate;
+		public bool isPlaying;
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+	}
+
+	public class InteractiveCloth : Component
+	{
+		public Vector3[] vertices = new Vector3[0];
+	}
+
+	public class GUIStyle
+	{
+		public int fontSize;
+	}
+
+	public class GUISkin : Object
+	{
+		public GUIStyle label = new GUIStyle();
+		public GUIStyle button = new GUIStyle();
+		public GUIStyle box = new GUIStyle();
+		public GUIStyle textField = new GUIStyle();
+	}
+
+	/// <summary>Immediate-mode GUI: draws nothing; a Button reports a click only where the host says one happened.</summary>
+	public static class GUI
+	{
+		public static GUISkin skin = new GUISkin();
+		public static Color color = Color.white;
+		public static void Label(Rect position, string text) { }
+		public static void Label(Rect position, string text, GUIStyle style) { }
+		public static void Box(Rect position, string text) { }
+		public static bool Button(Rect position, string text) { return Host.clickedGUIButtons.Contains(text); }
+		public static string TextField(Rect position, string text) { return text; }
+	}
+
+	public static class Gizmos
+	{
+		public static Color color;
+		public static void DrawLine(Vector3 from, Vector3 to) { }
+		public static void DrawSphere(Vector3 center, float radius) { }
+		public static void DrawWireSphere(Vector3 center, float radius) { }
+	}
+}

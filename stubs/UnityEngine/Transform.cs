@@ -1,0 +1,104 @@
+// Stand-in for the Unity engine's Transform: parent and children, local and world position, rotation and scale.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public enum Space { World, Self }
+
+	public class Transform : Component, IEnumerable
+	{
+		internal Transform parentTransform;
+		internal readonly List<Transform> children = new List<Transform>();
+		public Vector3 localPosition;
+		public Quaternion localRotation = Quaternion.identity;
+		public Vector3 localScale = new Vector3(1, 1, 1);
+
+		public Transform parent
+		{
+			get { return parentTransform; }
+			set
+			{
+				Vector3 pos = position; Quaternion rot = rotation;
+				if (parentTransform != null) parentTransform.children.Remove(this);
+				bool wasActive = gameObject.activeInHierarchy;
+				parentTransform = value;
+				if (value != null) value.children.Add(this);
+				position = pos; rotation = rot;
+				Scene.ActiveChanged(gameObject, wasActive);
+			}
+		}
+		public Transform root { get { Transform t = this; while (t.parentTransform != null) t = t.parentTransform; return t; } }
+		public int childCount { get { return children.Count; } }
+		public Transform GetChild(int index) { return children[index]; }
+		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
+		public Transform Find(string name)
+		{
+			Transform t = this;
+			foreach (string part in name.Split('/'))
+			{
+				t = t.children.FirstOrDefault(c => c.name == part);
+				if (t == null) return null;
+			}
+			return t;
+		}
+		public Transform FindChild(string name) { return Find(name); }
+		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentTransform) if (t == p) return true; return false; }
+
+		public Matrix4x4 localToWorldMatrix
+		{
+			get
+			{
+				Matrix4x4 local = Matrix4x4.TRS(localPosition, localRotation, localScale);
+				return parentTransform == null ? local : parentTransform.localToWorldMatrix * local;
+			}
+		}
+		public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
+
+		public Vector3 position
+		{
+			get { return parentTransform == null ? localPosition : parentTransform.localToWorldMatrix.MultiplyPoint3x4(localPosition); }
+			set { localPosition = parentTransform == null ? value : parentTransform.worldToLocalMatrix.MultiplyPoint3x4(value); }
+		}
+		public Quaternion rotation
+		{
+			get { return parentTransform == null ? localRotation : parentTransform.rotation * localRotation; }
+			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
+		}
+		public Vector3 lossyScale
+		{
+			get { Vector3 p = parentTransform == null ? new Vector3(1, 1, 1) : parentTransform.lossyScale; return new Vector3(p.x * localScale.x, p.y * localScale.y, p.z * localScale.z); }
+		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
+		public Vector3 right { get { return rotation * Vector3.right; } }
+		public Vector3 up { get { return rotation * Vector3.up; } }
+
+		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
+		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
+		public Vector3 TransformPoint(Vector3 point) { return localToWorldMatrix.MultiplyPoint3x4(point); }
+		public Vector3 InverseTransformPoint(Vector3 point) { return worldToLocalMatrix.MultiplyPoint3x4(point); }
+		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
+		public void Translate(Vector3 translation, Space relativeTo)
+		{
+			position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
+		}
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
+		public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
+		public void Rotate(Vector3 eulers, Space relativeTo)
+		{
+			Quaternion q = Quaternion.Euler(eulers);
+			if (relativeTo == Space.Self) localRotation = localRotation * q;
+			else rotation = q * rotation;
+		}
+		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
+		public void LookAt(Transform target) { LookAt(target.position); }
+		public void LookAt(Vector3 worldPosition)
+		{
+			Vector3 dir = worldPosition - position;
+			if (dir.sqrMagnitude > 0f) rotation = Quaternion.LookRotation(dir);
+		}
+	}
+}
