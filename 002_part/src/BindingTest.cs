@@ -5,6 +5,7 @@ public class BindingTest : MonoBehaviour {
 
 	public void Start (){
 		SetDefaultsorSettings();
+		SetUpInputNames();
 	}
 
 	/// <summary>
@@ -21,6 +22,7 @@ public class BindingTest : MonoBehaviour {
 	}
 
 	public void Update (){
+		UpdateInputs();
 	}
 
 	public static bool iggnoreMouse = false;
@@ -932,8 +934,7 @@ public class BindingTest : MonoBehaviour {
 		bool down = true;
 		
 			bool Any360Found = false;
-			// CurrentInputs must already be set through SetUpInputNames or SetCurrInputs. Reading
-			// Length on a null array throws here.
+			// CurrentInputs is set by Start (SetUpInputNames) or SetCurrInputs.
 			int currInput = CurrentInputs.Length - 1;
 			while(currInput > -1){
 				if(CurrentInputs[currInput].Contains("XBOX") || CurrentInputs[currInput].Contains("360")){

@@ -1203,12 +1203,12 @@ public partial class DogfightController : MonoBehaviour
 					
 					BindingTest.CurrentLevelType = CurrentLevel.MenuBombingStrafing;
 					
-					LoadingScript.LoadLevel("StrafeTest");
+					Loading.LoadLevel("StrafeTest");
 				}else{
 					
 					BindingTest.CurrentLevelType = CurrentLevel.MenuBombingStrafing;
 					
-					LoadingScript.LoadLevel("ZenraviaScenes");
+					Loading.LoadLevel("ZenraviaScenes");
 					
 				}
 				LEVELOOOOOOOVER = true;
@@ -1229,7 +1229,7 @@ public partial class DogfightController : MonoBehaviour
 					Application.LoadLevel("Mobile Menu");
 				}else{
 					BindingTest.CurrentLevelType = CurrentLevel.MenuBombingStrafing;
-					LoadingScript.LoadLevel("ZenraviaScenes");
+					Loading.LoadLevel("ZenraviaScenes");
 				}
 				LEVELOOOOOOOVER = true;
 			

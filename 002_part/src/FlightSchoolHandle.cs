@@ -94,7 +94,7 @@ public class FlightSchoolHandle : MobileMenuHandle
 			
 			// The save happens after the level load is requested, so the reset tutorial count and
 			// chosen pilot are written out.
-			LoadingScript.LoadLevel("DogfightPrefabTestMobile");
+			Loading.LoadLevel("DogfightPrefabTestMobile");
 			ZenraviaScenes.TutorialEngaged = true;
 
 			// Save

@@ -16,12 +16,21 @@ public class Loading : MonoBehaviour
 	public AsyncOperation async ;
 	
  /// <summary>
- /// A new async load of LoadingTarget is started every frame this runs.
+ /// Starts the async load of LoadingTarget once, on the first frame.
  /// </summary>
  public virtual void Update  (){
 		
-		var async = Application.LoadLevelAsync(LoadingTarget);
+		if (async != null) return;
+		async = Application.LoadLevelAsync(LoadingTarget);
   		async.allowSceneActivation = true;
+	}
+	
+	/// <summary>
+	/// Loads the loading scene ("Loading"), which then loads the target level.
+	/// </summary>
+	public static void LoadLevel (string target){
+		LoadingTarget = target;
+		Application.LoadLevel("Loading");
 	}
 	
 }

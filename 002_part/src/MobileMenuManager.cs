@@ -19,7 +19,7 @@ public class MobileMenuManager : MonoBehaviour
 	public float fadeTime;
 	private float currentFadetime;
 	public Renderer backgroundImageRenderer;
-	public ScaleToCamera backgroundScaler;
+	public ScaleUsingCamera backgroundScaler;
 	public List<MobileMenuHandle> menuHandlers;
 	private CurrentMenuState menuState;
 	private MobileMenuHandle currentMenu;

@@ -50,21 +50,21 @@ public class MobileZenraviaYesNoAction : BaseAction {
 			//start dogfight full brief
 			if (GlobalVars.BuildDevice() == buildDevices.PC)
 			{
-				LoadingScript.LoadLevel ("DogfightPrefabTest");
+				Loading.LoadLevel ("DogfightPrefabTest");
 			}
 			else
 			{	
-				LoadingScript.LoadLevel ("DogfightPrefabTestMobile");
+				Loading.LoadLevel ("DogfightPrefabTestMobile");
 			}	
 		}
 		else if (SaveLoadData.currentSaveData.TutorialsComplete == 1)
 		{
-			LoadingScript.LoadLevel("StrafeTest");
+			Loading.LoadLevel("StrafeTest");
 			ZenraviaScenes.TutorialEngaged = true;
 		}
 		else if (SaveLoadData.currentSaveData.TutorialsComplete == 2)
 		{
-			LoadingScript.LoadLevel("Bombing");
+			Loading.LoadLevel("Bombing");
 			ZenraviaScenes.TutorialEngaged = true;
 		}
 		
@@ -80,14 +80,14 @@ public class MobileZenraviaYesNoAction : BaseAction {
 			// No skips the current tutorial level: it counts the level as done and loads the next
 			// one. After the third, 999 marks all tutorials as done.
 			SaveLoadData.currentSaveData.TutorialsComplete += 1; 
-			LoadingScript.LoadLevel("StrafeTest");
+			Loading.LoadLevel("StrafeTest");
 			ZenraviaScenes.TutorialEngaged = true;
 		}
 		//the second mission
 		else if (SaveLoadData.currentSaveData.TutorialsComplete == 1)
 		{
 			SaveLoadData.currentSaveData.TutorialsComplete += 1; 
-			LoadingScript.LoadLevel("Bombing");
+			Loading.LoadLevel("Bombing");
 			ZenraviaScenes.TutorialEngaged = true;
 		}
 		//the third mission

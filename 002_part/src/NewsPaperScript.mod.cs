@@ -64,9 +64,9 @@ public class NewsPaperScript : MonoBehaviour
 				// Touch builds go to their own diary scene; after the last mission the end scene
 				// loads instead.
 				if ( GlobalVars.BuildDevice() == buildDevices.PC ) 
-					LoadingScript.LoadLevel("DiaryNew") ;
+					Loading.LoadLevel("DiaryNew") ;
 				else 							
-				LoadingScript.LoadLevel("DiaryNewiPad") ;   
+				Loading.LoadLevel("DiaryNewiPad") ;   
 			} else {
 				Application.LoadLevel("End");
 			}

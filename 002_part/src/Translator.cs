@@ -24,8 +24,17 @@ public class Translator : MonoBehaviour
 	public static bool SetLanguageInOptions = false;
 	[System.NonSerialized]
 	public static string [] TextArray;
+	/// <summary>
+	/// The first scene's start-up: the settings and the save folder, then the language and the
+	/// next scene (GetCurrentLang).
+	/// </summary>
 	public virtual void  Start ()
 	{
+		saveLoadSettings.SetSaveFolder();
+		saveLoadSettings.DeserializeFunc();
+		BindingTest.LinkGamepad();
+		SaveLoadData.SetSaveFolder();
+		GetCurrentLang();
 	}
 	
 	public virtual void  Update ()
@@ -679,6 +688,31 @@ public class Translator : MonoBehaviour
 			else
 				print("ERROR AT " + i + " - " + TempReplace.Length);
 		}
+	}
+	
+	/// <summary>
+	/// The objective texts of the mission in hand: "Obj" and "SubObj" plus Diary.CurrentMissionID.
+	/// </summary>
+	public static string  GetCurrentObjective ()
+	{
+		return GetText("Obj" + Diary.CurrentMissionID.ToString());
+	}
+	
+	public static string  GetCurrentSubObjective ()
+	{
+		return GetText("SubObj" + Diary.CurrentMissionID.ToString());
+	}
+	
+	/// <summary>
+	/// The wingmen of the mission in hand, one "rank name" line each; empty with no wingmen.
+	/// </summary>
+	public static string  GetMembersJoining ()
+	{
+		string Members = string.Empty;
+		if(Diary.PilotsInMission == string.Empty) return Members;
+		foreach(string Pilot in Diary.PilotsInMission.Split('|'))
+			Members += SquadronRec.GenerateSpecificRank(int.Parse(Pilot)) + " " + SquadronRec.GetSpecificName(int.Parse(Pilot)) + "\n";
+		return Members;
 	}
 	
 	public static string  GetMissionEnding ( EndingTypes EndingType   )

@@ -7,8 +7,8 @@ public class WingsChangeSceneAction : BaseAction
 	
 	public override void OnAction()
 	{
-		// sceneName must match a scene known to LoadingScript.
-		LoadingScript.LoadLevel(sceneName);
+		// sceneName must match a scene known to Loading.
+		Loading.LoadLevel(sceneName);
 	}
 	
 }

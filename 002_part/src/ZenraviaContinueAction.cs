@@ -27,14 +27,14 @@ public class ZenraviaContinueAction : BaseAction {
 				// Advances the tutorial and loads the next training level; 999 marks all tutorials
 				// as done.
 				SaveLoadData.currentSaveData.TutorialsComplete += 1; 
-				LoadingScript.LoadLevel("StrafeTest");
+				Loading.LoadLevel("StrafeTest");
 				ZenraviaScenes.TutorialEngaged = true;
 			}
 			//the second mission
 			else if (SaveLoadData.currentSaveData.TutorialsComplete == 1)
 			{
 				SaveLoadData.currentSaveData.TutorialsComplete += 1; 
-				LoadingScript.LoadLevel("Bombing");
+				Loading.LoadLevel("Bombing");
 				ZenraviaScenes.TutorialEngaged = true;
 			}
 			//the third mission

@@ -62,6 +62,8 @@ namespace UnityEngine
 		{
 			get
 			{
+				var textMesh = GetComponent<TextMesh>();
+				if (textMesh != null) return textMesh.Bounds();
 				var filter = GetComponent<MeshFilter>();
 				if (filter == null || filter.mesh == null || filter.mesh.vertices.Length == 0) return new Bounds(transform.position, Vector3.zero);
 				Matrix4x4 m = transform.localToWorldMatrix;
@@ -87,6 +89,15 @@ namespace UnityEngine
 		public TextAnchor anchor;
 		public TextAlignment alignment;
 		public Font font;
+
+		/// <summary>A monospaced measure: each character is half characterSize wide, each line characterSize high.</summary>
+		internal Bounds Bounds()
+		{
+			string[] lines = (text ?? "").Split('\n');
+			Vector3 scale = transform.lossyScale;
+			var size = new Vector3(lines.Max(l => l.Length) * characterSize * 0.5f * scale.x, lines.Length * characterSize * lineSpacing * scale.y, 0f);
+			return new Bounds(transform.position, size);
+		}
 	}
 
 	public class AudioClip : Object
@@ -152,6 +163,7 @@ namespace UnityEngine
 		public static void Box(Rect position, string text) { }
 		public static bool Button(Rect position, string text) { return Host.clickedGUIButtons.Contains(text); }
 		public static string TextField(Rect position, string text) { return text; }
+		public static string TextField(Rect position, string text, int maxLength) { return text; }
 	}
 
 	public static class Gizmos

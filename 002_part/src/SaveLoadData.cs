@@ -1,0 +1,110 @@
+using UnityEngine;
+using System.IO;
+
+/// <summary>
+/// The save slots: slot n is "Save{n}.xml" in the save folder, and its backup, made every fifth
+/// mission, is "Save{n}Backup.xml".
+/// </summary>
+public static class SaveLoadData
+{
+	public static SaveAccount currentSaveData;
+	public static int currentSaveSlot = 0;
+	// One entry per slot: true when the slot has a save file (set by CheckForUsedSlot).
+	public static bool[] SlotStatus = new bool[3];
+	static string SaveFolder = string.Empty;
+	// TutorialsComplete as last read or written, to see it turn 999.
+	static int savedTutorialsComplete;
+
+	public static void SetSaveFolder()
+	{
+		SaveFolder = Application.persistentDataPath;
+		Directory.CreateDirectory(SaveFolder);
+	}
+
+	static string SlotFile(int slot)
+	{
+		return Path.Combine(SaveFolder, "Save" + slot + ".xml");
+	}
+
+	static string BackupFile(int slot)
+	{
+		return Path.Combine(SaveFolder, "Save" + slot + "Backup.xml");
+	}
+
+	/// <summary>
+	/// Updates SlotStatus and returns each slot's name: the in-game date it is up to, or "" when
+	/// the slot is free.
+	/// </summary>
+	public static string[] CheckForUsedSlot()
+	{
+		string[] names = new string[SlotStatus.Length];
+		for (int i = 0; i < SlotStatus.Length; i++)
+		{
+			SlotStatus[i] = File.Exists(SlotFile(i));
+			names[i] = SlotStatus[i] ? Translator.GetDate(Serialization.Deserialize<SaveAccount>(SlotFile(i)).MissionUpto) : string.Empty;
+		}
+		return names;
+	}
+
+	/// <summary>
+	/// Reads the current slot; with no file there (a new game) the data in hand is kept.
+	/// </summary>
+	public static void FetchCurrentData()
+	{
+		if (File.Exists(SlotFile(currentSaveSlot)))
+			currentSaveData = Serialization.Deserialize<SaveAccount>(SlotFile(currentSaveSlot));
+		if (currentSaveData != null)
+			savedTutorialsComplete = currentSaveData.TutorialsComplete;
+	}
+
+	/// <summary>
+	/// Writes the current slot. When TutorialsComplete has turned 999 since the last read or write,
+	/// flight school is over, and the pilot who flew it (GlobalVars.PlayerSellected) gets his wings.
+	/// </summary>
+	public static void SaveCurrentData()
+	{
+		if (currentSaveData.TutorialsComplete == 999 && savedTutorialsComplete != 999 && GlobalVars.PlayerSellected < currentSaveData.characters.Count)
+			currentSaveData.characters[GlobalVars.PlayerSellected].Wings = true;
+		savedTutorialsComplete = currentSaveData.TutorialsComplete;
+		Serialization.Serialize(currentSaveData, SlotFile(currentSaveSlot));
+		SlotStatus[currentSaveSlot] = true;
+	}
+
+	/// <summary>
+	/// Deletes the slot's save and its backup; the data in hand is left as it is.
+	/// </summary>
+	public static void ClearSaveSlot(int slot)
+	{
+		File.Delete(SlotFile(slot));
+		File.Delete(BackupFile(slot));
+		SlotStatus[slot] = false;
+	}
+
+	public static void CreateBackup()
+	{
+		Serialization.Serialize(currentSaveData, BackupFile(currentSaveSlot));
+	}
+
+	public static bool IsThereBackup()
+	{
+		return File.Exists(BackupFile(currentSaveSlot));
+	}
+
+	/// <summary>
+	/// Goes back to the backup: it becomes the data in hand and the slot's save.
+	/// </summary>
+	public static void RecoverBackup()
+	{
+		currentSaveData = Serialization.Deserialize<SaveAccount>(BackupFile(currentSaveSlot));
+		savedTutorialsComplete = currentSaveData.TutorialsComplete;
+		SaveCurrentData();
+	}
+
+	/// <summary>
+	/// The in-game date the backup is up to, as the revert question shows it.
+	/// </summary>
+	public static string GetBackupDate()
+	{
+		return Translator.GetDate(Serialization.Deserialize<SaveAccount>(BackupFile(currentSaveSlot)).MissionUpto);
+	}
+}
