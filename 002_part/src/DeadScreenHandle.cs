@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Death screen with no behaviour beyond the base menu.
+/// Death screen; opening it records the mission the pilot died on.
 /// </summary>
 [Serializable]
 public class DeadScreenHandle : MobileMenuHandle {
@@ -13,6 +13,8 @@ public class DeadScreenHandle : MobileMenuHandle {
 	public override void StartMenu()
 	{
 		base.StartMenu();
+		// Records the fatal dogfight: the kills, the wingmen's tallies and the pilot's death.
+		ScoreCalc.SaveandReset();
 	}
 
 	public override void EndMenu()

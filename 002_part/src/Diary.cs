@@ -21,6 +21,20 @@ public class Diary : MonoBehaviour
 		return GetMissionDate() + "\n \n" + Translator.GetText("Dir" + CurrentMissionID.ToString());
 	}
 
+	/// <summary>
+	/// Makes mission MissionNo the one in hand. Its "Mis" text is the mission string: the kind
+	/// ('1' dogfight, '2' strafing, '3' bombing), then for a dogfight the objective digit
+	/// (ObjectiveType) and the flight size digit, for strafing and bombing the three-digit level
+	/// number. Only a dogfight takes wingmen.
+	/// </summary>
+	public static void SetCurrentMission (int MissionNo)
+	{
+		CurrentMissionID = MissionNo;
+		CurrentMissionStuff = Translator.GetText("Mis" + MissionNo.ToString());
+		PilotsInMission = string.Empty;
+		if (CurrentMissionStuff[0] == '1') AssignMissionTeam();
+	}
+
 	public static string GetMissionTypeString ()
 	{
 		return "Dog";
@@ -72,7 +86,7 @@ public class Diary : MonoBehaviour
 
 	public static string GetMissionDate ()
 	{
-		return null;
+		return Translator.GetDate(SaveLoadData.currentSaveData.MissionUpto);
 	}
 
 	public static string GetMissionIntroText ()
@@ -194,15 +208,14 @@ public class Diary : MonoBehaviour
 
 	public static int GetMissionType ()
 	{
-		// Compares the first character with the char codes 0, 1 and 2, not with the digits '0',
-		// '1' and '2'.
-		if (CurrentMissionStuff[0] == 0) {
+		// '1' dogfight, '2' strafing, '3' bombing, as the briefing reads them.
+		if (CurrentMissionStuff[0] == '1') {
 			return 0;
 		}
-		if (CurrentMissionStuff[0] == 1) {
+		if (CurrentMissionStuff[0] == '2') {
 			return 1;
 		}
-		if (CurrentMissionStuff[0] == 2) {
+		if (CurrentMissionStuff[0] == '3') {
 			return 2;
 		}
 		return 0;

@@ -225,7 +225,7 @@ public partial class DogfightController : MonoBehaviour
 			
 			oBJ = planeInstance.GetComponent("DestructableObject") as DestructableObject;
 			
-			balloonScript.PlaneID = 999;
+			oBJ.PlaneID = 999;
 			
 			oBJ.AlliesTrueEnemiesFalse = true;
 			

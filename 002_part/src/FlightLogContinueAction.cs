@@ -59,7 +59,7 @@ public class FlightLogContinueAction : BaseAction {
 			SaveLoadData.SaveCurrentData();
 			menuManager.ChangeMenu(zenraviaMenuName);
 		}
-		else if (MedalGet.MedalGotType != MedalGet.MedalType.None)
+		else if (MedalGet.MedalGotType != (int)MedalGet.MedalType.None)
 		{
 			// Casualties are committed only on these two routes; the casualty and speech routes
 			// leave them pending.

@@ -64,7 +64,58 @@ public class FlightLogMenuHandle : MobileMenuHandle
 	private List<GameObject> strafeListObjectsCreated = new List<GameObject>();	// List of the items added
 	
 	// Medals
-	public bool medalNeeded = false;					// Checks if the medal needs to be displayed
+	public bool medalNeeded = false;					// A promotion is due: the commander's page is shown
+	
+	// Kills that make the pilot an ace, then a Lieutenant, Captain, Major and Lieutenant Colonel
+	// (Translator.TranslateRank): the commander's promotion speeches, ZenraviaState 1 to 5.
+	private static int[] promotionKills = {5, 13, 28, 34, 67};
+	
+	/// <summary>
+	/// Fills the log of the mission just flown (Diary.CurrentMissionStuff's kind), records a
+	/// dogfight (ScoreCalc.SaveandReset), and sets what the continue button routes on: a failure, a
+	/// reprimand, a promotion (medalNeeded, for the commander's page) and a medal.
+	/// </summary>
+	public override void StartMenu ()
+	{
+		base.StartMenu ();
+		PilotRecord pilot = SaveLoadData.currentSaveData.characters[GlobalVars.PlayerSellected];
+		int killsBefore = pilot.Kills;
+		bool won;
+		if (Diary.CurrentMissionStuff[0] == '2')
+		{
+			SetUpStrafingLog();
+			won = ScoreCalcStrafing.Success();
+			ZenraviaScenes.NewRepromand = ScoreCalcStrafing.RedCrossDamaged > 0;
+		}
+		else if (Diary.CurrentMissionStuff[0] == '3')
+		{
+			SetUpBombingLog();
+			won = ScoreCalcBombing.WonOrNot();
+			ZenraviaScenes.NewRepromand = false;
+		}
+		else
+		{
+			ScoreCalc.CalculateConclusionText();
+			SetUpDogfightLog();
+			ScoreCalc.SaveandReset();
+			won = ScoreCalc.levelWon;
+			ZenraviaScenes.NewRepromand = LvlEnd.Repromanded;
+		}
+		ZenraviaScenes.NewFailedMiss = !won;
+		if (ZenraviaScenes.NewRepromand)
+			pilot.Reprimands += 1;
+		ZenraviaScenes.CurrentReppCount = pilot.Reprimands;
+		medalNeeded = false;
+		for (int i = 0; i < promotionKills.Length; i++)
+		{
+			if (killsBefore < promotionKills[i] && pilot.Kills >= promotionKills[i])
+			{
+				medalNeeded = true;
+				ZenraviaScenes.ZenraviaState = i + 1;
+			}
+		}
+		MedalGet.CheckForMedal(killsBefore, pilot.Kills);
+	}
 	
 	public override void  EndMenu ()
 	{

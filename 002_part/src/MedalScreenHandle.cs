@@ -41,8 +41,7 @@ public class MedalScreenHandle : MobileMenuHandle {
 	}
 
 	/// <summary>
-	/// Top-10 takes priority. Both other branches go to the newspaper, so rosterMenuName is not
-	/// used here.
+	/// Top-10 takes priority, then the newspaper when one is due, otherwise the roster.
 	/// </summary>
 	public override void DonePressed()
 	{
@@ -52,7 +51,7 @@ public class MedalScreenHandle : MobileMenuHandle {
 			} else if (this.newspaperHandle != null && this.newspaperHandle.GetIfNewspaperNext(SaveLoadData.currentSaveData.MissionUpto)) {
 				this.menuManager.ChangeMenu(this.newspaperName);
 			} else {
-				this.menuManager.ChangeMenu(this.newspaperName);
+				this.menuManager.ChangeMenu(this.rosterMenuName);
 			}
 		}
 	}

@@ -24,6 +24,7 @@ public class MissionBrifingHandle : MobileMenuHandle {
 	public override void StartMenu()
 	{
 		base.StartMenu();
+		Diary.SetCurrentMission(SaveLoadData.currentSaveData.MissionUpto);
 		// Kind '1' hides the avoid text. Every other kind shows it.
 		if (Diary.CurrentMissionStuff[0] == "1"[0]) {
 			if (this.AvoidTextParent != null) {
@@ -74,6 +75,7 @@ public class MissionBrifingHandle : MobileMenuHandle {
 			string text2 = null;
 			// The first '|' field is skipped, and each later field is one secondary objective.
 			ScoreCalcBombing.secondaryObjectives = new BombingEnemyTypes[array2.Length - 1];
+			ShowCurrentObjectives.SecondaryObjectives = string.Empty;
 			for (int i = 1; i < array2.Length; i++) {
 				ScoreCalcBombing.secondaryObjectives[i - 1] = ScoreCalcBombing.ConvertNameToType(array2[i]);
 				// A "NONE" entry resets both texts to empty or "None". Entries after it append

@@ -142,20 +142,22 @@ public class MobileMenuTutorialManager : MonoBehaviour
 	// If there is no safe stage, then it will return 0 (THe beggining of the tutorial). If the player progress is -1,
 	// then it returns -1:
 	private int GetNearestSafeLevel(){
-		// The next stage will last be the current stage. Looking at lower indexes:
+		// The next stage will last be the current stage. Looking at lower stage numbers:
 		int safeLevelIndex = (int)SaveLoadData.currentSaveData.TutorialProgress - 1;
 		
 		// This var will store the output:
 		int output = 0;
 		
 		// First, check if the tutorial is past the start. If this is te case, go through the tutorial steps
-		if(SaveLoadData.currentSaveData.TutorialProgress > 0 && safeLevelIndex < tutorialSteps.Length){
-			// Go back from the current tutorial save index and find the most recent safe point:
+		if(SaveLoadData.currentSaveData.TutorialProgress > 0){
+			// Go back from the current tutorial stage and find the most recent safe point:
 			// Start the loop at the safe level index
 			for(int t = safeLevelIndex; t >= 0; t -= 1){
-				// This assumes tutorialSteps has no null entries.
-				if(tutorialSteps[t].isSafeRollBackPoint){
-					output = tutorialSteps[t].stageIndex;
+				// Stages are found by stageIndex, as ShowTutorialStageFromIndex finds them; this
+				// assumes tutorialSteps has no null entries.
+				TutorialItem step = System.Array.Find(tutorialSteps, s => s.stageIndex == t);
+				if(step != null && step.isSafeRollBackPoint){
+					output = step.stageIndex;
 					break;
 				}
 			}
@@ -186,7 +188,7 @@ public class MobileMenuTutorialManager : MonoBehaviour
 	
 	public virtual void EndCurrentStage(){	
 		// Start the hide transition:
-		if(mainFadeManager == null || currentTutorial.shouldStageFade){
+		if(mainFadeManager == null || !currentTutorial.shouldStageFade){
 			DoEndCurrentStage();
 		}else{
 			// Register a delegate callback when fading in is complete
@@ -274,7 +276,7 @@ public class MobileMenuTutorialManager : MonoBehaviour
 
 	private void SetUpSutorialScreen(){ // non coroutine
 		// Check if there is no fade manager or if this stage isn't meant to be faded:
-		if(mainFadeManager == null || currentTutorial.shouldStageFade){
+		if(mainFadeManager == null || !currentTutorial.shouldStageFade){
 			DoSetUpSutorialScreen(); 
 		}else{
 			// Start the fade in on

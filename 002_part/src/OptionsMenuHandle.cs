@@ -63,13 +63,13 @@ public class OptionsMenuHandle : MobileMenuHandle {
 		if (this.musicToggleAction != null) {
 			// A volume above 0.5 counts as on, and saving writes back only 0 or 1.
 			this.musicToggleAction.SetToggle(saveLoadSettings.currentSettingsData.volumeMusic > 0.5f);
-			this.musicToggleAction.toggledCallBack = new Delegate0ArgRetVoid(this.SaveMusicVolume);
+			this.musicToggleAction.toggledCallBack = new MenuCallable(() => this.SaveMusicVolume(this.musicToggleAction.GetToggle()));
 			// lastVolumeToggle is recorded here and is not read anywhere else.
 			this.lastVolumeToggle = this.musicToggleAction.GetToggle();
 		}
 		if (this.sfxToggleAction != null) {
 			this.sfxToggleAction.SetToggle(saveLoadSettings.currentSettingsData.volumeSFX > 0.5f);
-			this.sfxToggleAction.toggledCallBack = new Delegate0ArgRetVoid(this.SaveSFXVolume);
+			this.sfxToggleAction.toggledCallBack = new MenuCallable(() => this.SaveSFXVolume(this.sfxToggleAction.GetToggle()));
 		}
 	}
 

@@ -78,6 +78,16 @@ public class PilotNameInput : MonoBehaviour
 	
 	 
  /// <summary>
+ /// Shows what is typed on the keyboard, stripped of blacklisted characters, on TextObject, where
+ /// the add-pilot screen reads the name.
+ /// </summary>
+ public virtual void Update (){
+		if (keyboard != null)
+			TextObject.text = WhiteListText(keyboard.text) ;
+	}
+	
+	 
+ /// <summary>
  /// Fills both static tables; the blacklist holds 8 entries and the whitelist 55 slots, letters of
  /// both cases plus a space.
  /// </summary>

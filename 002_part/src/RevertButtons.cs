@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class RevertButtons : BaseAction
 {
-    public ac RevertSaveScript;
+    public DeathRevertSaveHandle RevertSaveScript;
     
     public ButtonTypes ButtonType;
     

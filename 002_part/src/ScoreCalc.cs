@@ -213,7 +213,7 @@ public partial class ScoreCalc : MonoBehaviour
 			var MaximumPilotKill = 0;
 			
 			for (var i = 0; i < ArrayOfAllies.Length; i++) {
-				if (ArrayOfAllies[0] != string.Empty)
+				if (ArrayOfAllies[i] != string.Empty)
                     MaximumPilotKill += int.Parse(SquadronRec.GetSpecificKills(int.Parse(ArrayOfAllies[i])));
 			}
 			for (var i = 0; i < EnemyCount; i++) {
@@ -253,9 +253,9 @@ public partial class ScoreCalc : MonoBehaviour
 		
 		for (var i = 0; i < ArrayAllState.Length; i++) {
 			if (ArrayAllState[i] != "KIA") {
-				Pilot = Pilot + ArrayPilot[i];
-				if (i < ArrayAllState.Length - 1)
+				if (Pilot != string.Empty)
                     Pilot = Pilot + "|";
+				Pilot = Pilot + ArrayPilot[i];
 			}
 		}
 		print(Pilot);

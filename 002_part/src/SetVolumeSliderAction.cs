@@ -29,14 +29,14 @@ public class SetVolumeSliderAction : BaseAction
             switch(barType)
             {
                 case SoundBarType.MAIN:
-                    // Slider range 0 to 1 is stored as 0 to 100; 0.6 becomes 60.
-                    saveLoadSettings.currentSettingsData.volumeMaster = (float)(100 * slider.GetSliderValue());
+                    // Stored as the slider's 0 to 1, the scale the volume readers use.
+                    saveLoadSettings.currentSettingsData.volumeMaster = (float)slider.GetSliderValue();
                     break;
                 case SoundBarType.BACKGROUND: 
-                    saveLoadSettings.currentSettingsData.volumeMusic = (float)(100 * slider.GetSliderValue());
+                    saveLoadSettings.currentSettingsData.volumeMusic = (float)slider.GetSliderValue();
                     break;
                 case SoundBarType.SFX:
-                    saveLoadSettings.currentSettingsData.volumeSFX = (float)(100 * slider.GetSliderValue());
+                    saveLoadSettings.currentSettingsData.volumeSFX = (float)slider.GetSliderValue();
                     break;
             }
 	    }

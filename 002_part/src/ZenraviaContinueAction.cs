@@ -41,15 +41,13 @@ public class ZenraviaContinueAction : BaseAction {
 			else if (SaveLoadData.currentSaveData.TutorialsComplete == 2)
 			{
 				SaveLoadData.currentSaveData.TutorialsComplete = 999;
+				ZenraviaScenes.TutorialEngaged = false;
 				
 				if (menuManager != null)
 				{
 					menuManager.ChangeMenu(flightSchoolMenuName);
 				}
 			}
-			
-			// Cleared after every branch, including right after the lines above set it to true.
-			ZenraviaScenes.TutorialEngaged = false;
 			
 			SaveLoadData.SaveCurrentData();
 		}

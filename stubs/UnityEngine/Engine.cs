@@ -65,7 +65,11 @@ namespace UnityEngine
 		public static bool showCursor = true;
 		public static int sleepTimeout = SleepTimeout.SystemSetting;
 		public static bool fullScreen;
+		public static Resolution[] resolutions = { new Resolution { width = 800, height = 600 }, new Resolution { width = 1024, height = 768 }, new Resolution { width = 1280, height = 720 }, new Resolution { width = 1920, height = 1080 } };
+		public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; fullScreen = fullscreen; }
 	}
+
+	public struct Resolution { public int width; public int height; public int refreshRate; }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
@@ -142,9 +146,11 @@ namespace UnityEngine
 		public string text;
 		public bool active = true;
 		public bool done;
+		/// <summary>The keyboard last opened, which the host types into (Host.Type).</summary>
+		internal static TouchScreenKeyboard opened;
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection, bool multiline, bool secure, bool alert, string placeholder)
 		{
-			return new TouchScreenKeyboard { text = text };
+			return opened = new TouchScreenKeyboard { text = text };
 		}
 	}
 
@@ -176,8 +182,12 @@ namespace UnityEngine
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+		/// <summary>Assets that are not files (prefabs), put here by the host (Host.Asset) under their path.</summary>
+		internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		public static Object Load(string path, Type type)
 		{
+			Object asset;
+			if (assets.TryGetValue(path, out asset)) return type.IsInstanceOfType(asset) ? asset : null;
 			string dir = Path.GetDirectoryName(Path.Combine(root, path));
 			if (!Directory.Exists(dir)) return null;
 			string file = Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault();

@@ -68,6 +68,10 @@ namespace UnityEngine
 		public static void Touches(params Touch[] touches) { Input.touches = touches; }
 		public static void Tilt(Vector3 acceleration) { Input.acceleration = acceleration; }
 		public static void ClickGUIButton(string text) { clickedGUIButtons.Add(text); }
+		/// <summary>Types into the on-screen keyboard last opened: its text becomes the given one.</summary>
+		public static void Type(string text) { if (TouchScreenKeyboard.opened != null) TouchScreenKeyboard.opened.text = text; }
+		/// <summary>Puts an asset (a prefab made with Scene.MakePrefab) where Resources.Load finds it by path.</summary>
+		public static void Asset(string path, Object asset) { Resources.assets[path] = asset; }
 
 		public static void Focus(bool focused) { Broadcast("OnApplicationFocus", focused); }
 		public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused); }
@@ -90,6 +94,8 @@ namespace UnityEngine
 			Input.acceleration = Vector3.zero;
 			Time.time = 0f; Time.frameCount = 0; Time.timeScale = 1f;
 			PlayerPrefs.DeleteAll();
+			TouchScreenKeyboard.opened = null;
+			Resources.assets.Clear();
 		}
 	}
 }

@@ -1,0 +1,80 @@
+using UnityEngine;
+
+/// <summary>
+/// The PC mission briefing, behind MissionBriefingAction (twin of MissionBrifingHandle): it makes
+/// the campaign's next mission the one in hand, shows its objectives, flight, date and the
+/// pilot's record, and sets up its targets. Continue flies it by its kind ('1' dogfight,
+/// '2' strafing, '3' bombing); back returns to the diary.
+/// </summary>
+[System.Serializable]
+public class MissionBriefing : MonoBehaviour
+{
+	public TextMesh primaryTargetText;
+	public TextMesh flightGroupText;
+	public TextMesh secondaryTargetsText;
+	public TextMesh dateText;
+	public TextMesh missionsText;
+	public TextMesh killsText;
+	public string backLevel = "DiaryNew";
+
+	public virtual void Start()
+	{
+		Diary.SetCurrentMission(SaveLoadData.currentSaveData.MissionUpto);
+		GetDogfightInfo.LoadLevelDetails(SaveLoadData.currentSaveData.MissionUpto);
+		if (primaryTargetText != null) primaryTargetText.text = Translator.GetCurrentObjective();
+		if (flightGroupText != null) flightGroupText.text = Translator.GetMembersJoining();
+		if (secondaryTargetsText != null) secondaryTargetsText.text = Translator.GetCurrentSubObjective();
+		if (dateText != null) dateText.text = Diary.GetMissionDate();
+		if (missionsText != null) missionsText.text = CharRec.TotalMissionsDone(GlobalVars.PlayerSellected).ToString();
+		if (killsText != null) killsText.text = CharRec.RequestKIllCount(GlobalVars.PlayerSellected).ToString();
+		if (Diary.CurrentMissionStuff[0] != '1')
+			SetUpTargets(Diary.CurrentMissionStuff[0] == '2');
+	}
+
+	/// <summary>
+	/// Reads the level's targets file ("Level Files/StrafingInfo" or "BombingInfo" and the level
+	/// number, fields split by '|'): for strafing the primary target and then the secondary ones,
+	/// for bombing (after a first field) the secondary objectives.
+	/// </summary>
+	void SetUpTargets(bool strafing)
+	{
+		int level = int.Parse(Diary.CurrentMissionStuff.Substring(1, 3));
+		TextAsset info = Resources.Load((strafing ? "Level Files/StrafingInfo" : "Level Files/BombingInfo") + level) as TextAsset;
+		if (info == null)
+			return;
+		string[] fields = info.text.Trim().Split('|');
+		if (strafing)
+		{
+			ScoreCalcStrafing.SetPrimary((LevelLayoutData.EnemyTypes)System.Enum.Parse(typeof(LevelLayoutData.EnemyTypes), fields[0]));
+			ScoreCalcStrafing.SecondryTargets = new LevelLayoutData.EnemyTypes[fields.Length - 1];
+			for (int i = 1; i < fields.Length; i++)
+				ScoreCalcStrafing.SetSecondry((LevelLayoutData.EnemyTypes)System.Enum.Parse(typeof(LevelLayoutData.EnemyTypes), fields[i]), i - 1);
+			return;
+		}
+		string names = string.Empty;
+		ScoreCalcBombing.secondaryObjectives = new BombingEnemyTypes[fields.Length - 1];
+		for (int i = 1; i < fields.Length; i++)
+		{
+			ScoreCalcBombing.secondaryObjectives[i - 1] = ScoreCalcBombing.ConvertNameToType(fields[i]);
+			if (fields[i] != "NONE")
+				names += (names.Length > 0 ? ", " : string.Empty) + Translator.GetText("#" + fields[i]);
+		}
+		ShowCurrentObjectives.SecondaryObjectives = names.Length > 0 ? names : Translator.GetText("#None");
+		if (secondaryTargetsText != null) secondaryTargetsText.text = names;
+	}
+
+	public virtual void ContinueButton()
+	{
+		if (Diary.CurrentMissionStuff[0] == '2')
+			Loading.LoadLevel("StrafeTest");
+		else if (Diary.CurrentMissionStuff[0] == '3')
+			Loading.LoadLevel("Bombing");
+		else
+			Loading.LoadLevel("DogfightPrefabTest");
+	}
+
+	public virtual void BackButton()
+	{
+		Loading.LoadLevel(backLevel);
+	}
+}

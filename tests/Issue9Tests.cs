@@ -1,0 +1,308 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class Issue9Tests
+{
+	/// <summary>A strafing level: its game manager in the given state, a PC save with targets shown.</summary>
+	static GameManager Level(GameState state)
+	{
+		Host.Reset();
+		Application.platform = RuntimePlatform.WindowsPlayer;
+		GlobalVars.testingMobile = false;
+		ZenraviaScenes.TutorialEngaged = false;
+		saveLoadSettings.currentSettingsData = new SettingsData();
+		SaveLoadData.currentSaveData = new SaveAccount { Targets = true, Difficulty = 1 };
+		GameSettings.settingsLoaded = false;
+		StrifeEnemyManager.currentEnemies.Clear();
+		var gm = new GameObject("GameManager").AddComponent<GameManager>();
+		gm.gameState = state;
+		return gm;
+	}
+
+	static GameObject Child(GameObject parent, string name, Vector3 local = default(Vector3))
+	{
+		var child = new GameObject(name);
+		child.transform.parent = parent.transform;
+		child.transform.localPosition = local;
+		return child;
+	}
+
+	static GameObject Prefab(string path, System.Action<GameObject> build)
+	{
+		var go = new GameObject(path);
+		build(go);
+		Host.Asset(path, Scene.MakePrefab(go));
+		return go;
+	}
+
+	[Fact]
+	public void LevelTrucksSpawnOnTheirLanesInOrderAndOvertakeADeadTruck()
+	{
+		Level(GameState.GAME);
+		Diary.CurrentMissionStuff = "2001";
+		GameObject truck = Prefab("Trucks/Truck", go => {
+			var t = go.AddComponent<StrafeLoadTruck>();
+			t.truckEnemy = go.AddComponent<BaseEnemy>();
+			t.allowOverTaking = true;
+			t.forwardPoint = Child(go, "Front", new Vector3(0, 0, 2)).transform;
+			t.vehical = Child(go, "Body").transform;
+		});
+		Host.Asset("Trucks/Artillery Truck", truck);
+		new GameObject("Sound").AddComponent<StrafeSoundManager>().soundClips = new[] { new AudioClip() };
+		new GameObject("Level").AddComponent<LevelBlockManager>();
+		var manager = new GameObject("Trucks").AddComponent<StrafeLoadTruckManager>();
+		Host.Frames(2);
+		var trucks = manager.currentTrucks;
+		Assert.Equal(new[] { -4f, 0f, 0f, 4f }, trucks.Select(t => t.transform.position.x));
+		Assert.Equal(new[] { 3, 2, 1, 0 }, trucks.Select(t => t.heldListIndex));
+		Assert.All(trucks, t => Assert.True(t.GetComponent<AudioSource>().isPlaying));
+
+		trucks[2].truckEnemy.TakeDamage(100);
+		float deadZ = trucks[2].transform.position.z;
+		Host.Frames(240);
+		Assert.Equal(deadZ, trucks[2].transform.position.z);
+		Assert.Equal(-4f, trucks[1].transform.position.x, 2);
+		Assert.True(trucks[1].transform.position.z > deadZ + 5);
+	}
+
+	[Fact]
+	public void ATruckThatMayNotOvertakeStopsBehindADeadOne()
+	{
+		Level(GameState.GAME);
+		var manager = new GameObject("Trucks").AddComponent<StrafeLoadTruckManager>();
+		manager.truckLanes.Add(new Vector3(0, 0, 0));
+		manager.truckLanes.Add(new Vector3(4, 0, 0));
+		LevelBlockEnableManager.setupCompleate = true;
+		StrafeLoadTruck[] trucks = new[] { 10f, 0f }.Select(z => {
+			var go = new GameObject("Truck");
+			go.transform.position = new Vector3(1, 0, z);
+			var t = go.AddComponent<StrafeLoadTruck>();
+			t.truckEnemy = go.AddComponent<BaseEnemy>();
+			return t;
+		}).ToArray();
+		Host.Frame();
+		Assert.Equal(0f, trucks[1].transform.position.x);
+		trucks[0].truckEnemy.TakeDamage(100);
+		Host.Frames(2);
+		float z = trucks[1].transform.position.z;
+		Host.Frames(30);
+		Assert.True(trucks[1].stopMovement);
+		Assert.Equal(z, trucks[1].transform.position.z);
+	}
+
+	[Fact]
+	public void OlderTruckAiTakesTheFirstClearLaneWhenItsLaneIsBlocked()
+	{
+		Level(GameState.GAME);
+		var manager = new GameObject("Lanes").AddComponent<StrafeTruckManager>();
+		manager.lanes = new[] { new GameObject("Lane0").transform, new GameObject("Lane1").transform };
+		manager.lanes[1].position = new Vector3(4, 0, 0);
+		StrafeTruck[] trucks = new[] { 4f, 0f }.Select(z => {
+			var go = new GameObject("Truck");
+			go.transform.position = new Vector3(0, 0, z);
+			var t = go.AddComponent<StrafeTruck>();
+			t.laneNumber = 0;
+			t.enemyManager = go.AddComponent<BaseEnemy>();
+			t.turnCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1));
+			return t;
+		}).ToArray();
+		trucks[0].enemyManager.health = 0;
+		Host.Frames(70);
+		Assert.Equal(1, trucks[1].GetCurrentLane());
+		Assert.Equal(4f, trucks[1].transform.position.x, 3);
+		Assert.Equal(4f, trucks[0].transform.position.z);
+	}
+
+	[Fact]
+	public void TheEnginePullsItsCarsAndATrainDiesOnceWithFireDeadModelAndNoSmoke()
+	{
+		Level(GameState.INTRO);
+		Prefab("Truck Fire", go => { });
+		Prefab("Truck Exploasion", go => { });
+		var engine = new GameObject("Engine").AddComponent<StrafeTrainEngineMovement>();
+		engine.velocity = new Vector3(0, 0, 6);
+		var loco = new GameObject("Loco");
+		var car = new GameObject("Car");
+		car.transform.position = new Vector3(0, 0, -10);
+		engine.next = loco.AddComponent<BaseStrafeTrainMovement>();
+		engine.next.next = car.AddComponent<BaseStrafeTrainMovement>();
+		var enemy = loco.AddComponent<StrafeTrainEnemy>();
+		enemy.trainMover = engine;
+		enemy.deathAttachmentPointA = Child(loco, "FirePoint").transform;
+		var models = enemy.liveDeathSwitch = loco.AddComponent<EnemyLiveDeadSwitch>();
+		models.liveModel = Child(loco, "Live");
+		models.deadModel = Child(loco, "Dead");
+		var smoke = enemy.smokeController = loco.AddComponent<StrafeStopSmoke>();
+		smoke.smokeSystems = new[] { Child(loco, "Smoke").AddComponent<ParticleSystem>() };
+		Host.Frames(60);
+		Assert.Equal(6f, loco.transform.position.z, 3);
+		Assert.Equal(-4f, car.transform.position.z, 3);
+		Assert.True(smoke.smokeSystems[0].isPlaying);
+		Assert.False(models.deadModel.activeSelf);
+
+		enemy.TakeDamage(60);
+		Assert.Equal(0, enemy.deathAttachmentPointA.childCount);
+		enemy.TakeDamage(60);
+		enemy.TakeDamage(60);
+		Host.Frames(30);
+		Assert.Equal(new[] { "Truck Fire(Clone)", "Truck Exploasion(Clone)" }, enemy.deathAttachmentPointA.Cast<Transform>().Select(t => t.name));
+		Assert.Equal(6f, loco.transform.position.z, 3);
+		Assert.False(smoke.smokeSystems[0].isPlaying);
+		Assert.True(models.deadModel.activeSelf);
+		Assert.False(models.liveModel.activeSelf);
+	}
+
+	static float TurretYaw(int difficulty, GameState state)
+	{
+		Level(state);
+		SaveLoadData.currentSaveData.Difficulty = difficulty;
+		GameSettings.settingsLoaded = true;
+		GameSettings.strafeSmallTurretEasyMinGunSpeedFloat = GameSettings.strafeSmallTurretEasyMaxGunSpeedFloat = 1;
+		GameSettings.strafeSmallTurretHadMinGunSpeedFloat = GameSettings.strafeSmallTurretHardMaxGunSpeedFloat = 4;
+		var player = new GameObject("Player").AddComponent<StrafePlayerControl>();
+		player.transform.position = new Vector3(20, 10, 0);
+		player.playerTargetPos = Child(player.gameObject, "Aim").transform;
+		var turret = new GameObject("Turret").AddComponent<FlatbedTurretAngleController>();
+		turret.turretManager = turret.gameObject.AddComponent<BaseEnemy>();
+		turret.turretRoot = Child(turret.gameObject, "Root").transform;
+		turret.gunRoot = Child(turret.turretRoot.gameObject, "Gun").transform;
+		Host.Frames(10);
+		return turret.turretRoot.eulerAngles.y;
+	}
+
+	[Fact]
+	public void TurretsTurnTowardThePlayerFasterOnHardAndNotWhilePaused()
+	{
+		float easy = TurretYaw(0, GameState.GAME);
+		float hard = TurretYaw(2, GameState.GAME);
+		Assert.True(easy > 1 && hard > easy + 1 && hard < 90, easy + " " + hard);
+		Assert.Equal(0f, TurretYaw(2, GameState.INTRO));
+	}
+
+	[Fact]
+	public void ReticulesFollowSpinPauseHideAndFadeWithTheirEnemy()
+	{
+		GameManager gm = Level(GameState.GAME);
+		new GameObject("Player").AddComponent<StrafePlayerControl>();
+		new GameObject("Reticules").AddComponent<ReticuleManager>();
+		var truck = new GameObject("Truck");
+		var ret = Child(truck, "Reticule").AddComponent<GroundTargetReticle>();
+		ret.target = Child(ret.gameObject, "Ring").transform;
+		ret.targetRenderer = ret.target.gameObject.AddComponent<Renderer>();
+		ret.spinSpeed = 90;
+		var enemy = truck.AddComponent<BaseEnemy>();
+		Host.Frames(3);
+		Assert.Null(ret.transform.parent);
+		truck.transform.position = new Vector3(0, 0, 10);
+		Host.Frame();
+		Assert.Equal(10f, ret.transform.position.z);
+		float spin = ret.target.eulerAngles.y;
+		Assert.True(spin > 0);
+
+		gm.gameState = GameState.PAUSED;
+		Host.Frames(3);
+		Assert.Equal(spin, ret.target.eulerAngles.y);
+		var toggle = new GameObject("Toggle").AddComponent<StrafeDogfightPauseReticuleToggleAction>();
+		SaveLoadData.currentSaveData.Targets = false;
+		toggle.OnAction();
+		Assert.False(ret.gameObject.activeSelf);
+		SaveLoadData.currentSaveData.Targets = true;
+		toggle.OnAction();
+		Assert.True(ret.gameObject.activeSelf);
+
+		gm.gameState = GameState.GAME;
+		enemy.TakeDamage(100);
+		Host.Frames(10);
+		float alpha = ret.targetRenderer.material.color.a;
+		Assert.True(alpha > 0 && alpha < 1, "alpha " + alpha);
+		Host.Frames(30);
+		Assert.False(ret.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void IntroContinueStartsPlayAndThePauseKeyPausesAndResumes()
+	{
+		GameManager gm = Level(GameState.INTRO);
+		new GameObject("Input").AddComponent<BindingTest>();
+		var player = new GameObject("Player").AddComponent<StrafePlayerControl>();
+		new GameObject("Continue").AddComponent<StrafeGrainScreenContinueAction>();
+		Host.Frame();
+		Assert.Same(player.transform, gm.playerTrans);
+		System.Action<KeyCode> press = key => { Host.KeyDown(key); Host.Frame(); Host.KeyUp(key); Host.Frame(); };
+		press(KeyCode.Escape);
+		Assert.Equal(GameState.INTRO, gm.gameState);
+		press(KeyCode.Return);
+		Assert.Equal(GameState.GAME, gm.gameState);
+		press(KeyCode.Escape);
+		Assert.Equal(GameState.PAUSED, gm.gameState);
+		press(KeyCode.Escape);
+		Assert.Equal(GameState.GAME, gm.gameState);
+	}
+
+	[Fact]
+	public void ALayoutSavedAsXmlIsReadBackAndBuiltOnTheGrid()
+	{
+		Level(GameState.GAME);
+		var layout = new LevelLayoutData();
+		layout.vehicleLaneLocations.Add(new Vector3(-4, 0, 0));
+		layout.data.Add(new LevelLayoutData.ObjectData { itemIdentifier = "Blocks/Wall", snapToGrid = true, position = new Vector3(5, 0, 9),
+			rotation = Quaternion.identity, scale = new Vector3(1, 1, 1), targetSize = new Vector3(10, 3, 4) });
+		string path = Path.GetTempFileName();
+		Serialization.Serialize(layout, path);
+		var back = (LevelLayoutData)JSSerialization.Deserialize(new LevelLayoutData(), path);
+		JSSerialization.Serialize(back, path);
+		Assert.Equal(new Vector3(10, 3, 4), Serialization.Deserialize<LevelLayoutData>(path).data[0].targetSize);
+		Host.Asset("Level Files/StrafingLevel2", new TextAsset { text = File.ReadAllText(path) });
+		File.Delete(path);
+		GameObject wall = Prefab("Blocks/Wall", go => go.AddComponent<SnapToGridObject>());
+		Diary.CurrentMissionStuff = "2002";
+		LevelBlockEnableManager.setupCompleate = false;
+		var blocks = new GameObject("Level").AddComponent<LevelBlockManager>();
+		Host.Frame();
+		Assert.True(LevelBlockEnableManager.setupCompleate);
+		Assert.Equal(layout.vehicleLaneLocations, blocks.truckLaneData);
+		Transform built = Object.FindObjectOfType<SnapToGridObject>().transform;
+		Assert.Equal(new Vector3(4, 0, 8), built.position);
+		Assert.Equal(new Vector3(12, 4, 4), built.localScale);
+	}
+
+	[Fact]
+	public void TheShippedLevelNamesItsInfoFileAndTheirTargetsAgree()
+	{
+		Host.Reset();
+		var layout = Serialization.RawDeserialize<LevelLayoutData>(((TextAsset)Resources.Load("Level Files/StrafingLevel1")).text);
+		string[] info = ((TextAsset)Resources.Load("Level Files/" + layout.levelInfoFileName)).text.Split('|');
+		Assert.Equal(info[0], layout.primaryTarget.ToString());
+		Assert.Equal(info.Skip(1), layout.secondaryTargets.Select(t => t.ToString()));
+		Assert.Equal(3, layout.vehicleLaneLocations.Count);
+	}
+
+	[Fact]
+	public void MarkersReportRemovalMoveTheirPairAndFilesAreRenumbered()
+	{
+		Host.Reset();
+		var lane = new GameObject("Lane").AddComponent<LaneLocationMarker>();
+		GameObject removed = null;
+		lane.removeCallBack = go => removed = go;
+		var pos = new GameObject("Pos").AddComponent<AutoMovePosNegPoints>();
+		pos.negPos = new GameObject("Neg").transform;
+		pos.transform.localPosition = new Vector3(5, 0, 5);
+		string dir = Directory.CreateTempSubdirectory().FullName + "/";
+		File.WriteAllText(dir + "shot1.wav", "a");
+		File.WriteAllText(dir + "shot2.wav", "b");
+		var files = new GameObject("Files").AddComponent<FileNumberAjuster>();
+		files.originalPath = files.targetPath = dir;
+		files.fileIDShort = "shot";
+		files.startNumber = 1;
+		files.endNumber = 3;
+		Host.Frame();
+		Object.Destroy(lane.gameObject);
+		Host.Frame();
+		Assert.Same(lane.gameObject, removed);
+		Assert.Equal(new Vector3(-5, 0, -5), pos.negPos.localPosition);
+		Assert.Equal(new[] { "shot6.wav", "shot7.wav" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
+		Directory.Delete(dir, true);
+	}
+}
