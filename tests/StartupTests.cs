@@ -3,8 +3,15 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class StartupTests
+public class StartupTests : IDisposable
 {
+	// The other tests read the texts in English.
+	public void Dispose()
+	{
+		Translator.LanguageState = CurrentLanguage.English;
+		Translator.LoadIntoMemoryText();
+	}
+
 	/// <summary>A new machine: empty save folder, the given platform and system language.</summary>
 	static void NewMachine(RuntimePlatform platform, SystemLanguage language = SystemLanguage.English)
 	{

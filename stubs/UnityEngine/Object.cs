@@ -257,7 +257,8 @@ namespace UnityEngine
 		{
 			var b = c as Behaviour;
 			if (b == null) return;
-			if (!b.awoken) { b.awoken = true; Send(b, "Awake"); }
+			// UnityScript's top-level code (Main) runs as the script loads, after Awake.
+			if (!b.awoken) { b.awoken = true; Send(b, "Awake"); Send(b, "Main"); }
 			if (b.enabledFlag && b.gameObject.activeInHierarchy) Send(b, "OnEnable");
 		}
 

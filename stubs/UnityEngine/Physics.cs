@@ -36,8 +36,9 @@ namespace UnityEngine
 				tMin = Mathf.Max(tMin, t1); tMax = Mathf.Min(tMax, t2);
 				if (tMin > tMax) return false;
 			}
-			if (tMax < 0) return false;
-			Vector3 local = o + d * Mathf.Max(tMin, 0f);
+			// As in Unity, a ray that starts inside the box does not hit it.
+			if (tMin < 0) return false;
+			Vector3 local = o + d * tMin;
 			Vector3 point = transform.localToWorldMatrix.MultiplyPoint3x4(local);
 			float dist = Vector3.Distance(ray.origin, point);
 			if (dist > distance) return false;
