@@ -495,11 +495,15 @@ public class Issue7Tests
 		Host.Frame();
 		Assert.Equal("TakeOff", Application.loadedLevelName);
 
-		// The results screen saves the pilot's record as it opens.
+		// The results screen records the mission on the pilot and saves him as it opens.
 		CharRec.CreateNewPilot("Albert Ball", 1, 1, 1, 1);
+		GlobalVars.PlayerSellected = 0;
+		Diary.PilotsInMission = string.Empty;
+		ScoreCalc.PlayerKills01 = 2;
+		ScoreCalc.PlayerKills02 = ScoreCalc.PlayerKills03 = ScoreCalc.PlayerKills04 = 0;
 		Make<LvlEnd>();
 		Host.Frame();
-		Assert.Single(Reloaded().characters);
+		Assert.Equal(2, Assert.Single(Reloaded().characters).Kills);
 		// The thanks screen ignores clicks for half a second, then clears the slot.
 		Make<Lvl50ThanksMenu>();
 		Host.ClickGUIButton("");

@@ -97,7 +97,9 @@ public class LvlEnd : MonoBehaviour
 		
 		MonoBehaviour.print("CharacterCurrentRepp-   " + CharRec.GetRepromandsFormated(GlobalVars.PlayerSellected)) ;
 		BindingTest.UpdateButtonBits() ;
-		// Saves character data as soon as the results screen opens.
+		// Records the mission's kills and losses and saves character data as soon as the results
+		// screen opens.
+		ScoreCalc.SaveandReset() ;
 		CharRec.PlayerSaveData() ;
 		EndedApplying = false ;
 	}
