@@ -128,7 +128,9 @@ public class Issue9Tests
 		car.transform.position = new Vector3(0, 0, -10);
 		engine.next = loco.AddComponent<BaseStrafeTrainMovement>();
 		engine.next.next = car.AddComponent<BaseStrafeTrainMovement>();
+		ScoreCalcStrafing.SetPrimary(LevelLayoutData.EnemyTypes.TRAIN);
 		var enemy = loco.AddComponent<StrafeTrainEnemy>();
+		enemy.enemyType = LevelLayoutData.EnemyTypes.TRAIN;
 		enemy.trainMover = engine;
 		enemy.deathAttachmentPointA = Child(loco, "FirePoint").transform;
 		var models = enemy.liveDeathSwitch = loco.AddComponent<EnemyLiveDeadSwitch>();
@@ -152,6 +154,9 @@ public class Issue9Tests
 		Assert.False(smoke.smokeSystems[0].isPlaying);
 		Assert.True(models.deadModel.activeSelf);
 		Assert.False(models.liveModel.activeSelf);
+		// The strafing tally counts the train once, and its death once.
+		Assert.Equal(1, ScoreCalcStrafing.GetTotalInt(LevelLayoutData.EnemyTypes.TRAIN));
+		Assert.Equal(1, ScoreCalcStrafing.GetHitsInt(LevelLayoutData.EnemyTypes.TRAIN));
 	}
 
 	static float TurretYaw(int difficulty, GameState state)

@@ -2,11 +2,14 @@ using UnityEngine;
 
 /// <summary>
 /// A ground target: it takes damage, dies at zero health, and drives the ground reticules below it.
+/// It counts in the strafing tally as its enemyType.
 /// </summary>
 [System.Serializable]
 public class BaseEnemy : MonoBehaviour {
 	
 	public int health = 100;
+	
+	public LevelLayoutData.EnemyTypes enemyType = LevelLayoutData.EnemyTypes.NA;
 	
 	public bool deadActionsDone;
 	
@@ -14,6 +17,7 @@ public class BaseEnemy : MonoBehaviour {
 	
 	public virtual void Start() {
 		StrifeEnemyManager.currentEnemies.Add(this);
+		ScoreCalcStrafing.AddTarget(this.enemyType);
 		// Found once here, because SetUp takes the reticules out from under the enemy.
 		this.reticules = this.GetComponentsInChildren<GroundTargetReticle>(true);
 		this.SetUpReticules();
@@ -38,6 +42,7 @@ public class BaseEnemy : MonoBehaviour {
 	
 	public virtual void DeathActions() {
 		this.deadActionsDone = true;
+		ScoreCalcStrafing.TargetDestroyed(this.enemyType);
 		foreach(GroundTargetReticle reticule in this.reticules) {
 			if(reticule != null) {
 				reticule.StartDead();
