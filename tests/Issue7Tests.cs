@@ -103,7 +103,8 @@ public class Issue7Tests
 		name.state = AddNewPilotMenu.MenuChoice.Continue;
 		name.OnAction();
 		Assert.Equal(2, menu.MenuState);
-		menu.PilotName = " Albert Ball ";
+		Host.Type(" Albert Ball ");
+		Host.Frame();
 		name.OnAction();
 		Assert.Equal(3, menu.MenuState);
 		Assert.Equal(8, menu.FreePoints);

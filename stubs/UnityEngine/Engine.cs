@@ -19,7 +19,6 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		public bool allowSceneActivation = true;
-		public bool isDone;
 		public float progress;
 	}
 
@@ -43,7 +42,6 @@ namespace UnityEngine
 		}
 		public static void Quit() { isQuitting = true; }
 		public static void RegisterLogCallback(LogCallback handler) { logCallback = handler; }
-		public static void OpenURL(string url) { }
 	}
 
 	public static class Time
@@ -52,7 +50,6 @@ namespace UnityEngine
 		public static float time;
 		public static float timeScale = 1f;
 		public static int frameCount;
-		public static float realtimeSinceStartup;
 	}
 
 	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
@@ -115,7 +112,6 @@ namespace UnityEngine
 	{
 		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
 		internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-		internal static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		internal static readonly HashSet<string> buttons = new HashSet<string>();
 		internal static readonly bool[] mouseHeld = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
@@ -128,9 +124,7 @@ namespace UnityEngine
 		public static Touch GetTouch(int index) { return touches[index]; }
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 		public static bool anyKey { get { return held.Count > 0 || buttons.Count > 0 || mouseHeld.Any(b => b); } }
-		public static bool anyKeyDown { get { return down.Count > 0 || mouseDown.Any(b => b); } }
 		public static bool GetButton(string name) { return buttons.Contains(name); }
 		public static float GetAxis(string name) { float v; return axes.TryGetValue(name, out v) ? v : 0f; }
 		public static bool GetMouseButton(int button) { return mouseHeld[button]; }
@@ -159,20 +153,16 @@ namespace UnityEngine
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 		public static int GetInt(string key, int defaultValue = 0) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
 		public static void SetInt(string key, int value) { values[key] = value; }
-		public static float GetFloat(string key, float defaultValue = 0f) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
-		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static string GetString(string key, string defaultValue = "") { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
-		public static void Save() { }
 	}
 
 	public class TextAsset : Object
 	{
 		public string text;
-		public byte[] bytes;
 	}
 
 	/// <summary>Loads from the Resources folder that ships beside the game; an asset that isn't there is null, as in Unity.</summary>
@@ -192,15 +182,13 @@ namespace UnityEngine
 			if (!Directory.Exists(dir)) return null;
 			string file = Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault();
 			if (file == null || !type.IsAssignableFrom(typeof(TextAsset))) return null;
-			return new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file), bytes = File.ReadAllBytes(file) };
+			return new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) };
 		}
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Send(message, LogType.Log); }
-		public static void LogWarning(object message) { Send(message, LogType.Warning); }
-		public static void LogError(object message) { Send(message, LogType.Error); }
 		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 		static void Send(object message, LogType type)
@@ -224,6 +212,4 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
 }

@@ -18,7 +18,6 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.deltaTime = deltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.realtimeSinceStartup += deltaTime;
 			foreach (Component c in Scene.Behaviours())
 			{
 				var b = (Behaviour)c;
@@ -48,17 +47,17 @@ namespace UnityEngine
 				if (SceneLoaded != null) SceneLoaded(level);
 			}
 			Input.down.Clear();
-			Input.up.Clear();
 			for (int i = 0; i < 3; i++) { Input.mouseDown[i] = false; Input.mouseUp[i] = false; }
 			Input.touches = Input.touches.Where(t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
 				.Select(t => { t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero; return t; }).ToArray();
 			clickedGUIButtons.Clear();
+			GUI.typed = "";
 		}
 
 		public static void Frames(int count, float deltaTime = 1f / 60f) { for (int i = 0; i < count; i++) Frame(deltaTime); }
 
 		public static void KeyDown(KeyCode key) { if (Input.held.Add(key)) Input.down.Add(key); }
-		public static void KeyUp(KeyCode key) { if (Input.held.Remove(key)) Input.up.Add(key); }
+		public static void KeyUp(KeyCode key) { Input.held.Remove(key); }
 		public static void Button(string name, bool held) { if (held) Input.buttons.Add(name); else Input.buttons.Remove(name); }
 		public static void Axis(string name, float value) { Input.axes[name] = value; }
 		public static void Joysticks(params string[] names) { Input.joysticks = names; }
@@ -68,8 +67,8 @@ namespace UnityEngine
 		public static void Touches(params Touch[] touches) { Input.touches = touches; }
 		public static void Tilt(Vector3 acceleration) { Input.acceleration = acceleration; }
 		public static void ClickGUIButton(string text) { clickedGUIButtons.Add(text); }
-		/// <summary>Types into the on-screen keyboard last opened: its text becomes the given one.</summary>
-		public static void Type(string text) { if (TouchScreenKeyboard.opened != null) TouchScreenKeyboard.opened.text = text; }
+		/// <summary>Types: the on-screen keyboard last opened gets the given text, else the next GUI text field drawn takes it.</summary>
+		public static void Type(string text) { if (TouchScreenKeyboard.opened != null) TouchScreenKeyboard.opened.text = text; else GUI.typed += text; }
 		/// <summary>Puts an asset (a prefab made with Scene.MakePrefab) where Resources.Load finds it by path.</summary>
 		public static void Asset(string path, Object asset) { Resources.assets[path] = asset; }
 
@@ -88,7 +87,7 @@ namespace UnityEngine
 			Application.loadedLevelName = "";
 			Application.logCallback = null;
 			SceneLoaded = null;
-			Input.held.Clear(); Input.down.Clear(); Input.up.Clear(); Input.axes.Clear(); Input.buttons.Clear();
+			Input.held.Clear(); Input.down.Clear(); Input.axes.Clear(); Input.buttons.Clear();
 			for (int i = 0; i < 3; i++) { Input.mouseHeld[i] = Input.mouseDown[i] = Input.mouseUp[i] = false; }
 			Input.touches = new Touch[0];
 			Input.acceleration = Vector3.zero;

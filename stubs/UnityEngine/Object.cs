@@ -41,7 +41,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Scene.Destroy(obj); }
 		public static void Destroy(Object obj, float t) { Scene.Destroy(obj); }
 		public static void DestroyObject(Object obj) { Scene.Destroy(obj); }
-		public static void DestroyImmediate(Object obj) { Scene.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target is GameObject ? (GameObject)target : (target as Component)?.gameObject;
@@ -123,13 +122,11 @@ namespace UnityEngine
 			return c;
 		}
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(string className) { return AddComponent(Scene.FindType(className)); }
 
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
 		public T GetComponent<T>() where T : class { return components.OfType<T>().FirstOrDefault(c => !((Component)(object)c).destroyed); }
 		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed); }
 		public Component[] GetComponents(Type type) { return components.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
-		public T[] GetComponents<T>() where T : class { return GetComponents(typeof(T)).Cast<T>().ToArray(); }
 		public Component GetComponentInChildren(Type type) { return GetComponentsInChildren(type, false).FirstOrDefault(); }
 		public T GetComponentInChildren<T>() where T : class { return (T)(object)GetComponentInChildren(typeof(T)); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
@@ -157,9 +154,7 @@ namespace UnityEngine
 			}
 			return Scene.Objects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Scene.Objects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
-		public bool CompareTag(string t) { return tag == t; }
 	}
 
 	public class Component : Object
@@ -179,12 +174,10 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
 		public Component GetComponent(string type) { return go.GetComponent(type); }
 		public Component[] GetComponents(Type type) { return go.GetComponents(type); }
-		public T[] GetComponents<T>() where T : class { return go.GetComponents<T>(); }
 		public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
 		public T GetComponentInChildren<T>() where T : class { return go.GetComponentInChildren<T>(); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return go.GetComponentsInChildren(type, includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : class { return go.GetComponentsInChildren<T>(includeInactive); }
-		public bool CompareTag(string t) { return go.tag == t; }
 	}
 
 	public class Behaviour : Component
@@ -217,16 +210,6 @@ namespace UnityEngine
 
 		internal static void Register(GameObject go) { all.Add(go); }
 		internal static IEnumerable<GameObject> Objects() { return all.Where(g => !g.destroyed).ToList(); }
-
-		internal static Type FindType(string name)
-		{
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-			{
-				Type t = a.GetType(name, false);
-				if (t != null) return t;
-			}
-			return null;
-		}
 
 		internal static MethodInfo Message(Type type, string message)
 		{

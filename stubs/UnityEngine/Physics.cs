@@ -8,9 +8,7 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 		public virtual bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
 
 	public class BoxCollider : Collider
@@ -102,12 +100,11 @@ namespace UnityEngine
 		public float nearClipPlane = 0.3f;
 		public float farClipPlane = 1000f;
 		public Rect rect = new Rect(0, 0, 1, 1);
-		public int cullingMask = -1;
 		public float depth;
 
 		public static Camera main
 		{
-			get { return (Camera)Object.FindObjectsOfType(typeof(Camera)).FirstOrDefault(c => ((Camera)c).enabled && c is Camera && ((Camera)c).CompareTag("MainCamera")); }
+			get { return (Camera)Object.FindObjectsOfType(typeof(Camera)).FirstOrDefault(c => ((Camera)c).enabled && ((Camera)c).tag == "MainCamera"); }
 		}
 		public float aspect { get { return pixelWidth / pixelHeight; } }
 		public float pixelWidth { get { return Screen.width * rect.width; } }

@@ -45,7 +45,6 @@ namespace UnityEngine
 	public class MeshFilter : Component
 	{
 		public Mesh mesh;
-		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
 	}
 
 	public class Renderer : Component
@@ -53,9 +52,6 @@ namespace UnityEngine
 		public bool enabled = true;
 		Material mat;
 		public Material material { get { return mat ?? (mat = new Material()); } set { mat = value; } }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new[] { material }; } set { material = value.FirstOrDefault(); } }
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 
 		/// <summary>The world bounds of the object's mesh (its MeshFilter), or an empty box at its position.</summary>
 		public Bounds bounds
@@ -112,14 +108,11 @@ namespace UnityEngine
 		public float pitch = 1f;
 		public bool mute;
 		public bool loop;
-		public bool playOnAwake = true;
 		public float time;
 		public bool isPlaying;
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
 		public void Stop() { isPlaying = false; time = 0f; }
-		public void PlayOneShot(AudioClip oneShot) { }
-		public void PlayOneShot(AudioClip oneShot, float volumeScale) { }
 	}
 
 	public class Animator : Behaviour
@@ -162,8 +155,15 @@ namespace UnityEngine
 		public static void Label(Rect position, string text, GUIStyle style) { }
 		public static void Box(Rect position, string text) { }
 		public static bool Button(Rect position, string text) { return Host.clickedGUIButtons.Contains(text); }
-		public static string TextField(Rect position, string text) { return text; }
-		public static string TextField(Rect position, string text, int maxLength) { return text; }
+		/// <summary>Text typed this frame (Host.Type with no on-screen keyboard open) goes into the text field drawn.</summary>
+		internal static string typed = "";
+		public static string TextField(Rect position, string text) { return TextField(position, text, int.MaxValue); }
+		public static string TextField(Rect position, string text, int maxLength)
+		{
+			string edited = text + typed;
+			typed = "";
+			return edited.Length > maxLength ? edited.Substring(0, maxLength) : edited;
+		}
 	}
 
 	public static class Gizmos
@@ -171,6 +171,5 @@ namespace UnityEngine
 		public static Color color;
 		public static void DrawLine(Vector3 from, Vector3 to) { }
 		public static void DrawSphere(Vector3 center, float radius) { }
-		public static void DrawWireSphere(Vector3 center, float radius) { }
 	}
 }
