@@ -210,6 +210,37 @@ public class Issue6Tests
 		Assert.Equal("Flight School", Shown(m));
 	}
 
+	// "No" after losing the last training lesson ends the training: the first promotion is the commander's speech.
+	[Fact]
+	public void NoOnTheLastLostLessonEndsTrainingSoTheFirstPromotionIsShown()
+	{
+		Start(kills: 4);
+		SaveLoadData.currentSaveData.TutorialsComplete = 2;
+		ZenraviaScenes.TutorialEngaged = true;
+		ZenraviaScenes.WinLose = false;
+		var zen = Menu<ZenraviaMenuHandle>("Zenravia Page");
+		zen.zenraviaStoryText = Text();
+		zen.continueButton = new GameObject("Continue");
+		zen.yesNoButtons = new GameObject("Yes No");
+		var log = FlightLog();
+		var m = Menus(zen, Menu<MobileMenuHandle>("Flight School"), log);
+		Assert.True(zen.yesNoButtons.activeSelf);
+		var no = new GameObject("No").AddComponent<MobileZenraviaYesNoAction>();
+		no.menuManager = m;
+		no.OnAction();
+		Assert.Equal("Flight School", Shown(m));
+		Dogfight("");
+		ScoreCalc.PlayerKill(1);
+		m.ChangeMenu("Flight Log");
+		Shown(m);
+		var go = new GameObject("Go").AddComponent<FlightLogContinueAction>();
+		go.menuManager = m; go.flightLogHandler = log; go.zenraviaMenuName = "Zenravia Page";
+		go.OnAction();
+		Assert.Equal("Zenravia Page", Shown(m));
+		Assert.Equal("You are an ace.", zen.zenraviaStoryText.text);
+		Assert.True(zen.continueButton.activeSelf);
+	}
+
 	[Fact]
 	public void AThirdReprimandDismissesThePilot()
 	{

@@ -94,6 +94,7 @@ public class MobileZenraviaYesNoAction : BaseAction {
 		else if (SaveLoadData.currentSaveData.TutorialsComplete == 2)
 		{
 			SaveLoadData.currentSaveData.TutorialsComplete = 999; 
+			ZenraviaScenes.TutorialEngaged = false;
 			
 			if (menuManager)
 			{
