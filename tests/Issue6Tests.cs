@@ -242,6 +242,17 @@ public class Issue6Tests
 	}
 
 	[Fact]
+	public void TheFlightLogShowsEachWingmanWithHisOwnRank()
+	{
+		Start(wingmen: 2, kills: 28);
+		SaveLoadData.currentSaveData.Roster[1].Kills = 13;
+		Dogfight("0|1");
+		var log = FlightLog();
+		Menus(log);
+		Assert.Equal(new[] { "Captain Waldo", "Second Lieutenant W0", "Lieutenant W1" }, Rows(log.dogfightPioltListRoot, i => i.nameText));
+	}
+
+	[Fact]
 	public void AThirdReprimandDismissesThePilot()
 	{
 		var pilot = Start(kills: 0);

@@ -188,7 +188,7 @@ public class FlightLogMenuHandle : MobileMenuHandle
 					FlightLogFighterPilotItem npm2 = newObject.GetComponent<FlightLogFighterPilotItem>();
 					if(npm2)
 					{
-						npm2.nameText.text = Diary.GetAllyRankFromPossInList(index) + " " + Diary.GetPilotName(index);	// Name
+						npm2.nameText.text = Diary.GetAllyRankFromPossInList(index + 1) + " " + Diary.GetPilotName(index);	// Name
 						// Balloon kills are subtracted in the same way as for the player, so the
 						// two columns never count the same kill.
 						npm2.killsText.text = (ScoreCalc.AllyKillsGet(index) - ScoreCalc.AllyKillsGetBalloons(index)).ToString();	// max 45
