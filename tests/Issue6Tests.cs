@@ -242,6 +242,27 @@ public class Issue6Tests
 	}
 
 	[Fact]
+	public void APromotionWithAMedalShowsTheMedalAfterTheCommander()
+	{
+		Start(kills: 27);
+		Dogfight("");
+		for (int i = 0; i < 3; i++) ScoreCalc.PlayerKill(1);
+		var log = FlightLog();
+		var zen = Menu<ZenraviaMenuHandle>("Zenravia Page");
+		zen.zenraviaStoryText = Text();
+		var m = Menus(log, zen, Menu<MedalScreenHandle>("Medal"), Menu<MobileMenuHandle>("Flight School"));
+		var go = new GameObject("Go").AddComponent<FlightLogContinueAction>();
+		go.menuManager = m; go.flightLogHandler = log; go.zenraviaMenuName = "Zenravia Page"; go.medalMenuName = "Medal";
+		go.OnAction();
+		Assert.Equal("Zenravia Page", Shown(m));
+		Assert.Equal("You are promoted to Captain.", zen.zenraviaStoryText.text);
+		var zca = new GameObject("ZCA").AddComponent<ZenraviaContinueAction>();
+		zca.menuManager = m; zca.rosterMenuName = "Flight School"; zca.medalMenuName = "Medal";
+		zca.OnAction();
+		Assert.Equal("Medal", Shown(m));
+	}
+
+	[Fact]
 	public void TheFlightLogShowsEachWingmanWithHisOwnRank()
 	{
 		Start(wingmen: 2, kills: 28);

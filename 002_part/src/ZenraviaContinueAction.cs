@@ -8,6 +8,7 @@ public class ZenraviaContinueAction : BaseAction {
 	public Top10Handle topTenHandle; 
 	public string flightSchoolMenuName = "Flight School";
 	public string rosterMenuName = "Flight School";
+	public string medalMenuName = string.Empty;
 	public string newspaperName = string.Empty;
 	public string topTenName = string.Empty;
 
@@ -50,6 +51,10 @@ public class ZenraviaContinueAction : BaseAction {
 			}
 			
 			SaveLoadData.SaveCurrentData();
+		}
+		else if (MedalGet.MedalGotType != (int)MedalGet.MedalType.None && ZenraviaScenes.ZenraviaState != 6 && ZenraviaScenes.ZenraviaState != 11)
+		{
+			menuManager.ChangeMenu(medalMenuName); //a medal earned on the mission comes next, as after the flight log
 		}
 		else if(ZenraviaScenes.ZenraviaState >= 1 && ZenraviaScenes.ZenraviaState <= 5) //promotion text is being shown
 		{
