@@ -15,7 +15,7 @@ public class ZenraviaContinueAction : BaseAction {
 
 	/// <summary>
 	/// Handles continue on the commander's speech. The outcome depends on ZenraviaScenes.ZenraviaState
-	/// as set by ZenraviaMenuHandle.
+	/// as set by ZenraviaMenuHandle, and on a medal earned on the mission, which is shown next.
 	/// </summary>
 	public override void  OnAction ()
 	{
