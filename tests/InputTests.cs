@@ -89,6 +89,7 @@ public class InputTests : IDisposable
 	public void BindButtonCaptureWaitsForTheConfirmToBeLetGoThenTakesTheNextKeyOrMovedAxis()
 	{
 		Fresh();
+		Translator.LoadIntoMemoryText();
 		new GameObject("Bindings").AddComponent<BindingTest>();
 		var go = new GameObject("Bind Up");
 		go.AddComponent<MeshRenderer>();
@@ -107,7 +108,7 @@ public class InputTests : IDisposable
 		Host.Frame();
 		Assert.Equal(KeyCode.Q, Prime[0].keyIfKey);
 		Assert.False(BindingTest.settingnewKey);
-		Assert.Equal(Translator.GetText("#KeyboardKey") + " Q", bind.TextAttached.TextString);
+		Assert.Equal("Key Q", bind.TextAttached.TextString);
 		Host.KeyUp(KeyCode.Q);
 
 		// An axis resting off centre when the capture starts is not taken; one that moves is.
@@ -142,8 +143,8 @@ public class InputTests : IDisposable
 		// Labels: GetText's slots are one-based; a pad named XBOX/360 gets pad names.
 		new GameObject("Bindings").AddComponent<BindingTest>();
 		Host.Frame();
-		Assert.Equal(Translator.GetText("#KeyboardKey") + " Q", BindingTest.GetText(new Vector2(0, 1)));
-		Assert.Equal(Translator.GetText("#Axis") + " 2 -", BindingTest.GetText(new Vector2(1, 1)));
+		Assert.Equal("Key Q", BindingTest.GetText(new Vector2(0, 1)));
+		Assert.Equal("Axis 2 -", BindingTest.GetText(new Vector2(1, 1)));
 		Host.Joysticks("Controller (XBOX 360 For Windows)");
 		new GameObject("Bindings").AddComponent<BindingTest>();
 		Host.Frame();
