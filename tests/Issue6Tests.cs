@@ -337,11 +337,10 @@ public class Issue6Tests
 	public void TheDiaryTurnsItsPagesBehindAFadeThenMovesOn()
 	{
 		Start(missionUpto: 7);
-		Translator.myHashtable["Dir7"] = string.Join(" ", Enumerable.Repeat("word", 80));
 		var diary = Menu<DiaryMenuHandle>("Diary");
 		diary.nonImageTextLocation = Text(); diary.imageTextLocation = Text();
 		diary.nonTextUpRight = diary.textUpRight = new GameObject("UR").transform;
-		diary.nonTextUpRight.position = new Vector3(0, 10, 0);
+		diary.nonTextUpRight.position = new Vector3(0, 1, 0);  // one line a page, so the shipped Dir7 takes several
 		diary.nonTextBottomLeft = diary.textBottomLeft = new GameObject("BL").transform;
 		diary.nonTextBottomLeft.position = new Vector3(10, 0, 0);
 		diary.imageRenderer = new GameObject("Photo").AddComponent<MeshRenderer>();

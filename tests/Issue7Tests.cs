@@ -529,7 +529,7 @@ public class Issue7Tests
 		brief.primaryTargetText = Make<TextMesh>();
 		Host.Frame();
 		Assert.Equal("4", brief.killsText.text);
-		Assert.Equal(Translator.GetText("Obj2"), brief.primaryTargetText.text);
+		Assert.Equal("Strafe the enemy trucks.", brief.primaryTargetText.text);
 		Assert.Equal(LevelLayoutData.EnemyTypes.TRUCK, ScoreCalcStrafing.PrimaryTarget);
 		Assert.Equal(new[] { LevelLayoutData.EnemyTypes.TRUCK_ARTILLERY }, ScoreCalcStrafing.SecondryTargets);
 		var go = Make<MissionBriefingAction>();

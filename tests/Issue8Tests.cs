@@ -256,7 +256,7 @@ public class Issue8Tests
 		Build("100");
 		GetDogfightInfo.EnemyPlanes = 1;
 		Host.Frames(3, 0.1f);
-		Assert.Equal(Diary.GetMissionIntroText(), dc.ActiveTextObj.textObj.text);
+		Assert.Equal("Three enemy fighters ahead. Attack!", dc.ActiveTextObj.textObj.text);
 		Assert.True(dc.TextCamController.CurrentFadeVar > 0);
 		Assert.True(dc.overlayFlicker.renderer.enabled);
 		Assert.True(dc.voiceOver.audio.isPlaying);
