@@ -235,6 +235,7 @@ public class InputTests : IDisposable
 	{
 		Fresh(RuntimePlatform.Android);
 		Camera cam = MainCamera();
+		Diary.CurrentMissionStuff = "2001";
 		var level = new GameObject("Level").AddComponent<GameManager>();
 		level.gameState = GameState.GAME;
 		var kinds = new[] { BindingOnScreenButtonAction.ButtonType.SHOOT, BindingOnScreenButtonAction.ButtonType.BOMB, BindingOnScreenButtonAction.ButtonType.PAUSE };
@@ -270,6 +271,7 @@ public class InputTests : IDisposable
 	{
 		Fresh();
 		Application.loadedLevelName = "StrafeTest";
+		Diary.CurrentMissionStuff = "2001";
 		var level = new GameObject("Level").AddComponent<GameManager>();
 		level.gameState = GameState.GAME;
 		var mouse = new GameObject("Mouse").AddComponent<RestrictAndHideMouse>();

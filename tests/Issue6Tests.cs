@@ -7,7 +7,7 @@ using Xunit;
 public class Issue6Tests
 {
 	/// <summary>A save with one pilot of the given kills, wingmen as asked, mission in hand; all after-mission state cleared.</summary>
-	static PilotRecord Start(int missionUpto = 0, int wingmen = 0, int kills = 0)
+	internal static PilotRecord Start(int missionUpto = 0, int wingmen = 0, int kills = 0)
 	{
 		Host.Reset();
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "issue6-" + Guid.NewGuid());
@@ -39,7 +39,7 @@ public class Issue6Tests
 		ScoreCalc.SetupMatch(1);
 	}
 
-	static TextMesh Text(GameObject parent = null)
+	internal static TextMesh Text(GameObject parent = null)
 	{
 		var t = new GameObject("T").AddComponent<TextMesh>();
 		t.gameObject.AddComponent<MeshRenderer>();
@@ -47,7 +47,7 @@ public class Issue6Tests
 		return t;
 	}
 
-	static T Menu<T>(string name) where T : MobileMenuHandle
+	internal static T Menu<T>(string name) where T : MobileMenuHandle
 	{
 		var h = new GameObject(name).AddComponent<T>();
 		h.menuName = name;
@@ -55,7 +55,7 @@ public class Issue6Tests
 		return h;
 	}
 
-	static MobileMenuManager Menus(params MobileMenuHandle[] handles)
+	internal static MobileMenuManager Menus(params MobileMenuHandle[] handles)
 	{
 		var m = new GameObject("Menus").AddComponent<MobileMenuManager>();
 		m.fadeTime = 0.01f;
@@ -76,7 +76,7 @@ public class Issue6Tests
 		return Scene.MakePrefab(row);
 	}
 
-	static FlightLogMenuHandle FlightLog()
+	internal static FlightLogMenuHandle FlightLog()
 	{
 		var log = Menu<FlightLogMenuHandle>("Flight Log");
 		log.dogfightListObject = log.strafeListObject = log.bombingListObject = LogRow();
@@ -90,7 +90,7 @@ public class Issue6Tests
 		return log;
 	}
 
-	static string[] Rows(Transform root, Func<FlightLogFighterPilotItem, TextMesh> column)
+	internal static string[] Rows(Transform root, Func<FlightLogFighterPilotItem, TextMesh> column)
 	{
 		return root.GetComponentsInChildren<FlightLogFighterPilotItem>().Select(i => column(i).text).ToArray();
 	}
@@ -328,6 +328,8 @@ public class Issue6Tests
 	{
 		var pilot = Start();
 		Diary.CurrentMissionStuff = "2001";
+		Diary.PilotsInMission = "";
+		ScoreCalc.SetupMatch(2);
 		ScoreCalcStrafing.SetPrimary(LevelLayoutData.EnemyTypes.TRUCK);
 		ScoreCalcStrafing.SecondryTargets = new[] { LevelLayoutData.EnemyTypes.INFANTRY };
 		foreach (var t in new[] { LevelLayoutData.EnemyTypes.TRUCK, LevelLayoutData.EnemyTypes.TRUCK, LevelLayoutData.EnemyTypes.INFANTRY, LevelLayoutData.EnemyTypes.INFANTRY }) ScoreCalcStrafing.AddTarget(t);

@@ -16,6 +16,7 @@ public class Issue9Tests
 		SaveLoadData.currentSaveData = new SaveAccount { Targets = true, Difficulty = 1 };
 		GameSettings.settingsLoaded = false;
 		StrifeEnemyManager.currentEnemies.Clear();
+		Diary.CurrentMissionStuff = "2001";
 		var gm = new GameObject("GameManager").AddComponent<GameManager>();
 		gm.gameState = state;
 		return gm;
@@ -41,7 +42,6 @@ public class Issue9Tests
 	public void LevelTrucksSpawnOnTheirLanesInOrderAndOvertakeADeadTruck()
 	{
 		Level(GameState.GAME);
-		Diary.CurrentMissionStuff = "2001";
 		GameObject truck = Prefab("Trucks/Truck", go => {
 			var t = go.AddComponent<StrafeLoadTruck>();
 			t.truckEnemy = go.AddComponent<BaseEnemy>();
@@ -166,9 +166,9 @@ public class Issue9Tests
 		GameSettings.settingsLoaded = true;
 		GameSettings.strafeSmallTurretEasyMinGunSpeedFloat = GameSettings.strafeSmallTurretEasyMaxGunSpeedFloat = 1;
 		GameSettings.strafeSmallTurretHadMinGunSpeedFloat = GameSettings.strafeSmallTurretHardMaxGunSpeedFloat = 4;
+		new GameObject("Level").AddComponent<LevelBlockManager>();
 		var player = new GameObject("Player").AddComponent<StrafePlayerControl>();
-		player.transform.position = new Vector3(20, 10, 0);
-		player.playerTargetPos = Child(player.gameObject, "Aim").transform;
+		player.playerTargetPos = Child(player.gameObject, "Aim", new Vector3(20, 0, 0)).transform;
 		var turret = new GameObject("Turret").AddComponent<FlatbedTurretAngleController>();
 		turret.turretManager = turret.gameObject.AddComponent<BaseEnemy>();
 		turret.turretRoot = Child(turret.gameObject, "Root").transform;
@@ -309,5 +309,97 @@ public class Issue9Tests
 		Assert.Equal(new Vector3(-5, 0, -5), pos.negPos.localPosition);
 		Assert.Equal(new[] { "shot6.wav", "shot7.wav" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
 		Directory.Delete(dir, true);
+	}
+
+	/// <summary>A ground target prefab of this type under this path: a box the rounds hit, on a truck when it drives.</summary>
+	static void Target(string path, LevelLayoutData.EnemyTypes type, bool truck = true)
+	{
+		Prefab(path, go => {
+			go.AddComponent<BoxCollider>().size = new Vector3(2, 2, 4);
+			var enemy = go.AddComponent<BaseEnemy>();
+			enemy.enemyType = type;
+			if (!truck) return;
+			var t = go.AddComponent<StrafeLoadTruck>();
+			t.truckEnemy = enemy;
+			t.forwardPoint = Child(go, "Front", new Vector3(0, 0, 2)).transform;
+			t.vehical = Child(go, "Body").transform;
+		});
+	}
+
+	/// <summary>The mission in hand briefed on the mobile menus, then its level (with the prefabs made by targets) as the scene holds it, in play.</summary>
+	static StrafePlayerControl Fly(int mission, System.Action targets)
+	{
+		Issue6Tests.Start(mission);
+		targets();
+		GlobalVars.testingMobile = true;
+		StrifeEnemyManager.currentEnemies.Clear();
+		var brief = Issue6Tests.Menu<MissionBrifingHandle>("Brief");
+		brief.flightGroupText = brief.secondaryTargetsText = Issue6Tests.Text();
+		brief.StartMenu();
+		new GameObject("Input").AddComponent<BindingTest>();
+		new GameObject("GameManager").AddComponent<GameManager>().gameState = GameState.GAME;
+		new GameObject("Level").AddComponent<LevelBlockManager>();
+		new GameObject("Trucks").AddComponent<StrafeLoadTruckManager>();
+		return new GameObject("Player").AddComponent<StrafePlayerControl>();
+	}
+
+	/// <summary>Frames until the level asks for its next scene; that scene's flight log, opened.</summary>
+	static FlightLogMenuHandle ToTheFlightLog()
+	{
+		for (int i = 0; i < 2000 && Application.loadedLevelName == ""; i++) Host.Frame();
+		Assert.Equal("Mobile Menu", Application.loadedLevelName);
+		var log = Issue6Tests.FlightLog();
+		log.strafeRoundsText = Issue6Tests.Text(); log.bombingBombsCarried = Issue6Tests.Text();
+		Issue6Tests.Menus(log);
+		return log;
+	}
+
+	[Fact]
+	public void AStrafingRunWaitsOutTheIntroThenFiresHitsAndDestroysTrucksAndTheFlightLogShowsIt()
+	{
+		StrafePlayerControl plane = Fly(2, () => {
+			Target("Trucks/Truck", LevelLayoutData.EnemyTypes.TRUCK);
+			Target("Trucks/Artillery Truck", LevelLayoutData.EnemyTypes.TRUCK_ARTILLERY);
+			Target("Trucks/Medic Truck", LevelLayoutData.EnemyTypes.TRUCK_MEDIC);
+		});
+		GameManager.GetInstance().gameState = GameState.INTRO;
+		Host.KeyDown(KeyCode.Space);
+		Host.Frames(30);
+		Assert.Equal(new Vector3(0, 10, 0), plane.transform.position);
+		Assert.Equal(0, ScoreCalcStrafing.totalShots);
+		GameManager.GetInstance().FlickScreenContinue();
+		FlightLogMenuHandle log = ToTheFlightLog();
+		Assert.True(plane.transform.position.z >= 400);
+		Assert.Equal("172", log.strafeRoundsText.text);
+		Assert.Equal("8%", log.strafeRoundsHit.text);
+		Assert.Equal("Reprimanded", log.strafePilotStatus.text);
+		Assert.Equal(new[] { "Trucks (3)" }, Issue6Tests.Rows(log.strafePrimaryListRoot, i => i.nameText));
+		Assert.Equal(new[] { "2" }, Issue6Tests.Rows(log.strafePrimaryListRoot, i => i.killsText));
+		Assert.Equal(1, ScoreCalcStrafing.GetHitsInt(LevelLayoutData.EnemyTypes.TRUCK_MEDIC));
+		Assert.Equal(1, SaveLoadData.currentSaveData.characters[0].Missions);
+	}
+
+	[Fact]
+	public void ABombingRunDropsItsBombsOnItsTargetsAndTheFlightLogShowsThem()
+	{
+		StrafePlayerControl plane = Fly(4, () => {
+			Target("Targets/Command Post", LevelLayoutData.EnemyTypes.BUILDING, false);
+			Target("Trains/Train", LevelLayoutData.EnemyTypes.TRAIN, false);
+		});
+		// Each bomb falls for a second and lands 20 ahead: at the command post (z 100), the train
+		// (z 200), then on open ground; the fifth press finds no bomb left.
+		foreach (float z in new[] { 80f, 180f, 240f, 250f, 260f })
+		{
+			while (plane.transform.position.z < z) Host.Frame();
+			Host.KeyDown(KeyCode.E); Host.Frame(); Host.KeyUp(KeyCode.E);
+		}
+		FlightLogMenuHandle log = ToTheFlightLog();
+		Assert.Equal("4", log.bombingBombsDropped.text);
+		Assert.Equal("4", log.bombingBombsCarried.text);
+		Assert.Equal(new[] { "Yes" }, Issue6Tests.Rows(log.bombingPrimaryListRoot, i => i.killsText));
+		Assert.Equal(new[] { "Train(1)" }, Issue6Tests.Rows(log.bombingeSecondaryListRoot, i => i.nameText));
+		Assert.Equal(new[] { "1" }, Issue6Tests.Rows(log.bombingeSecondaryListRoot, i => i.killsText));
+		Assert.False(ZenraviaScenes.NewFailedMiss);
+		Assert.Equal(1, SaveLoadData.currentSaveData.characters[0].Missions);
 	}
 }

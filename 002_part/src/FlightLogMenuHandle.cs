@@ -71,8 +71,8 @@ public class FlightLogMenuHandle : MobileMenuHandle
 	private static int[] promotionKills = {5, 13, 28, 34, 67};
 	
 	/// <summary>
-	/// Fills the log of the mission just flown (Diary.CurrentMissionStuff's kind), records a
-	/// dogfight (ScoreCalc.SaveandReset), and sets what the continue button routes on: a failure, a
+	/// Fills the log of the mission just flown (Diary.CurrentMissionStuff's kind), records the
+	/// mission (ScoreCalc.SaveandReset), and sets what the continue button routes on: a failure, a
 	/// reprimand, a promotion (medalNeeded, for the commander's page) and a medal.
 	/// </summary>
 	public override void StartMenu ()
@@ -97,10 +97,10 @@ public class FlightLogMenuHandle : MobileMenuHandle
 		{
 			ScoreCalc.CalculateConclusionText();
 			SetUpDogfightLog();
-			ScoreCalc.SaveandReset();
 			won = ScoreCalc.levelWon;
 			ZenraviaScenes.NewRepromand = LvlEnd.Repromanded;
 		}
+		ScoreCalc.SaveandReset();
 		ZenraviaScenes.NewFailedMiss = !won;
 		if (ZenraviaScenes.NewRepromand)
 			pilot.Reprimands += 1;

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Runs a strafing or bombing level: the intro screen, pause and resume, and the player.
+/// Runs a strafing or bombing level: the intro screen, pause and resume, and the player. Play ends
+/// when the player passes the layout's endPoint: the flight log follows, as after a dogfight.
 /// </summary>
 [System.Serializable]
 public class GameManager : MonoBehaviour {
@@ -27,6 +28,9 @@ public class GameManager : MonoBehaviour {
 				this.playerTrans = player.transform;
 			}
 		}
+		// As the dogfight does, so that the mission's record (ScoreCalc.SaveandReset) holds this
+		// flight alone; the mission kind stands for the match type.
+		ScoreCalc.SetupMatch(int.Parse(Diary.CurrentMissionStuff.Substring(0, 1)));
 	}
 	
 	public virtual void Update() {
@@ -34,6 +38,19 @@ public class GameManager : MonoBehaviour {
 		// The pause input toggles between play and pause; it does nothing on the intro screen.
 		if(this.gameState != GameState.INTRO && BindingTest.ButtonDownGet(InputRequest.PAUSE)) {
 			this.gameState = (this.gameState == GameState.PAUSED) ? GameState.GAME : GameState.PAUSED;
+		}
+		LevelBlockManager level = LevelBlockManager.GetInstance();
+		if(this.gameState == GameState.GAME && this.playerTrans != null && level != null) {
+			LevelLayoutData layout = level.levelData;
+			if(Vector3.Dot(this.playerTrans.position - layout.endPoint, layout.endPoint - layout.startPoint) >= 0) {
+				BindingTest.CurrentLevelType = CurrentLevel.MenuBombingStrafing;
+				if(GlobalVars.BuildDevice() == buildDevices.Mobile) {
+					MobileMenuManager.loadMenu = "Flight Log";
+					Application.LoadLevel("Mobile Menu");
+				} else {
+					Application.LoadLevel("EndLvlScene");
+				}
+			}
 		}
 	}
 	

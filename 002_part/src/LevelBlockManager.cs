@@ -2,8 +2,10 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Builds the strafing level from its layout file: places the level's objects, and lists its trucks
-/// and lanes for StrafeLoadTruckManager.
+/// Builds the strafing or bombing level from its layout file: places the level's objects, and lists
+/// its trucks and lanes for StrafeLoadTruckManager. It starts the bombing run with the layout's bombs,
+/// places its primary targets (each one of primeBombingTarget) and counts its secondary ones, one for
+/// each entry of secondBombingTarget; a strafing layout has neither.
 /// </summary>
 [System.Serializable]
 public class LevelBlockManager : MonoBehaviour {
@@ -26,6 +28,8 @@ public class LevelBlockManager : MonoBehaviour {
 	
 	public List<Vector3> truckLaneData = new List<Vector3>();
 	
+	public List<BaseEnemy> primeTargets = new List<BaseEnemy>();
+	
 	public static LevelBlockManager GetInstance() {
 		return instance;
 	}
@@ -37,9 +41,10 @@ public class LevelBlockManager : MonoBehaviour {
 		instance = this;
 		LevelBlockEnableManager.setupCompleate = false;
 		// The level number is the three digits after the mission kind, as in the briefing: "2001"
-		// loads "Level Files/StrafingLevel1".
+		// loads "Level Files/StrafingLevel1", "3001" "Level Files/BombingLevel1".
 		int num = int.Parse(Diary.CurrentMissionStuff.Substring(1, 3));
-		TextAsset layoutFile = (TextAsset)Resources.Load("Level Files/StrafingLevel" + num, typeof(TextAsset));
+		string kind = Diary.CurrentMissionStuff[0] == '3' ? "BombingLevel" : "StrafingLevel";
+		TextAsset layoutFile = (TextAsset)Resources.Load("Level Files/" + kind + num, typeof(TextAsset));
 		this.levelData = Serialization.RawDeserialize<LevelLayoutData>(layoutFile.text);
 		this.truckLaneData = this.levelData.vehicleLaneLocations;
 		foreach(LevelLayoutData.ObjectData item in this.levelData.data) {
@@ -65,6 +70,19 @@ public class LevelBlockManager : MonoBehaviour {
 				}
 			}
 		}
+		ScoreCalcBombing.StartRun(this.levelData.noOfBombs);
+		foreach(LevelLayoutData.BombingTargetNameItem target in this.levelData.bombingTargetNamesList) {
+			GameObject GO = (GameObject)Instantiate(Resources.Load(target.itemIdentifier, typeof(GameObject)), target.position, Quaternion.identity);
+			this.primeTargets.Add((BaseEnemy)GO.GetComponent(typeof(BaseEnemy)));
+			ScoreCalcBombing.AddPrimary(this.PrimeTargetName());
+		}
+		foreach(LevelLayoutData.SecondaryBombingDescriptions target in this.levelData.secondBombingTarget) {
+			ScoreCalcBombing.AddSecondary(ScoreCalcBombing.ConvertNameToType(target.ToString()));
+		}
 		LevelBlockEnableManager.setupCompleate = true;
+	}
+	
+	public BombingEnemyName PrimeTargetName() {
+		return (BombingEnemyName)System.Enum.Parse(typeof(BombingEnemyName), this.levelData.primeBombingTarget.ToString());
 	}
 }

@@ -4,9 +4,9 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The tally of a bombing run. The briefing sets the secondary objectives; the level starts the
-/// run (StartRun), places the primary targets and secondary ones (AddPrimary, AddSecondary), counts
-/// the bombs dropped and what they destroyed, and sets PlayerState (as ScoreCalc's: 0 ok, 1 killed,
-/// 2 ditched, 11 shot down).
+/// run (StartRun), places the primary targets and secondary ones (AddPrimary, AddSecondary), and the
+/// plane counts the bombs dropped and reports what they destroyed. PlayerState is the pilot's state
+/// as ScoreCalc's (0 ok, 1 killed, 2 ditched, 11 shot down); the run starts it at 0.
 /// </summary>
 public static class ScoreCalcBombing
 {
