@@ -148,7 +148,7 @@ public class InputTests : IDisposable
 		Host.Joysticks("Controller (XBOX 360 For Windows)");
 		new GameObject("Bindings").AddComponent<BindingTest>();
 		Host.Frame();
-		Assert.Equal("360 LS " + Translator.GetText("#Up"), BindingTest.GetText(new Vector2(1, 1)));
+		Assert.Equal("360 LS Up", BindingTest.GetText(new Vector2(1, 1)));
 		Assert.Equal("360 Start", BindingTest.GetButtonTextFromInputEnum(InputRequest.PAUSE, false));
 	}
 

@@ -137,7 +137,7 @@ public class Issue6Tests
 		ScoreCalc.AllyShotDown(5);
 		Assert.Equal("3", ScoreCalc.SurvivingAllies());
 		ScoreCalc.CalculateConclusionText();
-		Assert.Equal(Translator.GetText("#DogfightVictoryWithLosses"), ScoreCalc.LevelConclusionText);
+		Assert.Equal("A victory, but we lost friends.", ScoreCalc.LevelConclusionText);
 		ScoreCalc.SaveandReset();
 		Assert.Equal(1, pilot.Kills);
 		Assert.Equal(1, pilot.Missions);
@@ -161,7 +161,7 @@ public class Issue6Tests
 		var funeral = Menu<FuneralMenuHandle>("Funeral");
 		funeral.graveStoneText = Text();
 		funeral.StartMenu();
-		Assert.Equal(Translator.GetText("#SecLuit") + "\nWaldo", funeral.graveStoneText.text);
+		Assert.Equal("Second Lieutenant\nWaldo", funeral.graveStoneText.text);
 		funeral.EndMenu();
 		Assert.Empty(SaveLoadData.currentSaveData.characters);
 		var memorial = Menu<MemorialMenuHandle>("Memorial");
@@ -174,7 +174,7 @@ public class Issue6Tests
 		memorial.repeateSectionRenderer = background.AddComponent<MeshRenderer>();
 		memorial.repeateQuadAncher = background.AddComponent<QuadSetAncher>();
 		memorial.StartMenu();
-		Assert.Equal(Translator.GetText("#SecLuit") + " Waldo", memorial.listParent.GetComponentInChildren<MobileMemoriallistItem>().nameTextMesh.text);
+		Assert.Equal("Second Lieutenant Waldo", memorial.listParent.GetComponentInChildren<MobileMemoriallistItem>().nameTextMesh.text);
 		Assert.Equal(4f, memorial.repeateSectionRenderer.material.mainTextureScale.y);
 	}
 
@@ -191,7 +191,7 @@ public class Issue6Tests
 		var roster = Menu<MobileMenuHandle>("Flight School");
 		var m = Menus(log, Menu<CasultiesMenuHandle>("Casualties"), zen, roster);
 		Assert.Equal(new[] { "2" }, Rows(log.dogfightPioltListRoot, i => i.killsText));
-		Assert.Equal(Translator.GetText("#DogfightVictoryWithoutLosses"), log.dogfightCommentsText.text);
+		Assert.Equal("A victory, and all came home.", log.dogfightCommentsText.text);
 		Assert.Equal(5, pilot.Kills);
 		Assert.Equal(new[] { 1, 10 }, new[] { pilot.FlyingSkill, pilot.ShootingSkill });
 		Assert.True(log.medalNeeded);
@@ -203,7 +203,7 @@ public class Issue6Tests
 		Assert.Equal(1, SaveLoadData.currentSaveData.MissionUpto);
 		Assert.True(SaveLoadData.IsThereBackup());
 		Assert.Equal("Zenravia Page", Shown(m));
-		Assert.Equal(Translator.GetText("#GetAce"), zen.zenraviaStoryText.text);
+		Assert.Equal("You are an ace.", zen.zenraviaStoryText.text);
 		var zca = new GameObject("ZCA").AddComponent<ZenraviaContinueAction>();
 		zca.menuManager = m;
 		zca.OnAction();
@@ -284,13 +284,13 @@ public class Issue6Tests
 		zen.zenraviaStoryText = Text();
 		var log = FlightLog();
 		var m = Menus(log, zen, Menu<MobileMenuHandle>("Flight School"));
-		Assert.Equal(Translator.GetText("#Reprimanded"), Rows(log.dogfightPioltListRoot, i => i.statusText)[0]);
+		Assert.Equal("Reprimanded", Rows(log.dogfightPioltListRoot, i => i.statusText)[0]);
 		Assert.Equal(3, ZenraviaScenes.CurrentReppCount);
 		var go = new GameObject("Continue").AddComponent<FlightLogContinueAction>();
 		go.menuManager = m; go.flightLogHandler = log; go.zenraviaMenuName = "Zenravia Page";
 		go.OnAction();
 		Assert.Equal("Zenravia Page", Shown(m));
-		Assert.Equal(Translator.GetText("#GetDissmiss"), zen.zenraviaStoryText.text);
+		Assert.Equal("You are dismissed from the squadron.", zen.zenraviaStoryText.text);
 		var zca = new GameObject("ZCA").AddComponent<ZenraviaContinueAction>();
 		zca.menuManager = m;
 		zca.OnAction();
@@ -317,7 +317,7 @@ public class Issue6Tests
 		go.OnAction();
 		Assert.Equal("Casualties", Shown(m));
 		string arrival = CasualtiesStatics.NewArrivals[0].Name;
-		Assert.Equal(Translator.GetText("#SecLuit") + " W0", cas.lostListRoot.GetComponentInChildren<MobileRosterPilotItem>().pilotNameText.text);
+		Assert.Equal("Second Lieutenant W0", cas.lostListRoot.GetComponentInChildren<MobileRosterPilotItem>().pilotNameText.text);
 		cas.DonePressed();
 		Assert.Equal("Flight School", Shown(m));
 		Assert.Equal(arrival, SaveLoadData.currentSaveData.Roster[0].Name);
@@ -443,7 +443,7 @@ public class Issue6Tests
 		top.StartMenu();
 		var rows = top.listParent.GetComponentsInChildren<MobileTopTenPilotItem>();
 		Assert.Equal(10, rows.Length);
-		Assert.Equal(Translator.GetText("#Capt") + " Gone", rows[0].pilotNameText.text);
+		Assert.Equal("Captain Gone", rows[0].pilotNameText.text);
 		Assert.False(rows[0].deadLineObject.activeSelf);
 		Assert.Equal("2", rows[9].killsText.text);
 	}
@@ -473,7 +473,7 @@ public class Issue6Tests
 		go.menuManager = m; go.flightLogHandler = (FlightLogMenuHandle)m.menuHandlers[0]; go.newspaperHandle = paper; go.newspaperName = "Newspaper";
 		go.OnAction();
 		Assert.Equal("Newspaper", Shown(m));
-		Assert.Equal(Translator.GetText("#News03"), paper.newspaperText.text);
+		Assert.Equal("Newspaper 3", paper.newspaperText.text);
 		paper.DonePressed();
 		Assert.Equal("Game Over", Shown(m));
 	}

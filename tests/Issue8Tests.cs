@@ -177,7 +177,7 @@ public class Issue8Tests
 		Assert.True(enemy == null);
 		Assert.Equal(OutputStates.Victory, DogfightController.OutputState);
 		Assert.True(LvlEnd.DogfightWon);
-		Assert.Contains(dc.ActiveTextObj.textObj.text, Enumerable.Range(0, 11).Select(i => Translator.GetText("#DogUnconVic" + i)));
+		Assert.Equal("An unconfirmed victory.", dc.ActiveTextObj.textObj.text);
 		Click();
 		Assert.Equal("EndLvlScene", Application.loadedLevelName);
 	}
@@ -296,7 +296,7 @@ public class Issue8Tests
 		Side(true, true)[0].GotHit(100, "999");
 		Host.Frame(0.1f);
 		Assert.Equal(OutputStates.Failure, DogfightController.OutputState);
-		Assert.Equal(Translator.GetText("#DogFaill"), DogfightController.OverlayText);
+		Assert.Equal("The enemy got the better of us today.", DogfightController.OverlayText);
 
 		// Objective 4: an enemy fighter behind the allies' lines.
 		Build("140");
@@ -350,14 +350,14 @@ public class Issue8Tests
 		Assert.All(Side(true), w => Assert.Equal(999, w.PlaneID));
 		var balloon = (Balloon)Side(false, true).Single();
 		Assert.True(balloon.BalloonTutorial);
-		Assert.Equal(Translator.GetText("#TutDog"), DogfightController.OverlayText);
+		Assert.Equal("Training flight", DogfightController.OverlayText);
 		Click();
 		balloon.GotHit(100, "999");
 		Assert.False(balloon.Dead);
 		balloon.GotHit(100, DestructableObject.PlayerShot);
 		Host.Frames(3, 0.1f);
 		Assert.Equal(OutputStates.TutorialVictory, DogfightController.OutputState);
-		Assert.Equal(Translator.GetText("#TutVicNext"), DogfightController.OverlayText);
+		Assert.Equal("Well done. On to the next lesson.", DogfightController.OverlayText);
 		Click();
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("ZenraviaScenes", Loading.LoadingTarget);
@@ -389,7 +389,7 @@ public class Issue8Tests
 		guns.gunJamCountDown = 2;
 		Host.Frames(2, 0.1f);
 		Assert.True(DogfightController.GunPermaJam);
-		Assert.Equal(Translator.GetText("#GunPermaJam"), DogfightController.OverlayText);
+		Assert.Equal("The guns are jammed for good.", DogfightController.OverlayText);
 		Click();
 		Host.Frames(30, 0.1f);
 		Assert.True(guns.gunJamCountDown > 900);

@@ -113,7 +113,7 @@ public class StartupTests : IDisposable
 		NewMachine(RuntimePlatform.WindowsPlayer);
 		Boot();
 		Assert.Equal("MISSINGNO - #NoSuchKey", Translator.GetText("#NoSuchKey"));
-		Assert.Equal(Translator.GetText("#TutJoinMob"), Translator.GetText("#TutJoin"));
+		Assert.Equal("Tap Join to join the squadron.", Translator.GetText("#TutJoin"));
 		Assert.Equal("1 March 1917", Translator.GetDate(0));
 		Assert.Equal("4 April 1918", Translator.ReturnFormatedDateFromInts(4, 4, 1918));
 
