@@ -393,6 +393,10 @@ public class Issue9Tests
 			while (plane.transform.position.z < z) Host.Frame();
 			Host.KeyDown(KeyCode.E); Host.Frame(); Host.KeyUp(KeyCode.E);
 		}
+		Host.KeyDown(KeyCode.D);
+		Host.Frames(30);
+		Host.KeyUp(KeyCode.D);
+		Assert.Equal(5f, plane.transform.position.x, 2);
 		FlightLogMenuHandle log = ToTheFlightLog();
 		Assert.Equal("4", log.bombingBombsDropped.text);
 		Assert.Equal("4", log.bombingBombsCarried.text);
