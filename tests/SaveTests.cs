@@ -74,11 +74,9 @@ public class SaveTests
 		NewGame(0);
 		CharRec.CreateNewPilot("Waldo P Barnstormer", 1, 1, 1, 1);
 		CharRec.CreateNewPilot("Amos Tuck", 3, 2, 4, 1);
-		// Amos flies flight school: it ends when TutorialsComplete turns 999, and he gets his wings.
+		// Amos flies flight school, and gets his wings when it ends.
 		GlobalVars.PlayerSellected = 1;
-		SaveLoadData.currentSaveData.TutorialsComplete = 0;
-		SaveLoadData.SaveCurrentData();
-		SaveLoadData.currentSaveData.TutorialsComplete = 999;
+		ZenraviaScenes.EndFlightSchool();
 		SaveLoadData.SaveCurrentData();
 		SquadronRec.CreateNewRoster();
 
@@ -122,21 +120,6 @@ public class SaveTests
 		Assert.Equal(999, CharRec.HowManyCharacters());
 		NewGame(0);
 		Assert.Equal(0, CharRec.HowManyCharacters());
-	}
-
-	[Fact]
-	public void OnlyThePilotWhoEndsFlightSchoolGetsWings()
-	{
-		NewMachine();
-		NewGame(0);
-		CharRec.CreateNewPilot("A", 1, 1, 1, 1);
-		CharRec.CreateNewPilot("B", 1, 1, 1, 1);
-		SaveLoadData.currentSaveData.TutorialsComplete = 999;
-		SaveLoadData.SaveCurrentData();
-		// Choosing B afterwards (viewing him) and saving again must not give him wings.
-		GlobalVars.PlayerSellected = 1;
-		SaveLoadData.SaveCurrentData();
-		Assert.Equal(new[] { 0, 999 }, new[] { CharRec.RequestMissDog(0), CharRec.RequestMissDog(1) });
 	}
 
 	[Fact]

@@ -93,8 +93,7 @@ public class MobileZenraviaYesNoAction : BaseAction {
 		//the third mission
 		else if (SaveLoadData.currentSaveData.TutorialsComplete == 2)
 		{
-			SaveLoadData.currentSaveData.TutorialsComplete = 999; 
-			ZenraviaScenes.TutorialEngaged = false;
+			ZenraviaScenes.EndFlightSchool();
 			
 			if (menuManager)
 			{

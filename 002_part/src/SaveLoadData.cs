@@ -12,8 +12,6 @@ public static class SaveLoadData
 	// One entry per slot: true when the slot has a save file (set by CheckForUsedSlot).
 	public static bool[] SlotStatus = new bool[3];
 	static string SaveFolder = string.Empty;
-	// TutorialsComplete as last read or written, to see it turn 999.
-	static int savedTutorialsComplete;
 
 	public static void SetSaveFolder()
 	{
@@ -53,19 +51,10 @@ public static class SaveLoadData
 	{
 		if (File.Exists(SlotFile(currentSaveSlot)))
 			currentSaveData = Serialization.Deserialize<SaveAccount>(SlotFile(currentSaveSlot));
-		if (currentSaveData != null)
-			savedTutorialsComplete = currentSaveData.TutorialsComplete;
 	}
 
-	/// <summary>
-	/// Writes the current slot. When TutorialsComplete has turned 999 since the last read or write,
-	/// flight school is over, and the pilot who flew it (GlobalVars.PlayerSellected) gets his wings.
-	/// </summary>
 	public static void SaveCurrentData()
 	{
-		if (currentSaveData.TutorialsComplete == 999 && savedTutorialsComplete != 999 && GlobalVars.PlayerSellected < currentSaveData.characters.Count)
-			currentSaveData.characters[GlobalVars.PlayerSellected].Wings = true;
-		savedTutorialsComplete = currentSaveData.TutorialsComplete;
 		Serialization.Serialize(currentSaveData, SlotFile(currentSaveSlot));
 		SlotStatus[currentSaveSlot] = true;
 	}
@@ -96,7 +85,6 @@ public static class SaveLoadData
 	public static void RecoverBackup()
 	{
 		currentSaveData = Serialization.Deserialize<SaveAccount>(BackupFile(currentSaveSlot));
-		savedTutorialsComplete = currentSaveData.TutorialsComplete;
 		SaveCurrentData();
 	}
 

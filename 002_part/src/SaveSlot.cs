@@ -145,7 +145,6 @@ public class SaveSlot : MonoBehaviour
 		SaveLoadData.currentSaveData.Difficulty = difficulty;
 		SaveLoadData.currentSaveData.Targets = targets;
 		SaveLoadData.currentSaveData.TutorialProgress = -1;
-		SaveLoadData.FetchCurrentData();
 		SaveLoadData.SaveCurrentData();
 		StartGame();
 	}

@@ -41,8 +41,7 @@ public class ZenraviaContinueAction : BaseAction {
 			//the third mission
 			else if (SaveLoadData.currentSaveData.TutorialsComplete == 2)
 			{
-				SaveLoadData.currentSaveData.TutorialsComplete = 999;
-				ZenraviaScenes.TutorialEngaged = false;
+				ZenraviaScenes.EndFlightSchool();
 				
 				if (menuManager != null)
 				{

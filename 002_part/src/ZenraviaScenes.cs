@@ -41,12 +41,22 @@ public class ZenraviaScenes : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Ends flight school: the tutorials count as done (999) and the main menu loads.
+	/// Flight school is over: the tutorials count as done (999), and the pilot who flew them
+	/// (GlobalVars.PlayerSellected) gets his wings.
 	/// </summary>
-	public static void SkipExtraMissions()
+	public static void EndFlightSchool()
 	{
 		SaveLoadData.currentSaveData.TutorialsComplete = 999;
 		TutorialEngaged = false;
+		SaveLoadData.currentSaveData.characters[GlobalVars.PlayerSellected].Wings = true;
+	}
+
+	/// <summary>
+	/// Ends flight school and loads the main menu.
+	/// </summary>
+	public static void SkipExtraMissions()
+	{
+		EndFlightSchool();
 		SaveLoadData.SaveCurrentData();
 		Application.LoadLevel("MainMenu");
 	}
