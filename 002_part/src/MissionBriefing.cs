@@ -27,30 +27,23 @@ public class MissionBriefing : MonoBehaviour
 		if (dateText != null) dateText.text = Diary.GetMissionDate();
 		if (missionsText != null) missionsText.text = CharRec.TotalMissionsDone(GlobalVars.PlayerSellected).ToString();
 		if (killsText != null) killsText.text = CharRec.RequestKIllCount(GlobalVars.PlayerSellected).ToString();
-		if (Diary.CurrentMissionStuff[0] != '1')
-			SetUpTargets(Diary.CurrentMissionStuff[0] == '2');
+		if (Diary.CurrentMissionStuff[0] == '2')
+			MissionBrifingHandle.SetUpScoreCalcStrafing(true);
+		else if (Diary.CurrentMissionStuff[0] == '3')
+			SetUpBombingTargets();
 	}
 
 	/// <summary>
-	/// Reads the level's targets file ("Level Files/StrafingInfo" or "BombingInfo" and the level
-	/// number, fields split by '|'): for strafing the primary target and then the secondary ones,
-	/// for bombing (after a first field) the secondary objectives.
+	/// Reads the level's "Level Files/BombingInfo" file (fields split by '|'): after a first field,
+	/// the secondary objectives.
 	/// </summary>
-	void SetUpTargets(bool strafing)
+	void SetUpBombingTargets()
 	{
 		int level = int.Parse(Diary.CurrentMissionStuff.Substring(1, 3));
-		TextAsset info = Resources.Load((strafing ? "Level Files/StrafingInfo" : "Level Files/BombingInfo") + level) as TextAsset;
+		TextAsset info = Resources.Load("Level Files/BombingInfo" + level) as TextAsset;
 		if (info == null)
 			return;
 		string[] fields = info.text.Trim().Split('|');
-		if (strafing)
-		{
-			ScoreCalcStrafing.SetPrimary((LevelLayoutData.EnemyTypes)System.Enum.Parse(typeof(LevelLayoutData.EnemyTypes), fields[0]));
-			ScoreCalcStrafing.SecondryTargets = new LevelLayoutData.EnemyTypes[fields.Length - 1];
-			for (int i = 1; i < fields.Length; i++)
-				ScoreCalcStrafing.SetSecondry((LevelLayoutData.EnemyTypes)System.Enum.Parse(typeof(LevelLayoutData.EnemyTypes), fields[i]), i - 1);
-			return;
-		}
 		string names = string.Empty;
 		ScoreCalcBombing.secondaryObjectives = new BombingEnemyTypes[fields.Length - 1];
 		for (int i = 1; i < fields.Length; i++)

@@ -34,7 +34,7 @@ public class MissionBrifingHandle : MobileMenuHandle {
 			this.AvoidTextParent.SetActive(true);
 		}
 		if (Diary.CurrentMissionStuff[0] == "2"[0]) {
-			this.SetUpScoreCalcStrafing(true);
+			SetUpScoreCalcStrafing(true);
 		}
 		if (this.primartTargetText != null) {
 			this.primartTargetText.text = Translator.GetCurrentObjective();
@@ -106,7 +106,7 @@ public class MissionBrifingHandle : MobileMenuHandle {
 	/// returns null if the digits do not parse or the file is missing, and the result is always
 	/// null.
 	/// </summary>
-	private object SetUpScoreCalcStrafing(bool strafing)
+	public static object SetUpScoreCalcStrafing(bool strafing)
 	{
 		int num = 0;
 		try {
