@@ -1,21 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// The secondary targets of a bombing level, as named in its "Level Files/BombingInfo" file; each
-/// name is also its "#" text key. NONE marks a level with no secondary targets.
+/// The secondary targets of a bombing level, as named in its "Level Files/BombingInfo" file and in
+/// its layout's secondBombingTarget (LevelLayoutData.SecondaryBombingDescriptions); each name is also
+/// its "#" text key. NONE marks a level with no secondary targets; AIR_ATTACKERS shows as "#PLANES".
 /// </summary>
 public enum BombingEnemyTypes
 {
 	NONE,
-	TRUCK,
-	MEDIC_TRUCK,
+	PLANES,
+	TRUCKS,
 	TRAIN,
-	BUILDING,
-	MEDIC_BUILDING,
-	BATTLE_SHIP,
-	SUBMARINE,
-	AA_TURRET,
-	STATIC_PLANE,
-	DYNAMIC_PLANE,
+	BATTLESHIP,
 	AIR_ATTACKERS
 }

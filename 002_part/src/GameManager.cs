@@ -28,9 +28,9 @@ public class GameManager : MonoBehaviour {
 				this.playerTrans = player.transform;
 			}
 		}
-		// As the dogfight does, so that the mission's record (ScoreCalc.SaveandReset) holds this
-		// flight alone; the mission kind stands for the match type.
-		ScoreCalc.SetupMatch(int.Parse(Diary.CurrentMissionStuff.Substring(0, 1)));
+		// As the dogfight does (its match type 1), so that the mission's record
+		// (ScoreCalc.SaveandReset) holds this flight alone.
+		ScoreCalc.SetupMatch(Diary.GetMissionType() + 1);
 	}
 	
 	public virtual void Update() {

@@ -43,7 +43,7 @@ public class LevelBlockManager : MonoBehaviour {
 		// The level number is the three digits after the mission kind, as in the briefing: "2001"
 		// loads "Level Files/StrafingLevel1", "3001" "Level Files/BombingLevel1".
 		int num = int.Parse(Diary.CurrentMissionStuff.Substring(1, 3));
-		string kind = Diary.CurrentMissionStuff[0] == '3' ? "BombingLevel" : "StrafingLevel";
+		string kind = Diary.GetMissionType() == 2 ? "BombingLevel" : "StrafingLevel";
 		TextAsset layoutFile = (TextAsset)Resources.Load("Level Files/" + kind + num, typeof(TextAsset));
 		this.levelData = Serialization.RawDeserialize<LevelLayoutData>(layoutFile.text);
 		this.truckLaneData = this.levelData.vehicleLaneLocations;

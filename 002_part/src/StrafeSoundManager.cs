@@ -29,7 +29,7 @@ public class StrafeSoundManager : MonoBehaviour {
 		AudioSource source = (AudioSource)objectTrans.gameObject.AddComponent(typeof(AudioSource));
 		source.clip = this.soundClips[index];
 		source.loop = true;
-		source.volume = saveLoadSettings.currentSettingsData.volumeSFX;
+		source.volume = saveLoadSettings.currentSettingsData.volumeSFX * saveLoadSettings.currentSettingsData.volumeMaster;
 		source.Play();
 	}
 }
