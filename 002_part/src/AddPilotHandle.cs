@@ -58,10 +58,7 @@ public class AddPilotHandle : MobileMenuHandle
 
 	void UpdatePoints()
 	{
-		int free = FreePoints();
-		foreach (AssignSkillSliderBarAction bar in skillSliders)
-			bar.SetPointLimit(bar.currentNumberOfPoints + free);
 		if (freePointsText != null)
-			freePointsText.text = free.ToString();
+			freePointsText.text = FreePoints().ToString();
 	}
 }

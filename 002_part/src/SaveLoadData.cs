@@ -11,22 +11,22 @@ public static class SaveLoadData
 	public static int currentSaveSlot = 0;
 	// One entry per slot: true when the slot has a save file (set by CheckForUsedSlot).
 	public static bool[] SlotStatus = new bool[3];
-	static string SaveFolder = string.Empty;
-
+	/// <summary>
+	/// The saves share the settings' folder.
+	/// </summary>
 	public static void SetSaveFolder()
 	{
-		SaveFolder = Application.persistentDataPath;
-		Directory.CreateDirectory(SaveFolder);
+		saveLoadSettings.SetSaveFolder();
 	}
 
 	static string SlotFile(int slot)
 	{
-		return Path.Combine(SaveFolder, "Save" + slot + ".xml");
+		return Path.Combine(saveLoadSettings.SaveFolder, "Save" + slot + ".xml");
 	}
 
 	static string BackupFile(int slot)
 	{
-		return Path.Combine(SaveFolder, "Save" + slot + "Backup.xml");
+		return Path.Combine(saveLoadSettings.SaveFolder, "Save" + slot + "Backup.xml");
 	}
 
 	/// <summary>
