@@ -7,7 +7,7 @@ namespace UnityScript.Lang
 	{
 		public Array() { }
 		public int length { get { return Count; } }
-		public object this[int index] { get { return InnerList[index]; } set { InnerList[index] = value; } }
+		public object this[int index] { get { return InnerList[index]; } }
 		public int push(object value) { InnerList.Add(value); return Count; }
 		public int Push(object value) { return push(value); }
 		public void clear() { InnerList.Clear(); }

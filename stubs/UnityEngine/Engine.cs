@@ -19,7 +19,6 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		public bool allowSceneActivation = true;
-		public float progress;
 	}
 
 	public static class Application
@@ -48,7 +47,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime = 1f / 60f;
 		public static float time;
-		public static float timeScale = 1f;
 		public static int frameCount;
 	}
 
@@ -66,7 +64,7 @@ namespace UnityEngine
 		public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; fullScreen = fullscreen; }
 	}
 
-	public struct Resolution { public int width; public int height; public int refreshRate; }
+	public struct Resolution { public int width; public int height; }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
@@ -138,8 +136,6 @@ namespace UnityEngine
 	public class TouchScreenKeyboard
 	{
 		public string text;
-		public bool active = true;
-		public bool done;
 		/// <summary>The keyboard last opened, which the host types into (Host.Type).</summary>
 		internal static TouchScreenKeyboard opened;
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection, bool multiline, bool secure, bool alert, string placeholder)
@@ -188,14 +184,12 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log(object message) { Send(message, LogType.Log); }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		static void Send(object message, LogType type)
+		public static void Log(object message)
 		{
 			string text = message == null ? "Null" : message.ToString();
-			if (Application.logCallback != null) Application.logCallback(text, "", type);
+			if (Application.logCallback != null) Application.logCallback(text, "", LogType.Log);
 		}
+		public static void DrawLine(Vector3 start, Vector3 end) { }
 	}
 
 	public static class QualitySettings
@@ -204,7 +198,6 @@ namespace UnityEngine
 		static int level = 3;
 		public static int GetQualityLevel() { return level; }
 		public static void SetQualityLevel(int index) { level = index; }
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
 		public static int antiAliasing;
 		public static int vSyncCount;
 	}

@@ -16,23 +16,21 @@ namespace UnityEngine
 		public static void Frame(float deltaTime = 1f / 60f)
 		{
 			Time.frameCount++;
-			Time.deltaTime = deltaTime * Time.timeScale;
+			Time.deltaTime = deltaTime;
 			Time.time += Time.deltaTime;
 			foreach (Component c in Scene.Behaviours())
-			{
-				var b = (Behaviour)c;
-				if (!b.started && Due(b)) { b.started = true; Scene.Send(b, "Start"); }
-			}
+				if (Due((Behaviour)c)) Start((Behaviour)c);
 			foreach (string message in new[] { "Update", "LateUpdate", "OnGUI" })
 				foreach (Component c in Scene.Behaviours())
 					if (Due((Behaviour)c))
 					{
-						if (!((Behaviour)c).started) { ((Behaviour)c).started = true; Scene.Send(c, "Start"); }
+						Start((Behaviour)c);
 						Scene.Send(c, message);
 					}
 			EndFrame();
 		}
 
+		static void Start(Behaviour b) { if (!b.started) { b.started = true; Scene.Send(b, "Start"); } }
 		static bool Due(Behaviour b) { return !b.destroyed && b.enabledFlag && b.gameObject.activeInHierarchy; }
 
 		static void EndFrame()
@@ -73,7 +71,6 @@ namespace UnityEngine
 		public static void Asset(string path, Object asset) { Resources.assets[path] = asset; }
 
 		public static void Focus(bool focused) { Broadcast("OnApplicationFocus", focused); }
-		public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused); }
 		static void Broadcast(string message, bool value)
 		{
 			foreach (Component c in Scene.Behaviours()) Scene.Send(c, message, value);
@@ -91,7 +88,7 @@ namespace UnityEngine
 			for (int i = 0; i < 3; i++) { Input.mouseHeld[i] = Input.mouseDown[i] = Input.mouseUp[i] = false; }
 			Input.touches = new Touch[0];
 			Input.acceleration = Vector3.zero;
-			Time.time = 0f; Time.frameCount = 0; Time.timeScale = 1f;
+			Time.time = 0f; Time.frameCount = 0;
 			PlayerPrefs.DeleteAll();
 			TouchScreenKeyboard.opened = null;
 			Resources.assets.Clear();

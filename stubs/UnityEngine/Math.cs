@@ -56,10 +56,9 @@ namespace UnityEngine
         public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
 
         public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
-        public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
 
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }
-        public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
+        public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
 
         public Vector3 normalized
         {
@@ -414,37 +413,26 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A key with flat tangents, as Keyframe(time, value) makes it.</summary>
     public struct Keyframe
     {
         public float time;
         public float value;
-        public float inTangent;
-        public float outTangent;
 
-        public Keyframe(float time, float value) : this(time, value, 0f, 0f) { }
-        public Keyframe(float time, float value, float inTangent, float outTangent)
-        {
-            this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent;
-        }
+        public Keyframe(float time, float value) { this.time = time; this.value = value; }
     }
 
     public class AnimationCurve
     {
         Keyframe[] k;
 
-        public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
-
-        public Keyframe[] keys
+        public AnimationCurve(params Keyframe[] keys)
         {
-            get { return (Keyframe[])k.Clone(); }
-            set
-            {
-                k = value == null ? new Keyframe[0] : (Keyframe[])value.Clone();
-                Array.Sort(k, (p, q) => p.time.CompareTo(q.time));
-            }
+            k = (Keyframe[])keys.Clone();
+            Array.Sort(k, (p, q) => p.time.CompareTo(q.time));
         }
 
-        // Cubic Hermite between neighbouring keys; clamped to the end values outside the range, 0 with no keys.
+        // Cubic Hermite between neighbouring keys, whose tangents are flat; clamped to the end values outside the range, 0 with no keys.
         public float Evaluate(float time)
         {
             int n = k.Length;
@@ -456,9 +444,8 @@ namespace UnityEngine
             Keyframe a = k[i - 1], b = k[i];
             float dt = b.time - a.time;
             if (dt <= 0f) return b.value;
-            float t = (time - a.time) / dt, t2 = t * t, t3 = t2 * t;
-            float h00 = 2f * t3 - 3f * t2 + 1f, h10 = t3 - 2f * t2 + t, h01 = -2f * t3 + 3f * t2, h11 = t3 - t2;
-            return h00 * a.value + h10 * dt * a.outTangent + h01 * b.value + h11 * dt * b.inTangent;
+            float t = (time - a.time) / dt;
+            return a.value + (b.value - a.value) * t * t * (3f - 2f * t);
         }
     }
 }

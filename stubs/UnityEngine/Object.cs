@@ -12,6 +12,7 @@ namespace UnityEngine
 	{
 		internal bool destroyed;
 		internal bool destroyPending;
+		internal float destroyTime;
 		string objName;
 		public virtual string name { get { return objName; } set { objName = value; } }
 
@@ -39,7 +40,7 @@ namespace UnityEngine
 		}
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 		public static void Destroy(Object obj) { Scene.Destroy(obj); }
-		public static void Destroy(Object obj, float t) { Scene.Destroy(obj); }
+		public static void Destroy(Object obj, float t) { Scene.Destroy(obj, t); }
 		public static void DestroyObject(Object obj) { Scene.Destroy(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -75,15 +76,13 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
-		public GameObject(string name) : this(name, true) { }
-		internal GameObject(string name, bool register)
+		public GameObject(string name)
 		{
 			this.name = name;
 			var t = new Transform();
 			t.gameObject = this;
 			components.Add(t);
-			if (register) Scene.Register(this);
+			Scene.Register(this);
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
@@ -110,13 +109,11 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public Component AddComponent(Type type)
 		{
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
-			c.name = name;
 			components.Add(c);
 			if (!isAsset && activeInHierarchy) Scene.Wake(c);
 			return c;
@@ -124,7 +121,7 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
-		public T GetComponent<T>() where T : class { return components.OfType<T>().FirstOrDefault(c => !((Component)(object)c).destroyed); }
+		public T GetComponent<T>() where T : class { return GetComponent(typeof(T)) as T; }
 		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed); }
 		public Component[] GetComponents(Type type) { return components.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
 		public Component GetComponentInChildren(Type type) { return GetComponentsInChildren(type, false).FirstOrDefault(); }
@@ -143,17 +140,7 @@ namespace UnityEngine
 			foreach (Transform child in transform) child.gameObject.Collect(type, includeInactive, list);
 		}
 
-		public static GameObject Find(string name)
-		{
-			if (name.Contains('/'))
-			{
-				string[] parts = name.Trim('/').Split('/');
-				GameObject top = Scene.Objects().FirstOrDefault(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy);
-				Transform t = top == null ? null : top.transform.Find(string.Join("/", parts.Skip(1)));
-				return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
-			}
-			return Scene.Objects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-		}
+		public static GameObject Find(string name) { return Scene.Objects().FirstOrDefault(g => g.name == name && g.activeInHierarchy); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Scene.Objects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 	}
 
@@ -167,32 +154,19 @@ namespace UnityEngine
 		public Renderer renderer { get { return go.renderer; } }
 		public Collider collider { get { return go.collider; } }
 		public AudioSource audio { get { return go.audio; } }
-		public Camera camera { get { return go.camera; } }
 		[Obsolete] public bool active { get { return go.active; } set { go.active = value; } }
 
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
 		public Component GetComponent(string type) { return go.GetComponent(type); }
-		public Component[] GetComponents(Type type) { return go.GetComponents(type); }
-		public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
 		public T GetComponentInChildren<T>() where T : class { return go.GetComponentInChildren<T>(); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return go.GetComponentsInChildren(type, includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : class { return go.GetComponentsInChildren<T>(includeInactive); }
 	}
 
 	public class Behaviour : Component
 	{
 		internal bool enabledFlag = true;
-		public bool enabled
-		{
-			get { return enabledFlag; }
-			set
-			{
-				if (enabledFlag == value) return;
-				enabledFlag = value;
-				if (go != null && go.activeInHierarchy && !go.isAsset && awoken) Scene.Send(this, value ? "OnEnable" : "OnDisable");
-			}
-		}
+		public bool enabled { get { return enabledFlag; } }
 		internal bool awoken;
 		internal bool started;
 	}
@@ -245,25 +219,27 @@ namespace UnityEngine
 			if (b.enabledFlag && b.gameObject.activeInHierarchy) Send(b, "OnEnable");
 		}
 
-		static IEnumerable<GameObject> Tree(GameObject go)
+		/// <summary>go and the objects under it; with enter, only those it lets in, and nothing under one it keeps out.</summary>
+		static IEnumerable<GameObject> Tree(GameObject go, Func<GameObject, bool> enter = null)
 		{
+			if (enter != null && !enter(go)) yield break;
 			yield return go;
 			foreach (Transform child in go.transform.children.ToList())
-				foreach (GameObject g in Tree(child.gameObject)) yield return g;
+				foreach (GameObject g in Tree(child.gameObject, enter)) yield return g;
 		}
 
 		internal static void ActiveChanged(GameObject go, bool wasActive)
 		{
 			if (go.isAsset || wasActive == go.activeInHierarchy) return;
 			bool now = go.activeInHierarchy;
-			foreach (GameObject g in Tree(go).ToList())
+			// An inactive object below go keeps itself and everything under it out of the change.
+			foreach (GameObject g in Tree(go, g => g == go || g.activeSelfFlag).ToList())
 			{
-				if (g.activeSelfFlag == false && g != go) continue;
 				foreach (Component c in g.components.ToList())
 				{
 					var b = c as Behaviour;
 					if (b == null || c.destroyed) continue;
-					if (now) { if (!g.activeInHierarchy) continue; if (!b.awoken) Wake(b); else if (b.enabledFlag) Send(b, "OnEnable"); }
+					if (now) Wake(b);
 					else if (b.awoken && b.enabledFlag) Send(b, "OnDisable");
 				}
 			}
@@ -281,12 +257,6 @@ namespace UnityEngine
 		internal static Object Clone(Object original, bool deferWake = false)
 		{
 			GameObject srcRoot = original is GameObject ? (GameObject)original : (original as Component)?.gameObject;
-			if (srcRoot == null)
-			{
-				var copyAsset = (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
-				copyAsset.name = original.name + "(Clone)";
-				return copyAsset;
-			}
 			var map = new Dictionary<Object, Object>();
 			var copies = new List<GameObject>();
 			GameObject root = CloneTree(srcRoot, null, map, copies);
@@ -307,7 +277,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject src, Transform parent, Dictionary<Object, Object> map, List<GameObject> copies)
 		{
-			var copy = new GameObject(src.name, true) { tag = src.tag, layer = src.layer, activeSelfFlag = src.activeSelfFlag };
+			var copy = new GameObject(src.name) { tag = src.tag, layer = src.layer, activeSelfFlag = src.activeSelfFlag };
 			map[src] = copy;
 			map[src.transform] = copy.transform;
 			copy.transform.parentTransform = parent;
@@ -349,10 +319,12 @@ namespace UnityEngine
 			return value;
 		}
 
-		internal static void Destroy(Object obj)
+		/// <summary>Destroys obj at the end of the first frame at least delay seconds from now.</summary>
+		internal static void Destroy(Object obj, float delay = 0f)
 		{
 			if (ReferenceEquals(obj, null)) return;
 			obj.destroyPending = true;
+			obj.destroyTime = Time.time + delay;
 		}
 
 		internal static void DestroyNow(Object obj)
@@ -395,10 +367,12 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in all.ToList())
 			{
-				if (go.destroyPending) DestroyNow(go);
-				else foreach (Component c in go.components.ToList()) if (c.destroyPending) DestroyNow(c);
+				if (Due(go)) DestroyNow(go);
+				else foreach (Component c in go.components.ToList()) if (Due(c)) DestroyNow(c);
 			}
 		}
+
+		static bool Due(Object obj) { return obj.destroyPending && obj.destroyTime <= Time.time; }
 
 		internal static void Unload()
 		{

@@ -7,7 +7,6 @@ namespace UnityEngine
 {
 	public class Collider : Component
 	{
-		public bool enabled = true;
 		public virtual bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
 	}
 
@@ -48,7 +47,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public Vector3 normal;
 		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
@@ -57,9 +55,6 @@ namespace UnityEngine
 	public struct LayerMask
 	{
 		static readonly string[] layers = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "Input" };
-		public int value;
-		public static implicit operator int(LayerMask mask) { return mask.value; }
-		public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
 		public static int NameToLayer(string layerName) { return System.Array.IndexOf(layers, layerName); }
 		public static string LayerToName(int layer) { return layer >= 0 && layer < layers.Length ? layers[layer] : ""; }
 	}
@@ -73,7 +68,7 @@ namespace UnityEngine
 			foreach (Collider c in Object.FindObjectsOfType(typeof(Collider)).Cast<Collider>())
 			{
 				RaycastHit hit;
-				if (c.enabled && ((1 << c.gameObject.layer) & layerMask) != 0 && c.Raycast(ray, out hit, distance)) yield return hit;
+				if (((1 << c.gameObject.layer) & layerMask) != 0 && c.Raycast(ray, out hit, distance)) yield return hit;
 			}
 		}
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
@@ -98,27 +93,25 @@ namespace UnityEngine
 		public float orthographicSize = 5f;
 		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
-		public Rect rect = new Rect(0, 0, 1, 1);
-		public float depth;
 
 		public static Camera main
 		{
-			get { return (Camera)Object.FindObjectsOfType(typeof(Camera)).FirstOrDefault(c => ((Camera)c).enabled && ((Camera)c).tag == "MainCamera"); }
+			get { return (Camera)Object.FindObjectsOfType(typeof(Camera)).FirstOrDefault(c => ((Camera)c).tag == "MainCamera"); }
 		}
 		public float aspect { get { return pixelWidth / pixelHeight; } }
-		public float pixelWidth { get { return Screen.width * rect.width; } }
-		public float pixelHeight { get { return Screen.height * rect.height; } }
+		public float pixelWidth { get { return Screen.width; } }
+		public float pixelHeight { get { return Screen.height; } }
 
 		// Camera space here: x right, y up, z forward (the distance from the camera).
+		float HalfHeight(float z) { return orthographic ? orthographicSize : z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); }
 		Vector3 ViewportToCamera(Vector3 v)
 		{
-			float halfH = orthographic ? orthographicSize : v.z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			float halfH = HalfHeight(v.z);
 			return new Vector3((v.x * 2f - 1f) * halfH * aspect, (v.y * 2f - 1f) * halfH, v.z);
 		}
 		Vector3 CameraToViewport(Vector3 c)
 		{
-			float halfH = orthographic ? orthographicSize : c.z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			float halfH = HalfHeight(c.z);
 			return new Vector3(c.x / (halfH * aspect) * 0.5f + 0.5f, c.y / halfH * 0.5f + 0.5f, c.z);
 		}
 		Vector3 CameraToWorld(Vector3 c) { return transform.position + transform.rotation * c; }
@@ -126,8 +119,8 @@ namespace UnityEngine
 
 		public Vector3 ViewportToWorldPoint(Vector3 position) { return CameraToWorld(ViewportToCamera(position)); }
 		public Vector3 WorldToViewportPoint(Vector3 position) { return CameraToViewport(WorldToCamera(position)); }
-		public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3((p.x - rect.x * Screen.width) / pixelWidth, (p.y - rect.y * Screen.height) / pixelHeight, p.z); }
-		public Vector3 ViewportToScreenPoint(Vector3 v) { return new Vector3(v.x * pixelWidth + rect.x * Screen.width, v.y * pixelHeight + rect.y * Screen.height, v.z); }
+		public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / pixelWidth, p.y / pixelHeight, p.z); }
+		public Vector3 ViewportToScreenPoint(Vector3 v) { return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z); }
 		public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
 		public Vector3 WorldToScreenPoint(Vector3 position) { return ViewportToScreenPoint(WorldToViewportPoint(position)); }
 		public Ray ViewportPointToRay(Vector3 position)

@@ -23,23 +23,11 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public Vector2 mainTextureScale = new Vector2(1, 1);
 		public Vector2 mainTextureOffset;
-		public Material() { }
-		public Material(Material source) { mainTexture = source.mainTexture; color = source.color; mainTextureScale = source.mainTextureScale; mainTextureOffset = source.mainTextureOffset; }
 	}
 
 	public class Mesh : Object
 	{
 		public Vector3[] vertices = new Vector3[0];
-		public Bounds bounds
-		{
-			get
-			{
-				if (vertices.Length == 0) return new Bounds(Vector3.zero, Vector3.zero);
-				var b = new Bounds(vertices[0], Vector3.zero);
-				foreach (Vector3 v in vertices) b.Encapsulate(v);
-				return b;
-			}
-		}
 	}
 
 	public class MeshFilter : Component
@@ -50,8 +38,7 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		Material mat;
-		public Material material { get { return mat ?? (mat = new Material()); } set { mat = value; } }
+		public readonly Material material = new Material();
 
 		/// <summary>The world bounds of the object's mesh (its MeshFilter), or an empty box at its position.</summary>
 		public Bounds bounds
@@ -80,19 +67,19 @@ namespace UnityEngine
 		public string text = "";
 		public Color color = Color.white;
 		public float characterSize = 1f;
-		public int fontSize;
-		public float lineSpacing = 1f;
 		public TextAnchor anchor;
 		public TextAlignment alignment;
 		public Font font;
 
-		/// <summary>A monospaced measure: each character is half characterSize wide, each line characterSize high.</summary>
+		/// <summary>A monospaced measure: each character is half characterSize wide, each line characterSize high;
+		/// the anchor is the point of the text that stands at the object's position.</summary>
 		internal Bounds Bounds()
 		{
 			string[] lines = (text ?? "").Split('\n');
 			Vector3 scale = transform.lossyScale;
-			var size = new Vector3(lines.Max(l => l.Length) * characterSize * 0.5f * scale.x, lines.Length * characterSize * lineSpacing * scale.y, 0f);
-			return new Bounds(transform.position, size);
+			var size = new Vector3(lines.Max(l => l.Length) * characterSize * 0.5f * scale.x, lines.Length * characterSize * scale.y, 0f);
+			int column = (int)anchor % 3, row = (int)anchor / 3;
+			return new Bounds(transform.position + new Vector3((1 - column) * size.x, (row - 1) * size.y, 0f) * 0.5f, size);
 		}
 	}
 
@@ -105,14 +92,12 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public float pitch = 1f;
 		public bool mute;
 		public bool loop;
-		public float time;
 		public bool isPlaying;
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
-		public void Stop() { isPlaying = false; time = 0f; }
+		public void Stop() { isPlaying = false; }
 	}
 
 	public class Animator : Behaviour
@@ -141,9 +126,6 @@ namespace UnityEngine
 	public class GUISkin : Object
 	{
 		public GUIStyle label = new GUIStyle();
-		public GUIStyle button = new GUIStyle();
-		public GUIStyle box = new GUIStyle();
-		public GUIStyle textField = new GUIStyle();
 	}
 
 	/// <summary>Immediate-mode GUI: draws nothing; a Button reports a click only where the host says one happened.</summary>
@@ -152,12 +134,10 @@ namespace UnityEngine
 		public static GUISkin skin = new GUISkin();
 		public static Color color = Color.white;
 		public static void Label(Rect position, string text) { }
-		public static void Label(Rect position, string text, GUIStyle style) { }
 		public static void Box(Rect position, string text) { }
 		public static bool Button(Rect position, string text) { return Host.clickedGUIButtons.Contains(text); }
 		/// <summary>Text typed this frame (Host.Type with no on-screen keyboard open) goes into the text field drawn.</summary>
 		internal static string typed = "";
-		public static string TextField(Rect position, string text) { return TextField(position, text, int.MaxValue); }
 		public static string TextField(Rect position, string text, int maxLength)
 		{
 			string edited = text + typed;
