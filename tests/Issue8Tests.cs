@@ -418,4 +418,22 @@ public class Issue8Tests
 		Assert.Equal("LAND_DAMAGED", PlayerPrefs.GetString("Achievements"));
 		Assert.Equal("EndLvlScene", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void ASoundTierPlaysNoMoreThanItsLimitUntilOneEnds()
+	{
+		Host.Reset();
+		saveLoadSettings.currentSettingsData = new SettingsData();
+		SFXSpawn.Paused = false;
+		SFXSpawn.masterSFXVolume = 1;
+		Host.Asset("Shot", new AudioClip { length = 1 });
+		System.Func<int, int> play = tier => { SFXSpawn.PlaySound(Vector3.zero, new[] { "Shot" }, tier, 1); return Object.FindObjectsOfType(typeof(AudioSource)).Length; };
+		play(1);
+		Assert.Equal(1, play(1));
+		Assert.Equal(2, play(2));
+		Host.Frames(30);
+		Assert.Equal(2, play(1));
+		Host.Frames(40);
+		Assert.Equal(1, play(1));
+	}
 }
