@@ -65,7 +65,7 @@ public class Issue6Tests
 		return m;
 	}
 
-	static string Shown(MobileMenuManager m) { Host.Frames(3); return m.menuHistory.Last(); }
+	internal static string Shown(MobileMenuManager m) { Host.Frames(3); return m.menuHistory.Last(); }
 
 	static GameObject LogRow()
 	{

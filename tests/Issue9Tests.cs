@@ -312,7 +312,7 @@ public class Issue9Tests
 	}
 
 	/// <summary>A ground target prefab of this type under this path: a box the rounds hit, on a truck when it drives.</summary>
-	static void Target(string path, LevelLayoutData.EnemyTypes type, bool truck = true)
+	internal static void Target(string path, LevelLayoutData.EnemyTypes type, bool truck = true)
 	{
 		Prefab(path, go => {
 			go.AddComponent<BoxCollider>().size = new Vector3(2, 2, 4);
@@ -405,5 +405,117 @@ public class Issue9Tests
 		Assert.Equal(new[] { "1" }, Issue6Tests.Rows(log.bombingeSecondaryListRoot, i => i.killsText));
 		Assert.False(ZenraviaScenes.NewFailedMiss);
 		Assert.Equal(1, SaveLoadData.currentSaveData.characters[0].Missions);
+	}
+}
+
+public class Issue17Tests
+{
+	/// <summary>Flight school on this platform after its dogfight lesson, no mission briefed: the lessons' targets made, and the loading
+	/// scene and the two lesson scenes built as they load.</summary>
+	static PilotRecord FlightSchool(RuntimePlatform platform)
+	{
+		PilotRecord pilot = Issue6Tests.Start();
+		pilot.Wings = false;
+		SaveLoadData.currentSaveData.TutorialsComplete = 0;
+		SaveLoadData.SaveCurrentData();
+		ZenraviaScenes.TutorialEngaged = true;
+		Diary.CurrentMissionStuff = null;
+		Application.platform = platform;
+		GlobalVars.testingMobile = false;
+		Issue9Tests.Target("Trucks/Truck", LevelLayoutData.EnemyTypes.TRUCK);
+		Issue9Tests.Target("Trucks/Artillery Truck", LevelLayoutData.EnemyTypes.TRUCK_ARTILLERY);
+		Issue9Tests.Target("Trucks/Medic Truck", LevelLayoutData.EnemyTypes.TRUCK_MEDIC);
+		Issue9Tests.Target("Targets/Command Post", LevelLayoutData.EnemyTypes.BUILDING, false);
+		Issue9Tests.Target("Trains/Train", LevelLayoutData.EnemyTypes.TRAIN, false);
+		Host.SceneLoaded = scene => {
+			if (scene == "Loading") new GameObject("Loading").AddComponent<Loading>();
+			if (scene != "StrafeTest" && scene != "Bombing") return;
+			StrifeEnemyManager.currentEnemies.Clear();
+			new GameObject("Input").AddComponent<BindingTest>();
+			new GameObject("GameManager").AddComponent<GameManager>().gameState = GameState.GAME;
+			new GameObject("Level").AddComponent<LevelBlockManager>();
+			new GameObject("Trucks").AddComponent<StrafeLoadTruckManager>();
+			new GameObject("Player").AddComponent<StrafePlayerControl>();
+		};
+		return pilot;
+	}
+
+	/// <summary>Through the loading scene to this lesson, in play; frames until it asks for its next scene, which is returned.</summary>
+	static string Fly(string lesson, System.Action inPlay)
+	{
+		Host.Frames(3);
+		Assert.Equal(lesson, Application.loadedLevelName);
+		inPlay();
+		for (int i = 0; i < 2000 && Application.loadedLevelName == lesson; i++) Host.Frame();
+		return Application.loadedLevelName;
+	}
+
+	static void BombTheCommandPost()
+	{
+		Transform plane = GameManager.GetInstance().playerTrans;
+		while (plane.position.z < 80) Host.Frame();
+		Host.KeyDown(KeyCode.E); Host.Frame(); Host.KeyUp(KeyCode.E);
+	}
+
+	[Fact]
+	public void OnMobileTheLessonsAfterTheDogfightEndOnTheCommandersPageAndGiveTheWings()
+	{
+		PilotRecord pilot = FlightSchool(RuntimePlatform.Android);
+		// No to retrying the lost dogfight lesson: the strafing lesson, won once its trucks are destroyed.
+		new GameObject("No").AddComponent<MobileZenraviaYesNoAction>().OnAction();
+		Assert.Equal("Mobile Menu", Fly("StrafeTest", () => {
+			foreach (StrafeLoadTruck truck in Object.FindObjectOfType<StrafeLoadTruckManager>().currentTrucks)
+				if (truck.truckEnemy.enemyType == LevelLayoutData.EnemyTypes.TRUCK) truck.truckEnemy.TakeDamage(100);
+		}));
+		Assert.Equal("Zenravia Page", MobileMenuManager.loadMenu);
+		var zen = Issue6Tests.Menu<ZenraviaMenuHandle>("Zenravia Page");
+		zen.continueButton = new GameObject("Continue");
+		zen.yesNoButtons = new GameObject("Yes No");
+		var m = Issue6Tests.Menus(zen, Issue6Tests.Menu<MobileMenuHandle>("Flight School"));
+		Assert.True(zen.continueButton.activeSelf);
+		var go = new GameObject("Go").AddComponent<ZenraviaContinueAction>();
+		go.menuManager = m;
+		go.OnAction();
+
+		// The bombing lesson, lost with no bomb dropped; No ends flight school.
+		Assert.Equal("Mobile Menu", Fly("Bombing", () => { }));
+		m = Issue6Tests.Menus(zen = Issue6Tests.Menu<ZenraviaMenuHandle>("Zenravia Page"), Issue6Tests.Menu<MobileMenuHandle>("Flight School"));
+		zen.yesNoButtons = new GameObject("Yes No");
+		zen.StartMenu();
+		Assert.True(zen.yesNoButtons.activeSelf);
+		var no = new GameObject("No").AddComponent<MobileZenraviaYesNoAction>();
+		no.menuManager = m;
+		no.OnAction();
+		Assert.Equal("Flight School", Issue6Tests.Shown(m));
+		Assert.True(SaveLoadData.currentSaveData.characters[0].Wings);
+		Assert.Equal(0, SaveLoadData.currentSaveData.characters[0].Missions);
+	}
+
+	[Fact]
+	public void OnPcTheLessonsEndInTheCommandersSceneAndFlightSchoolEndsAfterTheBombing()
+	{
+		PilotRecord pilot = FlightSchool(RuntimePlatform.WindowsPlayer);
+		var next = new GameObject("Yes").AddComponent<ExtraMissions>();
+		next.OnAction();
+		// The strafing lesson, lost with no round fired: No to retrying it.
+		Assert.Equal("Loading", Fly("StrafeTest", () => { }));
+		Host.Frame();
+		Assert.Equal("ZenraviaScenes", Application.loadedLevelName);
+		Assert.False(ZenraviaScenes.WinLose);
+		var retry = new GameObject("No").AddComponent<RetryTutorial>();
+		retry.MenuTarg = retry.gameObject.AddComponent<ZenraviaScenes>();
+		retry.saveMenuTask = RetryTutorial.SaveMenuTasks.No;
+		retry.OnAction();
+
+		Assert.Equal("Loading", Fly("Bombing", BombTheCommandPost));
+		Host.Frame();
+		Assert.Equal("ZenraviaScenes", Application.loadedLevelName);
+		Assert.True(ZenraviaScenes.WinLose);
+		next = new GameObject("Yes").AddComponent<ExtraMissions>();
+		next.OnAction();
+		Host.Frame();
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.True(pilot.Wings);
+		Assert.Equal(0, pilot.Missions);
 	}
 }

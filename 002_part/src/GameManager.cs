@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Runs a strafing or bombing level: the intro screen, pause and resume, and the player. Play ends
-/// when the player passes the layout's endPoint: the flight log follows, as after a dogfight.
+/// when the player passes the layout's endPoint: the flight log follows, as after a dogfight; after
+/// a flight school lesson, the commander, as after the dogfight lesson.
 /// </summary>
 [System.Serializable]
 public class GameManager : MonoBehaviour {
@@ -29,8 +30,10 @@ public class GameManager : MonoBehaviour {
 			}
 		}
 		// As the dogfight does (its match type 1), so that the mission's record
-		// (ScoreCalc.SaveandReset) holds this flight alone.
-		ScoreCalc.SetupMatch(Diary.GetMissionType() + 1);
+		// (ScoreCalc.SaveandReset) holds this flight alone; a lesson is not recorded.
+		if(!ZenraviaScenes.TutorialEngaged) {
+			ScoreCalc.SetupMatch(Diary.GetMissionType() + 1);
+		}
 	}
 	
 	public virtual void Update() {
@@ -44,7 +47,16 @@ public class GameManager : MonoBehaviour {
 			LevelLayoutData layout = level.levelData;
 			if(Vector3.Dot(this.playerTrans.position - layout.endPoint, layout.endPoint - layout.startPoint) >= 0) {
 				BindingTest.CurrentLevelType = CurrentLevel.MenuBombingStrafing;
-				if(GlobalVars.BuildDevice() == buildDevices.Mobile) {
+				if(ZenraviaScenes.TutorialEngaged) {
+					// The lesson is won when its targets are destroyed.
+					ZenraviaScenes.WinLose = Application.loadedLevelName == "Bombing" ? ScoreCalcBombing.WonOrNot() : ScoreCalcStrafing.Success();
+					if(GlobalVars.BuildDevice() == buildDevices.Mobile) {
+						MobileMenuManager.loadMenu = "Zenravia Page";
+						Application.LoadLevel("Mobile Menu");
+					} else {
+						Loading.LoadLevel("ZenraviaScenes");
+					}
+				} else if(GlobalVars.BuildDevice() == buildDevices.Mobile) {
 					MobileMenuManager.loadMenu = "Flight Log";
 					Application.LoadLevel("Mobile Menu");
 				} else {

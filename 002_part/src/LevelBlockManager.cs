@@ -41,12 +41,19 @@ public class LevelBlockManager : MonoBehaviour {
 		instance = this;
 		LevelBlockEnableManager.setupCompleate = false;
 		// The level number is the three digits after the mission kind, as in the briefing: "2001"
-		// loads "Level Files/StrafingLevel1", "3001" "Level Files/BombingLevel1".
-		int num = int.Parse(Diary.CurrentMissionStuff.Substring(1, 3));
-		string kind = Diary.GetMissionType() == 2 ? "BombingLevel" : "StrafingLevel";
+		// loads "Level Files/StrafingLevel1", "3001" "Level Files/BombingLevel1". Flight school's
+		// lessons have no briefing: its StrafeTest and Bombing scenes fly level 1 of their kind.
+		string mission = ZenraviaScenes.TutorialEngaged ? (Application.loadedLevelName == "Bombing" ? "3001" : "2001") : Diary.CurrentMissionStuff;
+		int num = int.Parse(mission.Substring(1, 3));
+		string kind = mission[0] == '3' ? "BombingLevel" : "StrafingLevel";
 		TextAsset layoutFile = (TextAsset)Resources.Load("Level Files/" + kind + num, typeof(TextAsset));
 		this.levelData = Serialization.RawDeserialize<LevelLayoutData>(layoutFile.text);
 		this.truckLaneData = this.levelData.vehicleLaneLocations;
+		if(ZenraviaScenes.TutorialEngaged) {
+			// A lesson's strafing targets, which a briefing would set, are the layout's.
+			ScoreCalcStrafing.SetPrimary(this.levelData.primaryTarget);
+			ScoreCalcStrafing.SecondryTargets = this.levelData.secondaryTargets.ToArray();
+		}
 		foreach(LevelLayoutData.ObjectData item in this.levelData.data) {
 			GameObject prefab = (GameObject)Resources.Load(item.itemIdentifier, typeof(GameObject));
 			if(prefab == null) {
