@@ -408,8 +408,10 @@ public class Issue9Tests
 	}
 }
 
-public class Issue17Tests
+public class Issue17Tests : System.IDisposable
 {
+	public void Dispose() { Application.platform = RuntimePlatform.WindowsPlayer; }
+
 	/// <summary>Flight school on this platform after its dogfight lesson, no mission briefed: the lessons' targets made, and the loading
 	/// scene and the two lesson scenes built as they load.</summary>
 	static PilotRecord FlightSchool(RuntimePlatform platform)
