@@ -21,7 +21,7 @@ public class MoveToScreen : MonoBehaviour
 		Camera cam = Camera.main;
 		if (cam == null)
 			return;
-		float distance = Vector3.Dot(transform.position - cam.transform.position, cam.transform.forward);
+		float distance = cam.WorldToViewportPoint(transform.position).z;
 		Vector3 point = cam.ViewportToWorldPoint(new Vector3(viewportPoint.x, viewportPoint.y, distance));
 		Vector3 position = transform.position;
 		if (moveX)

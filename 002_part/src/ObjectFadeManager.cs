@@ -30,7 +30,6 @@ public class ObjectFadeManager : MonoBehaviour
 	{
 		if (alpha == target) return;
 		alpha = Mathf.Clamp01(alpha + (target > alpha ? 1f : -1f) * Time.deltaTime / Mathf.Max(fadeTime, 0.0001f));
-		if ((target > 0.5f && alpha > target) || (target < 0.5f && alpha < target)) alpha = target;
 		SetAlpha(alpha);
 		if (alpha == 1f && target == 1f && fadeInCallBack != null)
 		{

@@ -86,13 +86,6 @@ public class Options : MonoBehaviour
 		if (voicesTick != null) voicesTick.SetActive(PlayerPrefs.GetInt("Voices", 1) == 1);
 	}
 
-	static void SaveSettings()
-	{
-		if (saveLoadSettings.SaveFolder == string.Empty)
-			saveLoadSettings.SetSaveFolder();
-		saveLoadSettings.Serialize();
-	}
-
 	static int Step(int value, int count, int by)
 	{
 		return (value + count + by) % count;
@@ -101,13 +94,13 @@ public class Options : MonoBehaviour
 	public virtual void ChangeOGSTSettings()
 	{
 		saveLoadSettings.currentSettingsData.OGSoundTrack = !saveLoadSettings.currentSettingsData.OGSoundTrack;
-		SaveSettings();
+		saveLoadSettings.Serialize();
 	}
 
 	public virtual void ChangeInvertSettings()
 	{
 		saveLoadSettings.currentSettingsData.invertYAxis = !saveLoadSettings.currentSettingsData.invertYAxis;
-		SaveSettings();
+		saveLoadSettings.Serialize();
 	}
 
 	public virtual void ButtonDown(int code)
@@ -115,7 +108,7 @@ public class Options : MonoBehaviour
 		switch (code)
 		{
 		case 0:
-			SaveSettings();
+			saveLoadSettings.Serialize();
 			SaveLoadData.SaveCurrentData();
 			Application.LoadLevel(backLevel);
 			break;
@@ -151,9 +144,9 @@ public class Options : MonoBehaviour
 		case 34:
 		case 35:
 			saveLoadSettings.currentSettingsData.mobileControllMode = saveLoadSettings.currentSettingsData.mobileControllMode == SettingsData.MobileControllType.Tilt ? SettingsData.MobileControllType.VJoy : SettingsData.MobileControllType.Tilt;
-			SaveSettings();
+			saveLoadSettings.Serialize();
 			break;
-		case 25: SaveSettings(); break;
+		case 25: saveLoadSettings.Serialize(); break;
 		case 33: BindingTest.DefaultControlls(); break;
 		// Clearing the save (asked on tab 4) leaves no game to play: back to the save menu.
 		case 20:

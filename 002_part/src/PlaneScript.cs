@@ -34,8 +34,6 @@ public class PlaneScript : MonoBehaviour {
 	}
 
 	public virtual void Start() {
-		SetSkills();
-		AllignGuns();
 	}
 
 	public virtual void Update() {

@@ -21,7 +21,7 @@ public class QuadSetAncher : MonoBehaviour
 		Camera cam = Camera.main;
 		if (cam == null)
 			return;
-		float distance = Vector3.Dot(transform.position - cam.transform.position, cam.transform.forward);
+		float distance = cam.WorldToViewportPoint(transform.position).z;
 		Vector3 point = cam.ViewportToWorldPoint(new Vector3(screenAnchor.x, screenAnchor.y, distance));
 		Vector3 size = transform.lossyScale;
 		transform.position = point + new Vector3((0.5f - quadAnchor.x) * size.x, (0.5f - quadAnchor.y) * size.y, 0f);

@@ -20,7 +20,7 @@ public class ScaleUsingCamera : MonoBehaviour
 	{
 		Camera cam = Camera.main;
 		if (cam == null) return;
-		float distance = Vector3.Dot(transform.position - cam.transform.position, cam.transform.forward);
+		float distance = cam.WorldToViewportPoint(transform.position).z;
 		float viewHeight = Vector3.Distance(cam.ViewportToWorldPoint(new Vector3(0f, 0f, distance)), cam.ViewportToWorldPoint(new Vector3(0f, 1f, distance)));
 		float unitsPerPixel = viewHeight / designHeight;
 		transform.localScale = new Vector3(originalTextureSize.x * unitsPerPixel, originalTextureSize.y * unitsPerPixel, transform.localScale.z);

@@ -84,9 +84,7 @@ public class StrafePlayerControl : MonoBehaviour {
 	void BombLanded(Vector3 point) {
 		LevelBlockManager level = LevelBlockManager.GetInstance();
 		foreach(BaseEnemy enemy in StrifeEnemyManager.currentEnemies.ToArray()) {
-			Vector3 offset = enemy.transform.position - point;
-			offset.y = 0;
-			if(enemy.IsDead() || offset.magnitude > bombRadius)
+			if(enemy.IsDead() || Handyfunctions.DistanceWithoutY(enemy.transform.position, point) > bombRadius)
 				continue;
 			enemy.TakeDamage(enemy.health);
 			string kind = enemy.enemyType.ToString();

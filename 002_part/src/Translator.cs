@@ -33,7 +33,6 @@ public class Translator : MonoBehaviour
 		saveLoadSettings.SetSaveFolder();
 		saveLoadSettings.DeserializeFunc();
 		BindingTest.LinkGamepad();
-		SaveLoadData.SetSaveFolder();
 		GetCurrentLang();
 	}
 	

@@ -17,6 +17,8 @@ public static class saveLoadSettings
 
 	static string SettingsFile()
 	{
+		if (SaveFolder == string.Empty)
+			SetSaveFolder();
 		return Path.Combine(SaveFolder, "Settings.xml");
 	}
 
