@@ -30,30 +30,10 @@ public class MissionBriefing : MonoBehaviour
 		if (Diary.CurrentMissionStuff[0] == '2')
 			MissionBrifingHandle.SetUpScoreCalcStrafing(true);
 		else if (Diary.CurrentMissionStuff[0] == '3')
-			SetUpBombingTargets();
-	}
-
-	/// <summary>
-	/// Reads the level's "Level Files/BombingInfo" file (fields split by '|'): after a first field,
-	/// the secondary objectives.
-	/// </summary>
-	void SetUpBombingTargets()
-	{
-		int level = int.Parse(Diary.CurrentMissionStuff.Substring(1, 3));
-		TextAsset info = Resources.Load("Level Files/BombingInfo" + level) as TextAsset;
-		if (info == null)
-			return;
-		string[] fields = info.text.Trim().Split('|');
-		string names = string.Empty;
-		ScoreCalcBombing.secondaryObjectives = new BombingEnemyTypes[fields.Length - 1];
-		for (int i = 1; i < fields.Length; i++)
 		{
-			ScoreCalcBombing.secondaryObjectives[i - 1] = ScoreCalcBombing.ConvertNameToType(fields[i]);
-			if (fields[i] != "NONE")
-				names += (names.Length > 0 ? ", " : string.Empty) + Translator.GetText("#" + fields[i]);
+			string names = MissionBrifingHandle.SetUpScoreCalcBombing();
+			if (secondaryTargetsText != null) secondaryTargetsText.text = names;
 		}
-		ShowCurrentObjectives.SecondaryObjectives = names.Length > 0 ? names : Translator.GetText("#None");
-		if (secondaryTargetsText != null) secondaryTargetsText.text = names;
 	}
 
 	public virtual void ContinueButton()

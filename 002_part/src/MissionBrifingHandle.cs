@@ -64,41 +64,50 @@ public class MissionBrifingHandle : MobileMenuHandle {
 		}
 		GetDogfightInfo.LoadLevelDetails(SaveLoadData.currentSaveData.MissionUpto);
 		if (Diary.CurrentMissionStuff[0] == "3"[0]) {
-			// For example, "3042" gives level 42, which loads "Level Files/BombingInfo42".
-			int num = int.Parse(Diary.CurrentMissionStuff[1].ToString() + Diary.CurrentMissionStuff[2].ToString() + Diary.CurrentMissionStuff[3].ToString());
-			string str = "Level Files/BombingInfo" + num;
-			TextAsset textAsset = Resources.Load(str) as TextAsset;
-			string text = textAsset.text;
-			char[] array = new char[]{ '|' };
-			string[] array2 = null;
-			array2 = text.Split(array);
-			string text2 = null;
-			// The first '|' field is skipped, and each later field is one secondary objective.
-			ScoreCalcBombing.secondaryObjectives = new BombingEnemyTypes[array2.Length - 1];
-			ShowCurrentObjectives.SecondaryObjectives = string.Empty;
-			for (int i = 1; i < array2.Length; i++) {
-				ScoreCalcBombing.secondaryObjectives[i - 1] = ScoreCalcBombing.ConvertNameToType(array2[i]);
-				// A "NONE" entry resets both texts to empty or "None". Entries after it append
-				// again.
-				if (array2[i] != "NONE") {
-					ShowCurrentObjectives.SecondaryObjectives = ShowCurrentObjectives.SecondaryObjectives + Translator.GetText("#" + array2[i]);
-					text2 += Translator.GetText("#" + array2[i]);
-					if (i < array2.Length - 1) {
-						ShowCurrentObjectives.SecondaryObjectives += ", ";
-						text2 += ", ";
-					}
-				} else {
-					text2 = string.Empty;
-					ShowCurrentObjectives.SecondaryObjectives = Translator.GetText("#None");
-				}
-			}
-			this.secondaryTargetsText.text = text2;
+			this.secondaryTargetsText.text = SetUpScoreCalcBombing();
 		}
 	}
 
 	public override void EndMenu()
 	{
 		base.EndMenu();
+	}
+
+	/// <summary>
+	/// Sets the bombing run's secondary objectives from "BombingInfo" plus the level number, and
+	/// returns their names, as the briefing shows them.
+	/// </summary>
+	public static string SetUpScoreCalcBombing()
+	{
+		// For example, "3042" gives level 42, which loads "Level Files/BombingInfo42".
+		int num = int.Parse(Diary.CurrentMissionStuff[1].ToString() + Diary.CurrentMissionStuff[2].ToString() + Diary.CurrentMissionStuff[3].ToString());
+		string str = "Level Files/BombingInfo" + num;
+		TextAsset textAsset = Resources.Load(str) as TextAsset;
+		string text = textAsset.text;
+		char[] array = new char[]{ '|' };
+		string[] array2 = null;
+		array2 = text.Split(array);
+		string text2 = null;
+		// The first '|' field is skipped, and each later field is one secondary objective.
+		ScoreCalcBombing.secondaryObjectives = new BombingEnemyTypes[array2.Length - 1];
+		ShowCurrentObjectives.SecondaryObjectives = string.Empty;
+		for (int i = 1; i < array2.Length; i++) {
+			ScoreCalcBombing.secondaryObjectives[i - 1] = ScoreCalcBombing.ConvertNameToType(array2[i]);
+			// A "NONE" entry resets both texts to empty or "None". Entries after it append
+			// again.
+			if (array2[i] != "NONE") {
+				ShowCurrentObjectives.SecondaryObjectives = ShowCurrentObjectives.SecondaryObjectives + Translator.GetText("#" + array2[i]);
+				text2 += Translator.GetText("#" + array2[i]);
+				if (i < array2.Length - 1) {
+					ShowCurrentObjectives.SecondaryObjectives += ", ";
+					text2 += ", ";
+				}
+			} else {
+				text2 = string.Empty;
+				ShowCurrentObjectives.SecondaryObjectives = Translator.GetText("#None");
+			}
+		}
+		return text2;
 	}
 
 	/// <summary>
