@@ -31,7 +31,7 @@ namespace UnityEngine
 		}
 
 		static void Start(Behaviour b) { if (!b.started) { b.started = true; Scene.Send(b, "Start"); } }
-		static bool Due(Behaviour b) { return !b.destroyed && b.enabledFlag && b.gameObject.activeInHierarchy; }
+		static bool Due(Behaviour b) { return !b.destroyed && b.gameObject.activeInHierarchy; }
 
 		static void EndFrame()
 		{

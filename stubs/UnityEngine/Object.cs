@@ -165,8 +165,8 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		internal bool enabledFlag = true;
-		public bool enabled { get { return enabledFlag; } }
+		// The game never disables a behaviour.
+		public bool enabled { get { return true; } }
 		internal bool awoken;
 		internal bool started;
 	}
@@ -216,7 +216,7 @@ namespace UnityEngine
 			if (b == null) return;
 			// UnityScript's top-level code (Main) runs as the script loads, after Awake.
 			if (!b.awoken) { b.awoken = true; Send(b, "Awake"); Send(b, "Main"); }
-			if (b.enabledFlag && b.gameObject.activeInHierarchy) Send(b, "OnEnable");
+			if (b.gameObject.activeInHierarchy) Send(b, "OnEnable");
 		}
 
 		/// <summary>go and the objects under it; with enter, only those it lets in, and nothing under one it keeps out.</summary>
@@ -240,7 +240,7 @@ namespace UnityEngine
 					var b = c as Behaviour;
 					if (b == null || c.destroyed) continue;
 					if (now) Wake(b);
-					else if (b.awoken && b.enabledFlag) Send(b, "OnDisable");
+					else if (b.awoken) Send(b, "OnDisable");
 				}
 			}
 		}
@@ -289,7 +289,6 @@ namespace UnityEngine
 			{
 				var cc = (Component)Activator.CreateInstance(c.GetType(), true);
 				cc.gameObject = copy;
-				if (c is Behaviour) ((Behaviour)cc).enabledFlag = ((Behaviour)c).enabledFlag;
 				copy.components.Add(cc);
 				map[c] = cc;
 			}
@@ -336,7 +335,7 @@ namespace UnityEngine
 				foreach (Transform child in go.transform.children.ToList()) DestroyNow(child.gameObject);
 				if (go.activeInHierarchy)
 					foreach (Component c in go.components.ToList())
-						if (c is Behaviour && ((Behaviour)c).awoken && ((Behaviour)c).enabledFlag) Send(c, "OnDisable");
+						if (c is Behaviour && ((Behaviour)c).awoken) Send(c, "OnDisable");
 				foreach (Component c in go.components.ToList())
 				{
 					if (c is Behaviour && ((Behaviour)c).awoken) Send(c, "OnDestroy");
@@ -353,7 +352,7 @@ namespace UnityEngine
 				if (comp is Transform) return;
 				if (comp is Behaviour && ((Behaviour)comp).awoken)
 				{
-					if (((Behaviour)comp).enabledFlag && comp.gameObject.activeInHierarchy) Send(comp, "OnDisable");
+					if (comp.gameObject.activeInHierarchy) Send(comp, "OnDisable");
 					Send(comp, "OnDestroy");
 				}
 				comp.destroyed = true;
@@ -387,7 +386,7 @@ namespace UnityEngine
 			foreach (GameObject go in all.ToList())
 				if (!go.destroyed && !go.isAsset && go.activeInHierarchy)
 					foreach (Component c in go.components.ToList())
-						if (c is MonoBehaviour && ((Behaviour)c).enabledFlag && !c.destroyed) list.Add(c);
+						if (c is MonoBehaviour && !c.destroyed) list.Add(c);
 			return list;
 		}
 
