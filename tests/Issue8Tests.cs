@@ -339,6 +339,8 @@ public class Issue8Tests
 		Host.Frame(0.1f);
 		Assert.Equal(1, ScoreCalc.PlayerKills01);
 		Assert.Equal(OutputStates.Victory, DogfightController.OutputState);
+		// No wingman lost: the clean win, though an enemy is left.
+		Assert.Equal("An unconfirmed victory.", DogfightController.OverlayText);
 	}
 
 	[Fact]

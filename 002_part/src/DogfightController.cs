@@ -787,11 +787,11 @@ public partial class DogfightController : MonoBehaviour
 				
 				ScoreCalc.levelWon = true;
 				
-				var enemiesToElliminate = getTargets(false).Count;
+				var alliesLost = ScoreCalc.AllyStates.Contains("KIA");
 				
-				// Enemy targets remaining at victory pick the wingmen-lost ending, an empty enemy
-				// list the clean win.
-				if(enemiesToElliminate > 0) 
+				// A wingman lost on the mission picks the victory-with-losses ending, none lost the
+				// clean win.
+				if(alliesLost) 
 				OverlayText = Translator.GetMissionEnding(EndingTypes.DogAllWingmenDead);
 				else
 				OverlayText = Translator.GetMissionEnding(EndingTypes.DogLostNoneWin);
