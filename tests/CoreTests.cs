@@ -23,6 +23,20 @@ public class CoreTests
 	}
 
 	[Fact]
+	public void FollowTransformTakesItsTargetsPlaceAndTurn()
+	{
+		Host.Reset();
+		var target = new GameObject("Target").transform;
+		target.position = new Vector3(1, 2, 3);
+		target.rotation = Quaternion.Euler(0, 90, 0);
+		var follower = new GameObject("Follower").AddComponent<FollowTransform>();
+		follower.transformToFollow = target;
+		Host.Frame();
+		Assert.Equal(target.position, follower.transform.position);
+		Assert.True(Vector3.Distance(target.forward, follower.transform.forward) < 1e-3f);
+	}
+
+	[Fact]
 	public void SceneHelpersFollowLevelQualityAndBackButton()
 	{
 		Host.Reset();

@@ -36,7 +36,7 @@ public class FollowTransform : MonoBehaviour {
 		// Writes only when the values differ, which avoids redundant transform changes.
 		if( followPosition && thisTrans.position != transformToFollow.position ) thisTrans.position = transformToFollow.position;
 		if( followLocalScale && thisTrans.localScale != transformToFollow.localScale ) thisTrans.localScale = transformToFollow.localScale;
-		// Rotation becomes the inverse of the followed rotation and is rewritten every frame.
-		if( followRotation ) thisTrans.rotation = Quaternion.Inverse(transformToFollow.rotation);
+		// Rotation takes the followed rotation and is rewritten every frame.
+		if( followRotation ) thisTrans.rotation = transformToFollow.rotation;
 	}
 }
