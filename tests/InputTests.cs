@@ -361,6 +361,23 @@ public class InputTests : IDisposable
 		Host.MouseUp(0);
 		Host.Frame();
 		Assert.True(panel.activeSelf);
+		// A click down and up within one frame, with an empty slot in the manager's receiver list: the up
+		// actions run on the next frame.
+		InputManager manager = button.inputReciver.inputManager;
+		manager.inputRecivers.Insert(0, null);
+		Host.MouseDown(0);
+		Host.MouseUp(0);
+		Host.Frame();
+		Assert.False(panel.activeSelf);
+		Host.Frame();
+		Assert.True(panel.activeSelf);
+		// Two buttons dragged together both move.
+		Host.MouseDown(0);
+		Host.MouseDown(1);
+		Host.Frame();
+		Host.MouseMove(cam.WorldToScreenPoint(new Vector3(0.7f, 0, 0)));
+		Host.Frame();
+		Assert.Equal(new[] { TouchPhase.Moved, TouchPhase.Moved }, manager.currentTouches.ConvertAll(t => t.touchPhase));
 
 		Fresh(RuntimePlatform.Android);
 		cam = MainCamera();

@@ -22,7 +22,7 @@ public class InputManager : MonoBehaviour
 	[NonSerialized]
 	static List<InputManager> instanceList = new List<InputManager>();
 	Vector3 lastMouseLocation = new Vector3(0, 0, 0);
-	Vector3 lastMousePos;
+	Vector3[] lastMousePos = new Vector3[3];
 	
 	public virtual void OnEnable()
 	{
@@ -127,7 +127,7 @@ public class InputManager : MonoBehaviour
 				// track touches that began off their collider or slid off it.
 				for (int i2 = 0; (i2 < inputRecivers.Count); i2++)
 				{
-					if (!hitColliderIndex.Contains(i2))
+					if (!hitColliderIndex.Contains(i2) && inputRecivers[i2] != null)
 					{
 						inputRecivers[i2].UpdateInputMiss(currentTouches[i]);
 					}
@@ -214,7 +214,7 @@ public class InputManager : MonoBehaviour
 							}
 							for (int i2 = 0; (i2 < inputRecivers.Count); i2++)
 							{
-								if (!hitColliderIndex.Contains(i2))
+								if (!hitColliderIndex.Contains(i2) && inputRecivers[i2] != null)
 								{
 									inputRecivers[i2].UpdateHovering(false);
 								}
@@ -235,7 +235,7 @@ public class InputManager : MonoBehaviour
 		int i = 0;
 		for (; (i < inputRecivers.Count); i++)
 		{
-			if (((inputRecivers[i].thisCollider != null) && (inputRecivers[i].thisCollider == hitCollider)))
+			if (((inputRecivers[i] != null) && (inputRecivers[i].thisCollider != null) && (inputRecivers[i].thisCollider == hitCollider)))
 			{
 				return i;
 			}
@@ -304,26 +304,27 @@ public class InputManager : MonoBehaviour
 			// On a button press a new touch is appended without checking for an existing one with
 			// the same ID. GetRawPCTouchIndex then returns the first match.
 			currentTouches.Add(this.NewRawPCTouch(btn, TouchPhase.Began, Input.mousePosition));
-			lastMousePos = Input.mousePosition;
+			lastMousePos[btn] = Input.mousePosition;
 		}
 		else
 		{
-			if (Input.GetMouseButtonUp(btn))
+			// A button let go ends its touch, also on the frame after one that went down and up.
+			if (Input.GetMouseButtonUp(btn) || !Input.GetMouseButton(btn))
 			{
 				int id = this.GetRawPCTouchIndex(btn);
-				if ((id != -1))
+				if ((id != -1 && currentTouches[id].touchPhase != TouchPhase.Ended))
 				{
 					currentTouches[id].touchPhase = TouchPhase.Ended;
 					currentTouches[id].update = true;
 					currentTouches[id].stationaryUpdate = false;
 				}
-				lastMousePos = Input.mousePosition;
+				lastMousePos[btn] = Input.mousePosition;
 			}
 			else
 			{
-				// A held button counts as Moved only if the cursor moved since lastMousePos.
+				// A held button counts as Moved only if the cursor moved since its lastMousePos.
 				// Otherwise the touch falls through to the Stationary branch below.
-				if ((Input.GetMouseButton(btn) && lastMousePos != Input.mousePosition))
+				if ((Input.GetMouseButton(btn) && lastMousePos[btn] != Input.mousePosition))
 				{
 					int id2 = this.GetRawPCTouchIndex(btn);
 					if ((id2 != -1))
@@ -333,12 +334,12 @@ public class InputManager : MonoBehaviour
 							currentTouches[id2].touchPhase = TouchPhase.Moved;
 							currentTouches[id2].position = Input.mousePosition;
 							currentTouches[id2].deltaTime = Time.deltaTime;
-							currentTouches[id2].deltaTouch = (currentTouches[id2].position - (Vector2)lastMousePos);
+							currentTouches[id2].deltaTouch = (currentTouches[id2].position - (Vector2)lastMousePos[btn]);
 							currentTouches[id2].update = true;
 							currentTouches[id2].stationaryUpdate = false;
 						}
 					}
-					lastMousePos = Input.mousePosition;
+					lastMousePos[btn] = Input.mousePosition;
 				}
 				else
 				{
