@@ -444,7 +444,8 @@ public class Issue6Tests
 		var rows = top.listParent.GetComponentsInChildren<MobileTopTenPilotItem>();
 		Assert.Equal(10, rows.Length);
 		Assert.Equal("Captain Gone", rows[0].pilotNameText.text);
-		Assert.False(rows[0].deadLineObject.activeSelf);
+		Assert.True(rows[0].deadLineObject.activeSelf);
+		Assert.False(rows[9].deadLineObject.activeSelf);
 		Assert.Equal("2", rows[9].killsText.text);
 	}
 

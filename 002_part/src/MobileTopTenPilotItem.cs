@@ -19,10 +19,10 @@ public class MobileTopTenPilotItem : MonoBehaviour
 		{
 			killsText.text = kills.ToString();
 		}
-		// The dead-line object follows isAlive directly: it is shown when the pilot is alive.
+		// The dead-line object is shown when the pilot is dead.
 		if (deadLineObject != null)
 		{
-			deadLineObject.SetActive(isAlive);
+			deadLineObject.SetActive(!isAlive);
 		}
 	}
 	public virtual void Main()
