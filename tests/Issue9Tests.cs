@@ -68,28 +68,39 @@ public class Issue9Tests
 	}
 
 	[Fact]
-	public void ATruckThatMayNotOvertakeStopsBehindADeadOne()
+	public void ATruckInTheLowestLaneStopsBehindADeadOneOrOvertakesItInTheLaneBeside()
 	{
-		Level(GameState.GAME);
-		var manager = new GameObject("Trucks").AddComponent<StrafeLoadTruckManager>();
-		manager.truckLanes.Add(new Vector3(0, 0, 0));
-		manager.truckLanes.Add(new Vector3(4, 0, 0));
-		LevelBlockEnableManager.setupCompleate = true;
-		StrafeLoadTruck[] trucks = new[] { 10f, 0f }.Select(z => {
-			var go = new GameObject("Truck");
-			go.transform.position = new Vector3(1, 0, z);
-			var t = go.AddComponent<StrafeLoadTruck>();
-			t.truckEnemy = go.AddComponent<BaseEnemy>();
-			return t;
-		}).ToArray();
-		Host.Frame();
-		Assert.Equal(0f, trucks[1].transform.position.x);
-		trucks[0].truckEnemy.TakeDamage(100);
-		Host.Frames(2);
-		float z = trucks[1].transform.position.z;
-		Host.Frames(30);
-		Assert.True(trucks[1].stopMovement);
-		Assert.Equal(z, trucks[1].transform.position.z);
+		foreach (bool overtake in new[] { false, true })
+		{
+			Level(GameState.GAME);
+			var manager = new GameObject("Trucks").AddComponent<StrafeLoadTruckManager>();
+			manager.truckLanes.Add(new Vector3(0, 0, 0));
+			manager.truckLanes.Add(new Vector3(4, 0, 0));
+			LevelBlockEnableManager.setupCompleate = true;
+			StrafeLoadTruck[] trucks = new[] { 10f, 0f }.Select(z => {
+				var go = new GameObject("Truck");
+				go.transform.position = new Vector3(1, 0, z);
+				var t = go.AddComponent<StrafeLoadTruck>();
+				t.truckEnemy = go.AddComponent<BaseEnemy>();
+				t.allowOverTaking = overtake;
+				t.forwardPoint = Child(go, "Front", new Vector3(0, 0, 2)).transform;
+				t.vehical = Child(go, "Body").transform;
+				return t;
+			}).ToArray();
+			Host.Frame();
+			Assert.Equal(0f, trucks[1].transform.position.x);
+			trucks[0].truckEnemy.TakeDamage(100);
+			Host.Frames(2);
+			float z = trucks[1].transform.position.z;
+			Host.Frames(overtake ? 240 : 30);
+			Assert.Equal(!overtake, trucks[1].stopMovement);
+			if (overtake)
+			{
+				Assert.Equal(4f, trucks[1].transform.position.x, 2);
+				Assert.True(trucks[1].transform.position.z > 15);
+			}
+			else Assert.Equal(z, trucks[1].transform.position.z);
+		}
 	}
 
 	[Fact]

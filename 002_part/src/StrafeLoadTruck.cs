@@ -148,8 +148,9 @@ public class StrafeLoadTruck : MonoBehaviour {
 				position = this.pointData.point;
 				this.currPos += this.step * Time.deltaTime * this.movementSpeed;
 				float angle = CalculateAngle.CalclulateAngleDeg(position, this.forwardPoint.position, this.pointData.lineP2);
-				// Negated to turn the body toward the curve's direction of travel.
-				float lineAngle = -angle;
+				// Negated for a swerve to negative x, to turn the body toward the curve's direction
+				// of travel.
+				float lineAngle = (this.upComingPoints[3].x < this.upComingPoints[0].x) ? -angle : angle;
 				this.vehical.localEulerAngles = new Vector3(this.vehical.localEulerAngles.x, lineAngle, this.vehical.localEulerAngles.z);
 				// Tracks the curve's x so the bob below is applied around the new lane once the
 				// swerve ends.
@@ -196,11 +197,12 @@ public class StrafeLoadTruck : MonoBehaviour {
 		}
 		this.upComingPoints.Clear();
 		this.upComingPoints.Add(this.transform.position);
-		// Four control points: forward one lane width, sideways to negative x, then forward again,
-		// giving an S-curve two lane widths long.
+		// Four control points: forward one lane width, sideways to negative x (to positive x from
+		// the lowest-x lane), then forward again, giving an S-curve two lane widths long.
+		float side = (this.truckManager.GetNearestLane(this.currentXPos - xWidth) < this.currentXPos) ? -xWidth : xWidth;
 		this.upComingPoints.Add(this.transform.position + new Vector3(0, 0, xWidth));
-		this.upComingPoints.Add(this.transform.position + new Vector3(-xWidth, 0, xWidth));
-		this.upComingPoints.Add(this.transform.position + new Vector3(-xWidth, 0, xWidth * 2));
+		this.upComingPoints.Add(this.transform.position + new Vector3(side, 0, xWidth));
+		this.upComingPoints.Add(this.transform.position + new Vector3(side, 0, xWidth * 2));
 		this.showPoints.Clear();
 		for(float lineStep = 0; lineStep < 1; lineStep += 0.05f) {
 			this.showPoints.Add(BezierCurve.CasteljauBezier(this.upComingPoints, lineStep).point);
