@@ -484,8 +484,10 @@ public class Issue17Tests : System.IDisposable
 		var zen = Issue6Tests.Menu<ZenraviaMenuHandle>("Zenravia Page");
 		zen.continueButton = new GameObject("Continue");
 		zen.yesNoButtons = new GameObject("Yes No");
+		zen.zenraviaStoryText = Issue6Tests.Text();
 		var m = Issue6Tests.Menus(zen, Issue6Tests.Menu<MobileMenuHandle>("Flight School"));
 		Assert.True(zen.continueButton.activeSelf);
+		Assert.Equal("Well done. On to the next lesson.", zen.zenraviaStoryText.text);
 		var go = new GameObject("Go").AddComponent<ZenraviaContinueAction>();
 		go.menuManager = m;
 		go.OnAction();

@@ -177,7 +177,8 @@ public class ZenraviaMenuHandle : MobileMenuHandle {
 	{
 		if (ZenraviaScenes.WinLose)
 		{
-			return Translator.GetText("#retrytutorial");
+			// As the lesson's own end: the first two lead on to the next lesson.
+			return Translator.GetText(SaveLoadData.currentSaveData.TutorialsComplete == 0 || SaveLoadData.currentSaveData.TutorialsComplete == 1 ? "#TutVicNext" : "#TutVic");
 		}
 		
 		return Translator.GetText("#retrytutorial");
