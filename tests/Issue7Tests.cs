@@ -597,6 +597,16 @@ public class Issue7Tests
 		BindingTest.SettingKey = Vector2.zero;
 		swap.OnAction();
 		Assert.Same(pressed, sprite.renderer.material.mainTexture);
+
+		// Scaled through its own camera, in a scene with no main camera: x is the texture's ratio (2) times z.
+		var fitted = new GameObject("Fitted");
+		fitted.AddComponent<MeshRenderer>();
+		var fit = fitted.AddComponent<GUIScale>();
+		fit.ScalePosition = false;
+		fit.TextureIfUsed = pressed;
+		fit.SpecificCamIfNeeded = Make<Camera>();
+		Host.Frame();
+		Assert.Equal(2 * fitted.transform.localScale.z, fitted.transform.localScale.x, 5);
 	}
 
 	[Fact]

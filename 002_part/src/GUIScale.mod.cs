@@ -110,8 +110,8 @@ public class GUIScale : MonoBehaviour
 			
 			// Despite the names, v3Bottom is the top-right screen corner and v3Top the
 			// bottom-left, so their x difference is the visible world width at the near plane.
-			var v3Bottom = c.ScreenToWorldPoint( new Vector3( (float)0 + (float)1 * (float) Screen.width , (float)0 + (float)1 * (float) Screen.height , Camera.main.nearClipPlane )  );
-			var v3Top = c.ScreenToWorldPoint( new Vector3((float) 0 + 0 * (float) Screen.width , (float) 0 + 0 * (float)Screen.height , Camera.main.nearClipPlane )  );
+			var v3Bottom = c.ScreenToWorldPoint( new Vector3( (float)0 + (float)1 * (float) Screen.width , (float)0 + (float)1 * (float) Screen.height , c.nearClipPlane )  );
+			var v3Top = c.ScreenToWorldPoint( new Vector3((float) 0 + 0 * (float) Screen.width , (float) 0 + 0 * (float)Screen.height , c.nearClipPlane )  );
 			
 			// One three-hundredth of the screen width; if the visible width is 6 units this gives
 			// 0.02, which the cap below cuts to 0.002516655.
