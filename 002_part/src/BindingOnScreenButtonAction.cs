@@ -94,9 +94,9 @@ public class BindingOnScreenButtonAction : BaseAction
 	{
 		// On cancelled
 		if(this.cancelled) {
-			// After a cancel, currentlyOn may still be true, so the switch below can set the flag
-			// again.
+			// A cancelled touch is off, so the switch below clears the flag.
 			ResetState();
+			this.currentlyOn = false;
 		}
 
 		switch(buttonType) {
