@@ -753,7 +753,7 @@ public class BindingTest : MonoBehaviour {
 				}
 				break;
 			case InputRequest.DOWN:
-				if(outValue > GetOnScreenInput().y){
+				if(outValue < -GetOnScreenInput().y){
 					if(GetOnScreenInput().y < 0){
 						outValue = Mathf.Abs(GetOnScreenInput().y);
 					}
@@ -767,7 +767,7 @@ public class BindingTest : MonoBehaviour {
 				}
 				break;
 			case InputRequest.LEFT:
-				if(outValue > GetOnScreenInput().x){
+				if(outValue < -GetOnScreenInput().x){
 					if(GetOnScreenInput().x < 0){
 						outValue = Mathf.Abs(GetOnScreenInput().x);
 					}

@@ -17,7 +17,8 @@ public class CalculateAngle : MonoBehaviour {
 		float dot = Vector3.Dot(OA, OB);
 		OA = OA.normalized;
 		OB = OB.normalized;
-		return Mathf.Acos(Vector3.Dot(OA,OB));
+		// Rounding can take the dot of two unit vectors just past 1 or -1, where Acos has no value.
+		return Mathf.Acos(Mathf.Clamp(Vector3.Dot(OA,OB), -1, 1));
 	}
 
 	//Degrees

@@ -12,8 +12,8 @@ public class ControllerNavigationSliderItem : ControllerNavigationItem
     public float sliderChangeAmmount = 0.01f;
 
     public float firstHoldTimeGap = 0.5f;
-    public float minHoldTimeGap = 0.01f;
-    public float maxHoldTimeGap = 0.005f;
+    public float minHoldTimeGap = 0.005f;
+    public float maxHoldTimeGap = 0.01f;
     /// <summary>
     /// The gap between repeats is lerped from maxHoldTimeGap toward minHoldTimeGap as the hold goes
     /// on, so repeats speed up while held.

@@ -93,19 +93,20 @@ public class LimitLineSize : MonoBehaviour
 		var lineDrop = 0;
 		if (longWord.Length > remainingSpaceOnLine) {
 			longWord = longWord.Insert(remainingSpaceOnLine, "\n");
-			// The inserted "\n" shifts later characters by one, so later breaks land one character
-			// earlier in the word for each break before them.
-			lineDrop = remainingSpaceOnLine + lineLength;
+			// Each break steps over the "\n" inserted before it, so every full piece holds
+			// lineLength characters.
+			lineDrop = remainingSpaceOnLine + 1 + lineLength;
 		}
 		while (lineDrop < longWord.Length) {
 			longWord = longWord.Insert(lineDrop, "\n");
-			lineDrop = lineDrop + lineLength;
+			lineDrop = lineDrop + 1 + lineLength;
 		}
 		
-		lineDrop = lineDrop - remainingSpaceOnLine;
+		// The last piece starts lineLength characters before the next break would go.
+		lineDrop = longWord.Length - (lineDrop - lineLength);
 		
 		
-		return new LongWordReturnData { remaningSpace = lineDrop % lineLength, returnString = longWord };
+		return new LongWordReturnData { remaningSpace = lineDrop, returnString = longWord };
 	}
 
 	/// <summary>
