@@ -12,14 +12,16 @@ public class JSSerialization : MonoBehaviour {
 	/// </summary>
 	static public object Deserialize( object obj, string path ) {
 		var serializer = new XmlSerializer( obj.GetType() );
-		var stream = new FileStream( path, FileMode.Open );
-		var settings = new XmlReaderSettings();
-		// DTDs are refused and no resolver is set, so external entities are not fetched.
-		settings.ProhibitDtd = true;
-		settings.XmlResolver = null;
-		var ret = serializer.Deserialize( XmlReader.Create( stream, settings ) );
-		stream.Close();
-		return ret;
+		// Read-only access, and closed even when the file does not read as the type.
+		using( var stream = new FileStream( path, FileMode.Open, FileAccess.Read ) ) {
+			var settings = new XmlReaderSettings();
+			// DTDs are refused and no resolver is set, so external entities are not fetched.
+			settings.ProhibitDtd = true;
+			settings.XmlResolver = null;
+			var ret = serializer.Deserialize( XmlReader.Create( stream, settings ) );
+			stream.Close();
+			return ret;
+		}
 	}
 
 	static public void Serialize( object obj, string path ) {

@@ -200,6 +200,8 @@ public class SpecificPlaneController : PlaneScript {
 		
 		float BSpeed=4;
 		float allSpeed=5;
+		// The last mission's planes take 200 in place of 50.
+		if(GetDogfightInfo.GetMissionType()==ObjectiveType.LastMission) allheath = 200;
 		// Example: difficulty 1, mission 0, skill 5 gives (10 + 5 * 5) * 1 = 35 health, doubled on
 		// difficulty 2.
 		Health = (BHealth+(allheath/10)*SkillIfAny)*diffic;
@@ -210,8 +212,6 @@ public class SpecificPlaneController : PlaneScript {
 		
 
 		if(GetDogfightInfo.GetMissionType()==ObjectiveType.LastMission){
-			// allheath is read only in the health line above, so changing it here has no effect.
-			allheath = 200;
 			RotationRange[0] = 0.2f;
 			RotationRange[1] = 1;
 		}
@@ -219,12 +219,11 @@ public class SpecificPlaneController : PlaneScript {
 		MovementSpeed =5;
 		
 		
-		// Bomber values replace the scaled ones for difficulties 1 to 3. On difficulty 0 the
-		// bomber keeps the values computed above.
+		// Bomber values replace the scaled ones for difficulties 0 to 2.
 		if(SkillIfAny==11) 
 		{
 			
-			if(SaveLoadData.currentSaveData.Difficulty==1)
+			if(SaveLoadData.currentSaveData.Difficulty==0)
 			{
 				Health = 40;
 				RotationRange[0] = 0.1f;
@@ -232,7 +231,7 @@ public class SpecificPlaneController : PlaneScript {
 				MovementSpeed = 5;
 			}
 			
-			if(SaveLoadData.currentSaveData.Difficulty==2)
+			if(SaveLoadData.currentSaveData.Difficulty==1)
 			{
 				Health = 50;
 				RotationRange[0] = 0.2f;
@@ -240,7 +239,7 @@ public class SpecificPlaneController : PlaneScript {
 				MovementSpeed = 5;
 			}
 			
-			if(SaveLoadData.currentSaveData.Difficulty==3)
+			if(SaveLoadData.currentSaveData.Difficulty==2)
 			{
 				Health = 60;
 				RotationRange[0] = 0.3f;

@@ -12,7 +12,7 @@ public class SubMenuAction : BaseAction
 	/// </summary>
 	public override void OnAction()
 	{
-	    if(menu != null)
+	    if(menu != null || state == MenuChoice.Credits)
 	    {
     	    switch(state)
     	    {
