@@ -19,15 +19,18 @@ public class Serialization
 	public static T Deserialize<T>(string dataPath)
 	{
 		XmlSerializer serializer = new XmlSerializer(typeof(T));
-		// FileMode.Open throws if the file does not exist.
-		FileStream stream = new FileStream(dataPath, FileMode.Open);
-		XmlReaderSettings settings = new XmlReaderSettings();
-		// A null resolver stops the reader from fetching external DTDs or entities.
-		settings.XmlResolver = null;
-		XmlReader reader = XmlReader.Create(stream, settings);
-		T tObj =(T) serializer.Deserialize(reader);
-		stream.Close();
-		return tObj;
+		// FileMode.Open throws if the file does not exist. Read-only access, and closed even when
+		// the file does not read as T.
+		using (FileStream stream = new FileStream(dataPath, FileMode.Open, FileAccess.Read))
+		{
+			XmlReaderSettings settings = new XmlReaderSettings();
+			// A null resolver stops the reader from fetching external DTDs or entities.
+			settings.XmlResolver = null;
+			XmlReader reader = XmlReader.Create(stream, settings);
+			T tObj =(T) serializer.Deserialize(reader);
+			stream.Close();
+			return tObj;
+		}
 	}
 	
 	/// <summary>
