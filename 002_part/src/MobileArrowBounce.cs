@@ -114,8 +114,13 @@ public class MobileArrowBounce: MonoBehaviour {
 			arrowColour.a = currentArrowAlpha;
 			arrowRenderer.material.color = arrowColour;
 		}else{
+			// Without a renderer to fade, the arrow hides or moves at once:
+			changingArrowLocation = false;
+			arrowVisible = !hidingArrow;
+			if(hidingArrow){
+				return;
+			}
 			// Move the arrow:
-			arrowVisible = true;
 			transform.position = nextArrowLocation;
 			pointsLeft = nextLeftPointing;
 		}
