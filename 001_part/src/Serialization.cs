@@ -27,9 +27,7 @@ public class Serialization
 			// A null resolver stops the reader from fetching external DTDs or entities.
 			settings.XmlResolver = null;
 			XmlReader reader = XmlReader.Create(stream, settings);
-			T tObj =(T) serializer.Deserialize(reader);
-			stream.Close();
-			return tObj;
+			return (T) serializer.Deserialize(reader);
 		}
 	}
 	
