@@ -143,7 +143,7 @@ public class MobileMenuTutorialManager : MonoBehaviour
 	// then it returns -1:
 	private int GetNearestSafeLevel(){
 		// The next stage will last be the current stage. Looking at lower stage numbers:
-		int safeLevelIndex = (int)SaveLoadData.currentSaveData.TutorialProgress - 1;
+		int safeLevelIndex = SaveLoadData.currentSaveData.TutorialProgress - 1;
 		
 		// This var will store the output:
 		int output = 0;

@@ -14,9 +14,9 @@ public class SetScrollBarFromScrollerAction : BaseAction
 	        // The bar runs the other way to the scroll percent, so 0.25 scrolled sets the bar to
 	        // 0.75.
 	        if(getScrollInY)
-	        tagetScrollBar.SetSliderValue(1 - (float)scoller.currentScrollPercent.y);
+	        tagetScrollBar.SetSliderValue(1 - scoller.currentScrollPercent.y);
 	        else
-	        tagetScrollBar.SetSliderValue(1 - (float)scoller.currentScrollPercent.x);
+	        tagetScrollBar.SetSliderValue(1 - scoller.currentScrollPercent.x);
 	    }
 	}
 
