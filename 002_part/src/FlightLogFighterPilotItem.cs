@@ -15,9 +15,9 @@ public class FlightLogFighterPilotItem : MonoBehaviour {
 	{
 		MoveToScreen[] moveScripts = gameObject.GetComponentsInChildren<MoveToScreen>();
 		
-		foreach (MoveToScreen temp in moveScripts)
+		foreach (MoveToScreen moveScript in moveScripts)
 		{
-			temp.ForceUpdatePoss();
+			moveScript.ForceUpdatePoss();
 		}
 	}
 }

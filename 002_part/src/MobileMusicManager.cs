@@ -167,11 +167,11 @@ public class MobileMusicManager : MonoBehaviour {
 		}
 	}
 	
-	private void SetAudioVolume(float v){
+	private void SetAudioVolume(float fadeFraction){
 		if(audioSource != null){
 			// The fade fraction is scaled by the master and music settings. For example, 0.5 × 0.8
 			// × 0.5 gives 0.2.
-			audioSource.volume = Mathf.Clamp01(v * (saveLoadSettings.currentSettingsData.volumeMaster * saveLoadSettings.currentSettingsData.volumeMusic));
+			audioSource.volume = Mathf.Clamp01(fadeFraction * (saveLoadSettings.currentSettingsData.volumeMaster * saveLoadSettings.currentSettingsData.volumeMusic));
 		}
 	}
 	

@@ -175,9 +175,9 @@ public class StrafeLoadTruck : MonoBehaviour {
 		if(this.heldListIndex == -1) {
 			return;
 		}
-		int thisIndec = this.heldListIndex - 1;
-		if(thisIndec > -1 && thisIndec < StrafeLoadTruckManager.otherTrucks.Count) {
-			this.nextTruck = StrafeLoadTruckManager.otherTrucks[thisIndec];
+		int aheadIndex = this.heldListIndex - 1;
+		if(aheadIndex > -1 && aheadIndex < StrafeLoadTruckManager.otherTrucks.Count) {
+			this.nextTruck = StrafeLoadTruckManager.otherTrucks[aheadIndex];
 		}
 		if(this.nextTruck != null) {
 			if(this.nextTruck.stopMovement) {
