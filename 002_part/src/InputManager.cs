@@ -91,28 +91,26 @@ public class InputManager : MonoBehaviour
 			if (currentTouches[i].update)
 			{
 				Ray ray = inputCamera.ScreenPointToRay(currentTouches[i].position);
-				int layer = 0;
 				// The layer name becomes a one-bit mask. NameToLayer gives -1 for an unknown name,
 				// and -1 & 31 is 31, so such a name casts against layer 31.
-				layer = (layer | (1 << (LayerMask.NameToLayer(layerMask) & 31)));
-				List<RaycastHit> hitObjects = new List<RaycastHit>(Physics.RaycastAll(ray, rayCastDist, layer));
-				HitComparer ComparerObj = new HitComparer();
+				int layerBits = 1 << (LayerMask.NameToLayer(layerMask) & 31);
+				List<RaycastHit> hitObjects = new List<RaycastHit>(Physics.RaycastAll(ray, rayCastDist, layerBits));
 				// Hits are sorted with HitComparer before they are delivered. A receiver with
 				// continueCastingDown false stops delivery to anything later in that order.
-				hitObjects.Sort(ComparerObj);
+				hitObjects.Sort(new HitComparer());
 				List<int> hitColliderIndex = new List<int>();
 				bool stopCasting = false;
 				int i3 = 0;
 				for (; (i3 < hitObjects.Count); i3++)
 				{
-					int thisIndex = this.GetReciverIndexFromCollider(hitObjects[i3].collider);
-					if (thisIndex != -1)
+					int reciverIndex = this.GetReciverIndexFromCollider(hitObjects[i3].collider);
+					if (reciverIndex != -1)
 					{
 						if (!stopCasting)
 						{
-							hitColliderIndex.Add(thisIndex);
-							inputRecivers[thisIndex].UpdateInputHit(currentTouches[i]);
-							if (!inputRecivers[thisIndex].continueCastingDown)
+							hitColliderIndex.Add(reciverIndex);
+							inputRecivers[reciverIndex].UpdateInputHit(currentTouches[i]);
+							if (!inputRecivers[reciverIndex].continueCastingDown)
 							{
 								stopCasting = true;
 							}
@@ -184,24 +182,22 @@ public class InputManager : MonoBehaviour
 						if ((Input.mousePosition.y <= Screen.height))
 						{
 							Ray ray = inputCamera.ScreenPointToRay(Input.mousePosition);
-							int layer = 0;
-							layer = (layer | (1 << (LayerMask.NameToLayer(layerMask) & 31)));
-							List<RaycastHit> hitObjects = new List<RaycastHit>(Physics.RaycastAll(ray, rayCastDist, layer));
-							HitComparer ComparerObj = new HitComparer();
-							hitObjects.Sort(ComparerObj);
+							int layerBits = 1 << (LayerMask.NameToLayer(layerMask) & 31);
+							List<RaycastHit> hitObjects = new List<RaycastHit>(Physics.RaycastAll(ray, rayCastDist, layerBits));
+							hitObjects.Sort(new HitComparer());
 							List<int> hitColliderIndex = new List<int>();
 							bool stopCasting = false;
 							int i = 0;
 							for (; (i < hitObjects.Count); i++)
 							{
-								int thisIndex = this.GetReciverIndexFromCollider(hitObjects[i].collider);
-								if (thisIndex != -1)
+								int reciverIndex = this.GetReciverIndexFromCollider(hitObjects[i].collider);
+								if (reciverIndex != -1)
 								{
 									if (!stopCasting)
 									{
-										hitColliderIndex.Add(thisIndex);
-										inputRecivers[thisIndex].UpdateHovering(true);
-										if (!inputRecivers[thisIndex].continueCastingDown)
+										hitColliderIndex.Add(reciverIndex);
+										inputRecivers[reciverIndex].UpdateHovering(true);
+										if (!inputRecivers[reciverIndex].continueCastingDown)
 										{
 											stopCasting = true;
 										}
@@ -311,12 +307,12 @@ public class InputManager : MonoBehaviour
 			// A button let go ends its touch, also on the frame after one that went down and up.
 			if (Input.GetMouseButtonUp(btn) || !Input.GetMouseButton(btn))
 			{
-				int id = this.GetRawPCTouchIndex(btn);
-				if ((id != -1 && currentTouches[id].touchPhase != TouchPhase.Ended))
+				int touchIndex = this.GetRawPCTouchIndex(btn);
+				if ((touchIndex != -1 && currentTouches[touchIndex].touchPhase != TouchPhase.Ended))
 				{
-					currentTouches[id].touchPhase = TouchPhase.Ended;
-					currentTouches[id].update = true;
-					currentTouches[id].stationaryUpdate = false;
+					currentTouches[touchIndex].touchPhase = TouchPhase.Ended;
+					currentTouches[touchIndex].update = true;
+					currentTouches[touchIndex].stationaryUpdate = false;
 				}
 				lastMousePos[btn] = Input.mousePosition;
 			}
@@ -326,44 +322,44 @@ public class InputManager : MonoBehaviour
 				// Otherwise the touch falls through to the Stationary branch below.
 				if ((Input.GetMouseButton(btn) && lastMousePos[btn] != Input.mousePosition))
 				{
-					int id2 = this.GetRawPCTouchIndex(btn);
-					if ((id2 != -1))
+					int touchIndex = this.GetRawPCTouchIndex(btn);
+					if ((touchIndex != -1))
 					{
-						if ((currentTouches[id2].touchPhase != TouchPhase.Ended && currentTouches[id2].touchPhase != TouchPhase.Canceled))
+						if ((currentTouches[touchIndex].touchPhase != TouchPhase.Ended && currentTouches[touchIndex].touchPhase != TouchPhase.Canceled))
 						{
-							currentTouches[id2].touchPhase = TouchPhase.Moved;
-							currentTouches[id2].position = Input.mousePosition;
-							currentTouches[id2].deltaTime = Time.deltaTime;
-							currentTouches[id2].deltaTouch = (currentTouches[id2].position - (Vector2)lastMousePos[btn]);
-							currentTouches[id2].update = true;
-							currentTouches[id2].stationaryUpdate = false;
+							currentTouches[touchIndex].touchPhase = TouchPhase.Moved;
+							currentTouches[touchIndex].position = Input.mousePosition;
+							currentTouches[touchIndex].deltaTime = Time.deltaTime;
+							currentTouches[touchIndex].deltaTouch = (currentTouches[touchIndex].position - (Vector2)lastMousePos[btn]);
+							currentTouches[touchIndex].update = true;
+							currentTouches[touchIndex].stationaryUpdate = false;
 						}
 					}
 					lastMousePos[btn] = Input.mousePosition;
 				}
 				else
 				{
-					int id3 = this.GetRawPCTouchIndex(btn);
-					if ((id3 != -1))
+					int touchIndex = this.GetRawPCTouchIndex(btn);
+					if ((touchIndex != -1))
 					{
-						if ((currentTouches[id3].touchPhase != TouchPhase.Ended && currentTouches[id3].touchPhase != TouchPhase.Canceled))
+						if ((currentTouches[touchIndex].touchPhase != TouchPhase.Ended && currentTouches[touchIndex].touchPhase != TouchPhase.Canceled))
 						{
-							currentTouches[id3].touchPhase = TouchPhase.Stationary;
-							currentTouches[id3].position = Input.mousePosition;
-							currentTouches[id3].deltaTime = 0;
-							currentTouches[id3].deltaTouch = new Vector2(0, 0);
+							currentTouches[touchIndex].touchPhase = TouchPhase.Stationary;
+							currentTouches[touchIndex].position = Input.mousePosition;
+							currentTouches[touchIndex].deltaTime = 0;
+							currentTouches[touchIndex].deltaTouch = new Vector2(0, 0);
 							// Update is false on the first stationary frame and true on every
 							// later one. So a button held still is cast on each frame after that
 							// first frame.
-							if ((currentTouches[id3].stationaryUpdate == false))
+							if ((currentTouches[touchIndex].stationaryUpdate == false))
 							{
-								currentTouches[id3].update = false;
+								currentTouches[touchIndex].update = false;
 							}
 							else
 							{
-								currentTouches[id3].update = true;
+								currentTouches[touchIndex].update = true;
 							}
-							currentTouches[id3].stationaryUpdate = true;
+							currentTouches[touchIndex].stationaryUpdate = true;
 						}
 					}
 				}
@@ -469,15 +465,14 @@ public class InputManager : MonoBehaviour
 			if (foundInstances.Length > 0)
 			{
 				int i = 0;
-				InputManager[] tempinstances = foundInstances;
-				int length = tempinstances.Length;
+				int length = foundInstances.Length;
 				
 				for (; (i < length); i++)
 				{
-					if ((tempinstances[i].layerMask == layer))
+					if ((foundInstances[i].layerMask == layer))
 					{
-						instanceList.Add(tempinstances[i]);
-						return tempinstances[i];
+						instanceList.Add(foundInstances[i]);
+						return foundInstances[i];
 					}
 				}
 			}
@@ -490,7 +485,7 @@ public class InputManager : MonoBehaviour
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(instanceList);
 		while (enumerator.MoveNext())
 		{
-			object tempInstance = ((object)(enumerator.Current));
+			object tempInstance = enumerator.Current;
 			if (!(tempInstance is InputManager))
 			{
 				tempInstance = RuntimeServices.Coerce(tempInstance, typeof(InputManager));
@@ -504,15 +499,14 @@ public class InputManager : MonoBehaviour
 		if (nextFoundInstances.Length > 0)
 		{
 			int j = 0;
-			InputManager[] tempinstances2 = nextFoundInstances;
-			int length2 = tempinstances2.Length;
+			int length2 = nextFoundInstances.Length;
 
 			for (; (j < length2); j++)
 			{
-				if ((tempinstances2[j].layerMask == layer))
+				if ((nextFoundInstances[j].layerMask == layer))
 				{
-					instanceList.Add(tempinstances2[j]);
-					return tempinstances2[j];
+					instanceList.Add(nextFoundInstances[j]);
+					return nextFoundInstances[j];
 				}
 			}
 		}
