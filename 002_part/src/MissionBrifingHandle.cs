@@ -41,16 +41,16 @@ public class MissionBrifingHandle : MobileMenuHandle {
 		}
 		// When flight group text is present it replaces the secondary targets panel, and the other
 		// way round.
-		bool flag = false;
+		bool hasFlightGroup = false;
 		if (this.flightGroupText != null) {
 			this.flightGroupText.text = Translator.GetMembersJoining();
 			if (this.flightGroupText.text.Length > 0) {
-				flag = true;
+				hasFlightGroup = true;
 			}
 		}
 		if (this.secondaryTargetsText != null && this.secondaryTargetsRoot != null && this.flightGroupRoot != null) {
-			this.secondaryTargetsRoot.SetActive(!flag);
-			this.flightGroupRoot.SetActive(flag);
+			this.secondaryTargetsRoot.SetActive(!hasFlightGroup);
+			this.flightGroupRoot.SetActive(hasFlightGroup);
 			this.secondaryTargetsText.text = Translator.GetCurrentSubObjective();
 		}
 		if (this.dateText != null) {
@@ -80,34 +80,31 @@ public class MissionBrifingHandle : MobileMenuHandle {
 	public static string SetUpScoreCalcBombing()
 	{
 		// For example, "3042" gives level 42, which loads "Level Files/BombingInfo42".
-		int num = int.Parse(Diary.CurrentMissionStuff[1].ToString() + Diary.CurrentMissionStuff[2].ToString() + Diary.CurrentMissionStuff[3].ToString());
-		string str = "Level Files/BombingInfo" + num;
-		TextAsset textAsset = Resources.Load(str) as TextAsset;
-		string text = textAsset.text;
-		char[] array = new char[]{ '|' };
-		string[] array2 = null;
-		array2 = text.Split(array);
-		string text2 = null;
+		int levelNumber = int.Parse(Diary.CurrentMissionStuff[1].ToString() + Diary.CurrentMissionStuff[2].ToString() + Diary.CurrentMissionStuff[3].ToString());
+		string infoPath = "Level Files/BombingInfo" + levelNumber;
+		TextAsset textAsset = Resources.Load(infoPath) as TextAsset;
+		string[] fields = textAsset.text.Split(new char[]{ '|' });
+		string objectivesText = null;
 		// The first '|' field is skipped, and each later field is one secondary objective.
-		ScoreCalcBombing.secondaryObjectives = new BombingEnemyTypes[array2.Length - 1];
+		ScoreCalcBombing.secondaryObjectives = new BombingEnemyTypes[fields.Length - 1];
 		ShowCurrentObjectives.SecondaryObjectives = string.Empty;
-		for (int i = 1; i < array2.Length; i++) {
-			ScoreCalcBombing.secondaryObjectives[i - 1] = ScoreCalcBombing.ConvertNameToType(array2[i]);
+		for (int i = 1; i < fields.Length; i++) {
+			ScoreCalcBombing.secondaryObjectives[i - 1] = ScoreCalcBombing.ConvertNameToType(fields[i]);
 			// A "NONE" entry resets both texts to empty or "None". Entries after it append
 			// again.
-			if (array2[i] != "NONE") {
-				ShowCurrentObjectives.SecondaryObjectives = ShowCurrentObjectives.SecondaryObjectives + Translator.GetText("#" + array2[i]);
-				text2 += Translator.GetText("#" + array2[i]);
-				if (i < array2.Length - 1) {
+			if (fields[i] != "NONE") {
+				ShowCurrentObjectives.SecondaryObjectives = ShowCurrentObjectives.SecondaryObjectives + Translator.GetText("#" + fields[i]);
+				objectivesText += Translator.GetText("#" + fields[i]);
+				if (i < fields.Length - 1) {
 					ShowCurrentObjectives.SecondaryObjectives += ", ";
-					text2 += ", ";
+					objectivesText += ", ";
 				}
 			} else {
-				text2 = string.Empty;
+				objectivesText = string.Empty;
 				ShowCurrentObjectives.SecondaryObjectives = Translator.GetText("#None");
 			}
 		}
-		return text2;
+		return objectivesText;
 	}
 
 	/// <summary>
@@ -117,29 +114,29 @@ public class MissionBrifingHandle : MobileMenuHandle {
 	/// </summary>
 	public static object SetUpScoreCalcStrafing(bool strafing)
 	{
-		int num = 0;
+		int levelNumber = 0;
 		try {
-			num = int.Parse(Diary.CurrentMissionStuff[1].ToString() + Diary.CurrentMissionStuff[2].ToString() + Diary.CurrentMissionStuff[3].ToString());
+			levelNumber = int.Parse(Diary.CurrentMissionStuff[1].ToString() + Diary.CurrentMissionStuff[2].ToString() + Diary.CurrentMissionStuff[3].ToString());
 		} catch (Exception) {
 			return null;
 		}
-		string str = string.Empty;
+		string infoPath = string.Empty;
 		if (strafing) {
-			str = "Level Files/StrafingInfo" + num;
+			infoPath = "Level Files/StrafingInfo" + levelNumber;
 		} else {
-			str = "Level Files/BombingInfo" + num;
+			infoPath = "Level Files/BombingInfo" + levelNumber;
 		}
-		TextAsset textAsset = Resources.Load(str) as TextAsset;
+		TextAsset textAsset = Resources.Load(infoPath) as TextAsset;
 		if (textAsset != null) {
-			string[] array = textAsset.text.Split(new char[]{ '|' });
-			if (array.Length > 0) {
+			string[] fields = textAsset.text.Split(new char[]{ '|' });
+			if (fields.Length > 0) {
 				if (strafing) {
-					ScoreCalcStrafing.SetPrimary((LevelLayoutData.EnemyTypes)Enum.Parse(typeof(LevelLayoutData.EnemyTypes), array[0]));
+					ScoreCalcStrafing.SetPrimary((LevelLayoutData.EnemyTypes)Enum.Parse(typeof(LevelLayoutData.EnemyTypes), fields[0]));
 					// The first field is the primary target, and the rest fill SecondryTargets
 					// from index 0.
-					ScoreCalcStrafing.SecondryTargets = new LevelLayoutData.EnemyTypes[array.Length - 1];
-					for (int j = 1; j < array.Length; j++) {
-						ScoreCalcStrafing.SetSecondry((LevelLayoutData.EnemyTypes)Enum.Parse(typeof(LevelLayoutData.EnemyTypes), array[j]), j - 1);
+					ScoreCalcStrafing.SecondryTargets = new LevelLayoutData.EnemyTypes[fields.Length - 1];
+					for (int j = 1; j < fields.Length; j++) {
+						ScoreCalcStrafing.SetSecondry((LevelLayoutData.EnemyTypes)Enum.Parse(typeof(LevelLayoutData.EnemyTypes), fields[j]), j - 1);
 					}
 				}
 			}
