@@ -198,7 +198,7 @@ public partial class DogfightController : MonoBehaviour
 		
 		Transform planeInstance;
 		
-		DestructableObject oBJ;
+		DestructableObject planeScript;
 		
 		GPSPos.x = 0 * LevelSize;
 		balloonInstance.position = GPSPos;
@@ -208,7 +208,6 @@ public partial class DogfightController : MonoBehaviour
 		balloonInstance.position = GPSPos;
 		
 		
-		balloonScript = null;
 		balloonScript = balloonInstance.GetComponent("Balloon") as Balloon;
 		
 		balloonScript.AlliesTrueEnemiesFalse = false;
@@ -221,15 +220,13 @@ public partial class DogfightController : MonoBehaviour
 			planeInstance = (Transform) Instantiate(PlanePrefab,DogfightCalculations.CalcDogfightLocation(
 										true, 0, false),Quaternion.identity);
 			
-			oBJ = null;
+			planeScript = planeInstance.GetComponent("DestructableObject") as DestructableObject;
 			
-			oBJ = planeInstance.GetComponent("DestructableObject") as DestructableObject;
+			planeScript.PlaneID = 999;
 			
-			oBJ.PlaneID = 999;
+			planeScript.AlliesTrueEnemiesFalse = true;
 			
-			oBJ.AlliesTrueEnemiesFalse = true;
-			
-			oBJ.SkillIfAny = 0; 
+			planeScript.SkillIfAny = 0; 
 			
 		}
 		
@@ -239,36 +236,32 @@ public partial class DogfightController : MonoBehaviour
 	public virtual void  SpawnBomberEnemy (){
 		Transform planeInstance;
 		
-		DestructableObject oBJ;
+		DestructableObject planeScript;
 		
 			planeInstance = (Transform) Instantiate(PlanePrefab,DogfightCalculations.CalcDogfightLocation(
 										false, 0, false),Quaternion.identity);
 			
-			oBJ = null;
+			planeScript = planeInstance.GetComponent("DestructableObject") as DestructableObject;
 			
-			oBJ = planeInstance.GetComponent("DestructableObject") as DestructableObject;
+			planeScript.AlliesTrueEnemiesFalse = false;
 			
-			oBJ.AlliesTrueEnemiesFalse = false;
-			
-			oBJ.SkillIfAny = 11; 
+			planeScript.SkillIfAny = 11; 
 		
 	}
 	
 	public virtual void  SpawnBomberAlly (){
 		Transform planeInstance;
 		
-		DestructableObject oBJ;
+		DestructableObject planeScript;
 		
 			planeInstance = (Transform) Instantiate(PlanePrefab,DogfightCalculations.CalcDogfightLocation(
 										true, 0, false),Quaternion.identity);
 			
-			oBJ = null;
+			planeScript = planeInstance.GetComponent("DestructableObject") as DestructableObject;
 			
-			oBJ = planeInstance.GetComponent("DestructableObject") as DestructableObject;
+			planeScript.AlliesTrueEnemiesFalse = true;
 			
-			oBJ.AlliesTrueEnemiesFalse = true;
-			
-			oBJ.SkillIfAny = 11; 
+			planeScript.SkillIfAny = 11; 
 		
 	}
 	
@@ -283,11 +276,7 @@ public partial class DogfightController : MonoBehaviour
 			Transform airInstance = (Transform) Instantiate(AntiAirPrefab,DogfightCalculations.CalcDogfightLocation(
 											false, 1, false),Quaternion.identity);
 			
-			DogFightTurretAngleController airScript;
-			
-			airScript = null;
-			
-			airScript = airInstance.GetComponent("DogFightTurretAngleController") as DogFightTurretAngleController;
+			DogFightTurretAngleController airScript = airInstance.GetComponent("DogFightTurretAngleController") as DogFightTurretAngleController;
 			
 			airScript.Ally = false;
 		
@@ -300,11 +289,7 @@ public partial class DogfightController : MonoBehaviour
 			Transform airInstance = (Transform) Instantiate(AntiAirPrefab,DogfightCalculations.CalcDogfightLocation(
 											true, 1, false),Quaternion.identity);
 			
-			DogFightTurretAngleController airScript;
-			
-			airScript = null;
-			
-			airScript = airInstance.GetComponent("DogFightTurretAngleController") as DogFightTurretAngleController;
+			DogFightTurretAngleController airScript = airInstance.GetComponent("DogFightTurretAngleController") as DogFightTurretAngleController;
 			
 			airScript.Ally = true;
 		
@@ -370,9 +355,7 @@ public partial class DogfightController : MonoBehaviour
 				Transform planeInstance = (Transform) Instantiate(PlanePrefab,DogfightCalculations.CalcDogfightLocation(
 													true, 0, false),Quaternion.identity);
 				
-				DestructableObject planeScript = null;
-				
-				planeScript = planeInstance.GetComponent("DestructableObject") as DestructableObject;
+				DestructableObject planeScript = planeInstance.GetComponent("DestructableObject") as DestructableObject;
 				
 				planeScript.PlaneID = int.Parse (planeList[loop]);
 				
@@ -769,7 +752,7 @@ public partial class DogfightController : MonoBehaviour
 			if(GunPermaJam == true){
 				OverlayText = Translator.GetText("#GunPermaJam");
 			}else{
-				OverlayText = Translator.GetRandomMissionEndMsg(1) as string;
+				OverlayText = Translator.GetRandomMissionEndMsg(1);
 			}
 		}
 		
@@ -781,7 +764,7 @@ public partial class DogfightController : MonoBehaviour
 			if(LevelOverNow == false){
 				LevelOverNow = true;
 				
-				OverlayText = Translator.GetRandomMissionEndMsg(1) as string;
+				OverlayText = Translator.GetRandomMissionEndMsg(1);
 				
 				LvlEnd.DogfightWon = true;
 				
@@ -1131,9 +1114,7 @@ public partial class DogfightController : MonoBehaviour
 			|| BindingTest.ButtonDownGet(InputRequest.MenuNavOk) 
 							|| BindingTest.ButtonDownGet(InputRequest.SHOOT) ){
 				
-				AchievementManager temporaryAchievScript;
-				
-				temporaryAchievScript = FindObjectOfType(typeof(AchievementManager)) as AchievementManager;
+				AchievementManager temporaryAchievScript = FindObjectOfType(typeof(AchievementManager)) as AchievementManager;
 				
 				if(temporaryAchievScript != null){
 					temporaryAchievScript.UnlockAchivement("LAND_DAMAGED");
@@ -1287,22 +1268,22 @@ public partial class DogfightController : MonoBehaviour
 		
 			
 				for(var countPlanes =0;countPlanes<planesFound.Length;countPlanes+=1){
-					CurrentTarget temp = new CurrentTarget();
+					CurrentTarget target = new CurrentTarget();
 			
 					// Ally names come from the root object, so a tagged child part is listed under
 					// its whole plane's name, while enemy names use the tagged object itself.
-					temp.targetName = planesFound[countPlanes].transform.root.transform.name;
+					target.targetName = planesFound[countPlanes].transform.root.transform.name;
 			
-					temp.locationTransform = planesFound[countPlanes].transform;
+					target.locationTransform = planesFound[countPlanes].transform;
 				
-					temp.objectScript = planesFound[countPlanes].GetComponent("DestructableObject") as DestructableObject;
+					target.objectScript = planesFound[countPlanes].GetComponent("DestructableObject") as DestructableObject;
 			
 					// The player's own plane keeps its entry for counting but carries no script,
 					// so code reading objectScript from ally targets must handle null.
-					if(temp.targetName=="PlayerPlane"){
-						temp.objectScript = null;
+					if(target.targetName=="PlayerPlane"){
+						target.objectScript = null;
 					}
-					CurrentTargetsAlly.Add (temp);			
+					CurrentTargetsAlly.Add (target);			
 				
 				}
 			
@@ -1328,15 +1309,15 @@ public partial class DogfightController : MonoBehaviour
 				GameObject[] planesFound = GameObject.FindGameObjectsWithTag("Enemy");
 			
 				for(var countPlanes =0;countPlanes<planesFound.Length;countPlanes+=1){
-					CurrentTarget temp = new CurrentTarget();
+					CurrentTarget target = new CurrentTarget();
 			
-					temp.targetName = planesFound[countPlanes].name;
+					target.targetName = planesFound[countPlanes].name;
 			
-					temp.locationTransform = planesFound[countPlanes].transform;
+					target.locationTransform = planesFound[countPlanes].transform;
 				
-					temp.objectScript = planesFound[countPlanes].GetComponent("DestructableObject") as DestructableObject;
+					target.objectScript = planesFound[countPlanes].GetComponent("DestructableObject") as DestructableObject;
 			
-					CurrentTargetsEnemy.Add (temp);			
+					CurrentTargetsEnemy.Add (target);			
 				
 				}
 				
