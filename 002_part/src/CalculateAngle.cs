@@ -8,13 +8,8 @@ public class CalculateAngle : MonoBehaviour {
 	//Radians
 	public static float CalclulateAngleRad(Vector3 origin, Vector3 point1, Vector3 point2) {
 
-		Vector3 v1 = origin;
-		Vector3 v2 = point1;
-		Vector3 v3 = point2;
-		   
-		Vector3 OA = v3 - v1;
-		Vector3 OB = v2 - v1;
-		float dot = Vector3.Dot(OA, OB);
+		Vector3 OA = point2 - origin;
+		Vector3 OB = point1 - origin;
 		OA = OA.normalized;
 		OB = OB.normalized;
 		// Rounding can take the dot of two unit vectors just past 1 or -1, where Acos has no value.

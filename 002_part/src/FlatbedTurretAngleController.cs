@@ -99,24 +99,24 @@ public class FlatbedTurretAngleController : MonoBehaviour {
 		}
 		Quaternion rot;
 		float hAngle;
-		Quaternion GUNRot;
+		Quaternion turretYaw;
 		float gunAngle;
 		Vector3 oldVal;
 		if(!this.turretManager.IsDead()) {
 			rot = this.turretRoot.rotation;
 			this.turretRoot.LookAt(this.planePos);
-			GUNRot = this.turretRoot.rotation;
+			turretYaw = this.turretRoot.rotation;
 			// Zeroing the x and z components of the quaternion strips pitch and roll, leaving only
 			// yaw for the turret base.
-			GUNRot.x = 0;
-			this.turretRoot.rotation = GUNRot;
-			GUNRot = this.turretRoot.rotation;
-			GUNRot.z = 0;
-			this.turretRoot.rotation = GUNRot;
-			GUNRot = this.turretRoot.rotation;
+			turretYaw.x = 0;
+			this.turretRoot.rotation = turretYaw;
+			turretYaw = this.turretRoot.rotation;
+			turretYaw.z = 0;
+			this.turretRoot.rotation = turretYaw;
+			turretYaw = this.turretRoot.rotation;
 			// Lerp factor is deltaTime times gunSpeed, so at 60 fps and gunSpeed 2 the turret
 			// closes about 3% of the gap each frame.
-			this.turretRoot.rotation = Quaternion.Lerp(rot, GUNRot, Time.deltaTime * this.gunSpeed);
+			this.turretRoot.rotation = Quaternion.Lerp(rot, turretYaw, Time.deltaTime * this.gunSpeed);
 			if(this.limitTurretAngle) {
 				// With limitTurretAngle on, minTurretAngle must be assigned or this dereference
 				// throws.
