@@ -13,13 +13,11 @@ public class LanguageButtonSpacing : MonoBehaviour
 	         
  public virtual void OnEnable (){
 	
-		var chk = this ;
-		
 		// This button is shown only when GlobalVars.isAndroidConsole is true.
 		if (chinaButton != null )
 			chinaButton.SetActive( GlobalVars.isAndroidConsole ) ;
 		
-		 chk.UpdateButtonPositions() ;
+		 UpdateButtonPositions() ;
 	}
 	
 	 
@@ -36,7 +34,7 @@ public class LanguageButtonSpacing : MonoBehaviour
 		var first = new Vector3()	 ;
 			var el1Exists = false ;
 		var last = new Vector3()	 ;
-		var num = 0 ;
+		var activeCount = 0 ;
 		 var actButtons = new System.Collections.Generic.List<Transform>() ;
 		for(var i = 0; i < buttons.Length; i++){
 			if (buttons[i] != null ){
@@ -48,12 +46,12 @@ public class LanguageButtonSpacing : MonoBehaviour
 					if (buttons[i].active) {
 						last = buttons[i].position ;
 						actButtons.Add(buttons[i]) ;
-						num ++ ; 
+						activeCount ++ ; 
 					}
 			}
 		}
 		// With four active buttons step is 1/3, giving t of 0, 1/3, 2/3 and 1.
-		var step = 1f / (num-1) ;
+		var step = 1f / (activeCount-1) ;
 		var t = 0f ;
 		for(var i = 0; i < actButtons.Count; i++){
 			actButtons[i].position = ( Vector3.Lerp( first , last , t ) ) ;
