@@ -10,7 +10,7 @@ public class StrafeGrainScreenContinueAction : BaseAction
     
     	public override void Start()
     	{
-    		gameManager = GameManager.GetInstance() as GameManager;
+    		gameManager = GameManager.GetInstance();
     	}
 	
     	public override void Update()
@@ -33,7 +33,7 @@ public class StrafeGrainScreenContinueAction : BaseAction
 	    {
 	        // Looks the manager up again in case Start ran before it existed; returns quietly if
 	        // still missing.
-	        gameManager = GameManager.GetInstance() as GameManager;
+	        gameManager = GameManager.GetInstance();
 	        if(gameManager == null)
 	        return;
 	    }

@@ -27,7 +27,7 @@ public class SwitchGroupTexureAction : BaseAction
 			// Pairs with a missing renderer, texture or material are skipped; a null pair throws.
 			if( targets[i].target!= null && targets[i].newTexture != null && targets[i].target.material != null )
 			{
-	           targets[i].target.material.mainTexture = targets[i].newTexture as Texture;
+	           targets[i].target.material.mainTexture = targets[i].newTexture;
 			}
 		}
 	}
