@@ -26,14 +26,14 @@ public class MissionBrifingHandle : MobileMenuHandle {
 		base.StartMenu();
 		Diary.SetCurrentMission(SaveLoadData.currentSaveData.MissionUpto);
 		// Kind '1' hides the avoid text. Every other kind shows it.
-		if (Diary.CurrentMissionStuff[0] == "1"[0]) {
+		if (Diary.CurrentMissionStuff[0] == '1') {
 			if (this.AvoidTextParent != null) {
 				this.AvoidTextParent.SetActive(false);
 			}
 		} else if (this.AvoidTextParent != null) {
 			this.AvoidTextParent.SetActive(true);
 		}
-		if (Diary.CurrentMissionStuff[0] == "2"[0]) {
+		if (Diary.CurrentMissionStuff[0] == '2') {
 			SetUpScoreCalcStrafing(true);
 		}
 		if (this.primartTargetText != null) {
@@ -63,7 +63,7 @@ public class MissionBrifingHandle : MobileMenuHandle {
 			this.killsText.text = CharRec.RequestKIllCount(GlobalVars.PlayerSellected).ToString();
 		}
 		GetDogfightInfo.LoadLevelDetails(SaveLoadData.currentSaveData.MissionUpto);
-		if (Diary.CurrentMissionStuff[0] == "3"[0]) {
+		if (Diary.CurrentMissionStuff[0] == '3') {
 			this.secondaryTargetsText.text = SetUpScoreCalcBombing();
 		}
 	}
