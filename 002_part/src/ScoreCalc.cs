@@ -112,8 +112,7 @@ public partial class ScoreCalc : MonoBehaviour
 		
 		// Turns the roster ID into a flight slot, because the tallies are stored in slot order.
 		var placeinstring = Diary.AllyPilotPlaceFromID(AllyEffected);
-		string[] AllyKillsArray;
-		AllyKillsArray = AllyKills.Split("|"[0]);
+		string[] AllyKillsArray = AllyKills.Split("|"[0]);
 		int NewKillCount = int.Parse(AllyKillsArray[placeinstring]);
 		NewKillCount += 1;
 		AllyKillsArray[placeinstring] = NewKillCount.ToString();
@@ -131,15 +130,14 @@ public partial class ScoreCalc : MonoBehaviour
 	public static void BalloonKilled  (int AllyEffected)
 	{
 		var placeinstring = Diary.AllyPilotPlaceFromID(AllyEffected);
-		string[] AllyKillsArray;
-		AllyKillsArray = BalloonKills.Split("|"[0]);
-		int NewKillCount = int.Parse(AllyKillsArray[placeinstring]);
+		string[] BalloonKillsArray = BalloonKills.Split("|"[0]);
+		int NewKillCount = int.Parse(BalloonKillsArray[placeinstring]);
 		NewKillCount += 1;
-		AllyKillsArray[placeinstring] = NewKillCount.ToString();
+		BalloonKillsArray[placeinstring] = NewKillCount.ToString();
 		var finalString = string.Empty;
-		for (var i = 0; i < AllyKillsArray.Length; i++) {
-			finalString = finalString + AllyKillsArray[i].ToString();
-			if (i < AllyKillsArray.Length - 1)
+		for (var i = 0; i < BalloonKillsArray.Length; i++) {
+			finalString = finalString + BalloonKillsArray[i].ToString();
+			if (i < BalloonKillsArray.Length - 1)
                 finalString = finalString + "|";
 		}
 		
@@ -150,15 +148,14 @@ public partial class ScoreCalc : MonoBehaviour
 	{
 		
 		var placeinstring = Diary.AllyPilotPlaceFromID(AllyEffected);
-		string[] AllyKillsArray;
-		AllyKillsArray = AllyStates.Split("|"[0]);
+		string[] AllyStatesArray = AllyStates.Split("|"[0]);
 		
-		AllyKillsArray[placeinstring] = "KIA";
+		AllyStatesArray[placeinstring] = "KIA";
 		
 		var finalString = string.Empty;
-		for (var i = 0; i < AllyKillsArray.Length; i++) {
-			finalString = finalString + AllyKillsArray[i].ToString();
-			if (i < AllyKillsArray.Length - 1)
+		for (var i = 0; i < AllyStatesArray.Length; i++) {
+			finalString = finalString + AllyStatesArray[i].ToString();
+			if (i < AllyStatesArray.Length - 1)
                 finalString = finalString + "|";
 		}
 	
@@ -207,8 +204,7 @@ public partial class ScoreCalc : MonoBehaviour
 		if (!DogfightController.TutorialMission) {
 			ScoreCalc.PlayerState = 1;
 			
-			string[] ArrayOfAllies;
-			ArrayOfAllies = SurvivingAllies().Split("|"[0]);
+			string[] ArrayOfAllies = SurvivingAllies().Split("|"[0]);
 			
 			var MaximumPilotKill = 0;
 			
@@ -244,22 +240,20 @@ public partial class ScoreCalc : MonoBehaviour
 	/// </summary>
 	public static string SurvivingAllies ()
 	{
-		string[] ArrayAllState;
-		ArrayAllState = AllyStates.Split("|"[0]);
-		string[] ArrayPilot;
-		ArrayPilot = Diary.GetAllyPilotsList().Split("|"[0]);
+		string[] ArrayAllState = AllyStates.Split("|"[0]);
+		string[] ArrayPilot = Diary.GetAllyPilotsList().Split("|"[0]);
 		
-		var Pilot = string.Empty;
+		var Survivors = string.Empty;
 		
 		for (var i = 0; i < ArrayAllState.Length; i++) {
 			if (ArrayAllState[i] != "KIA") {
-				if (Pilot != string.Empty)
-                    Pilot = Pilot + "|";
-				Pilot = Pilot + ArrayPilot[i];
+				if (Survivors != string.Empty)
+                    Survivors = Survivors + "|";
+				Survivors = Survivors + ArrayPilot[i];
 			}
 		}
-		print(Pilot);
-		return Pilot;
+		print(Survivors);
+		return Survivors;
 	}
 
 	public static void PlayerShotDown ()
@@ -279,28 +273,27 @@ public partial class ScoreCalc : MonoBehaviour
 	
 	public static string GetPlayerState ()
 	{
-		bool Bail = true;
 		// A reprimand with no other outcome turns state 0 into 2.
 		if (ScoreCalc.PlayerState == 0 && ScoreCalc.Playerrepromands != 0) {
 			ScoreCalc.PlayerState = 2;
 		}
-		string code = string.Empty ;
+		string stateText = string.Empty ;
 		if (ScoreCalc.Playerrepromands != 0) {
-			code = Translator.GetText("#Reprimanded");
+			stateText = Translator.GetText("#Reprimanded");
 		} else {
 			// Being shot down forces state 11; ditching returns its own text straight away.
-			if (ScoreCalc.ShotDown == Bail)
+			if (ScoreCalc.ShotDown)
 				ScoreCalc.PlayerState = 11;
 			
-			else if (ScoreCalc.Ditched == Bail){
-				code = Translator.GetText("#Ditch");
-				return code;
+			else if (ScoreCalc.Ditched){
+				stateText = Translator.GetText("#Ditch");
+				return stateText;
 			}
-			code = Translator.PersonState(ScoreCalc.PlayerState);
+			stateText = Translator.PersonState(ScoreCalc.PlayerState);
 			
 		}
 		
-		return code;
+		return stateText;
 	}
 	
 	public static int GetPlayerKills ()
@@ -311,24 +304,21 @@ public partial class ScoreCalc : MonoBehaviour
 
 	public static int AllyKillsGet (int AllyRequest)
 	{
-		string[] KillSplit;
-		KillSplit = AllyKills.Split ("|"[0]);
+		string[] KillSplit = AllyKills.Split ("|"[0]);
 		return int.Parse(KillSplit[AllyRequest]);
 	}
 	public static int AllyKillsGetBalloons (int AllyRequest)
 	{
 		print(BalloonKills);
-		string[] KillSplit;
-		KillSplit = BalloonKills.Split ("|"[0]);
+		string[] KillSplit = BalloonKills.Split ("|"[0]);
 		return int.Parse(KillSplit[AllyRequest]);
 	}
 	
 	public static int AllyStateGet (int AllyRequest)
 	{
-		string[] KillSplit;
-		KillSplit = AllyStates.Split ("|"[0]);
+		string[] StateSplit = AllyStates.Split ("|"[0]);
 		int returnvalue;
-		if (KillSplit[AllyRequest] == "KIA") {
+		if (StateSplit[AllyRequest] == "KIA") {
 			returnvalue = 0;
 		} else {
 			returnvalue = 1;
@@ -338,9 +328,8 @@ public partial class ScoreCalc : MonoBehaviour
 
 	public static string AllyStateGetFormated (int AllyRequest)
 	{
-		string[] KillSplit;
-		KillSplit = AllyStates.Split ("|"[0]);
-		if (KillSplit[AllyRequest] == "KIA") {
+		string[] StateSplit = AllyStates.Split ("|"[0]);
+		if (StateSplit[AllyRequest] == "KIA") {
 			return Translator.PersonState(1);
 		} else {
 			return Translator.PersonState(0);
@@ -362,12 +351,9 @@ public partial class ScoreCalc : MonoBehaviour
 		//log the current pilot player sellected, and his kills
 		CharRec.AddKillsSpecific(GlobalVars.PlayerSellected, PlayerKills01, PlayerKills02, PlayerKills03, PlayerKills04);
 		
-		string[] AllyDataPilots;
-		string[] AllyDataKills;
-		string[] AllyDataState;
-		AllyDataPilots = Diary.GetAllyPilotsList().Split("|"[0]);
-		AllyDataKills = AllyKills.Split("|"[0]);
-		AllyDataState = AllyStates.Split("|"[0]);
+		string[] AllyDataPilots = Diary.GetAllyPilotsList().Split("|"[0]);
+		string[] AllyDataKills = AllyKills.Split("|"[0]);
+		string[] AllyDataState = AllyStates.Split("|"[0]);
 		
 		if (Diary.GetAllyPilotsList() != string.Empty) {
 			for (var i = 0; i < AllyDataPilots.Length; i++) {
