@@ -108,18 +108,18 @@ public class StrafeTruck : MonoBehaviour {
 				this.targetLane = this.laneNumber;
 			}
 			// Curve sampled at half the elapsed time, so at 1 second it reads turnCurve(0.5).
-			float newPost = Mathf.Lerp(this.truckManager.lanes[this.targetLane].position.x, this.truckManager.lanes[this.laneNumber].position.x, this.turnCurve.Evaluate(this.currentLaneTime / 2));
+			float newX = Mathf.Lerp(this.truckManager.lanes[this.targetLane].position.x, this.truckManager.lanes[this.laneNumber].position.x, this.turnCurve.Evaluate(this.currentLaneTime / 2));
 			Vector3 position = this.transform.position;
-			position.x = newPost;
+			position.x = newX;
 			this.transform.position = position;
 			float lineAngle = this.turnCurve.Evaluate(this.currentLaneTime);
 			Quaternion rotation = this.transform.localRotation;
 			if(this.truckManager.lanes[this.targetLane].position.x < this.truckManager.lanes[this.laneNumber].position.x) {
 				// Writes a raw quaternion component; the degree-to-radian factor makes 20 degrees
 				// about 0.35 before curve scaling.
-				rotation.y = this.turnAngle * 0.017453292f * lineAngle;
+				rotation.y = this.turnAngle * Mathf.Deg2Rad * lineAngle;
 			} else {
-				rotation.y = -this.turnAngle * 0.017453292f * lineAngle;
+				rotation.y = -this.turnAngle * Mathf.Deg2Rad * lineAngle;
 			}
 			this.transform.localRotation = rotation;
 		}
