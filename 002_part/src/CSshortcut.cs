@@ -30,9 +30,9 @@ public class CSshortcut : BaseAction
         // Each choice is tested separately, so only the block for the selected item runs.
         if (CutsceneLoading == CutsceneLoadingItem.ClearAchivements)
         {
-            AchievementManager manag = FindObjectOfType(typeof(AchievementManager)) as AchievementManager;
-            if (manag != null)
-                manag.ClearAchivements();
+            AchievementManager achievementManager = FindObjectOfType(typeof(AchievementManager)) as AchievementManager;
+            if (achievementManager != null)
+                achievementManager.ClearAchivements();
         }
 
         // Wipes every PlayerPrefs key, not only those of this game's menus.

@@ -26,7 +26,6 @@ public class MobileTouchInputManager : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool active = true;
 		if ((joystickObject == null))
 		{
 			return;
@@ -35,7 +34,7 @@ public class MobileTouchInputManager : MonoBehaviour
 		// only when the state differs.
 		if ((saveLoadSettings.currentSettingsData.mobileControllMode == SettingsData.MobileControllType.Tilt))
 		{
-			if ((joystickObject.active == active))
+			if (joystickObject.active)
 			{
 				joystickObject.SetActive(false);
 			}

@@ -12,7 +12,7 @@ public class PauseGameOnFocusLoss : MonoBehaviour
 		BindingTest.onScreenPause = true;
 	}
 	
-	public virtual void OnApplicationPause(bool focusStatus)
+	public virtual void OnApplicationPause(bool pauseStatus)
 	{
 		BindingTest.onScreenPause = true;
 	}
