@@ -20,20 +20,20 @@ public class GyroForceGet : MonoBehaviour
         if(GlobalVars.BuildDevice() == buildDevices.PC)
             return new Vector2(0, 0);
 
-		if(saveLoadSettings.currentSettingsData.mobileControllMode == 0)
+		if(saveLoadSettings.currentSettingsData.mobileControllMode == SettingsData.MobileControllType.VJoy)
 			return new Vector2(0,0);
 
-		Vector3 tempd = Input.acceleration.normalized;
+		Vector3 tilt = Input.acceleration.normalized;
 		// Tilts the reading about X by the saved calibration angle so the calibrated holding
 		// position reads as neutral.
-		tempd = Quaternion.Euler(saveLoadSettings.currentSettingsData.mobileCalabAjust, 0,0) * tempd;
+		tilt = Quaternion.Euler(saveLoadSettings.currentSettingsData.mobileCalabAjust, 0,0) * tilt;
 
 
         // Convert to xy
         Vector2 OutputTemp = new Vector2();
 		// A sensitivity of 0 gives a gain of 1 and 1 gives a gain of 4.
-		OutputTemp.x = tempd.y * (saveLoadSettings.currentSettingsData.mobileTiltSens.x * 3 + 1);
-		OutputTemp.y = -tempd.x * (saveLoadSettings.currentSettingsData.mobileTiltSens.y * 3 + 1);
+		OutputTemp.x = tilt.y * (saveLoadSettings.currentSettingsData.mobileTiltSens.x * 3 + 1);
+		OutputTemp.y = -tilt.x * (saveLoadSettings.currentSettingsData.mobileTiltSens.y * 3 + 1);
 
 		// Dead zone: components between -0.3 and 0.3 become zero so small tilts give no input.
 		if(OutputTemp.x >= 0.3f || OutputTemp.x <= -0.3f)
@@ -56,14 +56,14 @@ public class GyroForceGet : MonoBehaviour
 	static public Vector2 GetXYFromRotationRaw()
 	{
 
-		Vector3 tempd = Input.acceleration.normalized;
-		tempd = Quaternion.Euler(saveLoadSettings.currentSettingsData.mobileCalabAjust, 0,0) * tempd;
+		Vector3 tilt = Input.acceleration.normalized;
+		tilt = Quaternion.Euler(saveLoadSettings.currentSettingsData.mobileCalabAjust, 0,0) * tilt;
 
 
 		// Convert to xy
 		Vector2 OutputTemp = new Vector2();
-		OutputTemp.x = tempd.y * (saveLoadSettings.currentSettingsData.mobileTiltSens.x * 3 + 1);
-		OutputTemp.y = -tempd.x * (saveLoadSettings.currentSettingsData.mobileTiltSens.y * 3 + 1);
+		OutputTemp.x = tilt.y * (saveLoadSettings.currentSettingsData.mobileTiltSens.x * 3 + 1);
+		OutputTemp.y = -tilt.x * (saveLoadSettings.currentSettingsData.mobileTiltSens.y * 3 + 1);
 
 		if(OutputTemp.x >= 0.3f || OutputTemp.x <= -0.3f)
 			OutputTemp.x = OutputTemp.x;
@@ -86,12 +86,12 @@ public class GyroForceGet : MonoBehaviour
 	{
 		float tempAngle = 0;
 
-		Vector3 temp = Input.acceleration.normalized;
+		Vector3 acceleration = Input.acceleration.normalized;
 
-		if(temp.y > 0)
-			tempAngle = 180 + Vector3.Angle(temp, new Vector3(0,0,1));
+		if(acceleration.y > 0)
+			tempAngle = 180 + Vector3.Angle(acceleration, new Vector3(0,0,1));
 		else
-			tempAngle = 180 - Vector3.Angle(temp, new Vector3(0,0,1));
+			tempAngle = 180 - Vector3.Angle(acceleration, new Vector3(0,0,1));
 
 		print(tempAngle);
 
