@@ -30,10 +30,9 @@ public class DebugTools : MonoBehaviour
 	
 	 
  public virtual void OnGUI (){
-		bool check = true;
-		if ( DebugOn == check )
+		if ( DebugOn )
 		{
-			GUI.Box(new Rect((float)(Screen.width * 0 ) , Screen.height * 0.8f ,  Screen.width * 0.4f , Screen.height * 0.2f ),"DEBUG SWITCH LVL") ;
+			GUI.Box(new Rect(Screen.width * 0 , Screen.height * 0.8f ,  Screen.width * 0.4f , Screen.height * 0.2f ),"DEBUG SWITCH LVL") ;
 			if ( GUI.Button(new Rect(  Screen.width * 0.15f , Screen.height * 0.85f , Screen.width * 0.1f , Screen.height * 0.1f ) ,"SW") )
 			{
 				var CurLvlSet = 0 ; 
@@ -55,7 +54,7 @@ public class DebugTools : MonoBehaviour
 		}
 		else 
 			if ( GlobalVars.BuildDevice() != buildDevices.PC && 
-		    GUI.Button(new Rect((float)(Screen.width * 0 ) , Screen.height * 0.9f ,  Screen.width * 0.1f , Screen.height * 0.1f ),"" ) )
+		    GUI.Button(new Rect(Screen.width * 0 , Screen.height * 0.9f ,  Screen.width * 0.1f , Screen.height * 0.1f ),"" ) )
 			DebugOn = true ;
 		
 		

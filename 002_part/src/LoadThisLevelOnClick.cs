@@ -20,7 +20,7 @@ public class LoadThisLevelOnClick : MonoBehaviour
 		
 		GUI.skin = newSkin  ;
 		
-		if (GUI.Button(new Rect((float)(Screen.width * 0 ) , (float)(Screen.height * 0) ,  (float)(Screen.width * 1 ) , (float)(Screen.height * 1 )  ) ,"" ) ||
+		if (GUI.Button(new Rect(Screen.width * 0 , Screen.height * 0 ,  Screen.width * 1 , Screen.height * 1  ) ,"" ) ||
 		BindingTest.ButtonDownGet( InputRequest.MenuNavOk ) ||
 		BindingTest.ButtonDownGet( InputRequest.SHOOT ) ||
 		BindingTest.ButtonDownGet( InputRequest.MenuNavCancel ) )
