@@ -85,11 +85,11 @@ public class SaveManagerHandle : MobileMenuHandle
 	/// </summary>
 	private void ClearCurrentSaveSlotlist()
 	{
-		foreach (GameObject gameObject in currentSaveSlots)
+		foreach (GameObject slotObject in currentSaveSlots)
 		{
-			if (gameObject != null)
+			if (slotObject != null)
 			{
-				UnityEngine.Object.Destroy(gameObject);
+				UnityEngine.Object.Destroy(slotObject);
 			}
 		}
 		currentSaveSlots.Clear();
@@ -106,20 +106,20 @@ public class SaveManagerHandle : MobileMenuHandle
 		if (!(saveSlotListRoot == null) && !(saveSlotItemPrefab == null))
 		{
 			SaveLoadData.SetSaveFolder();
-			string[] array = SaveLoadData.CheckForUsedSlot();
-			float num = 0f;
+			string[] slotNames = SaveLoadData.CheckForUsedSlot();
+			float slotY = 0f;
 			allSlotsEmpty = true;
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < slotNames.Length; i++)
 			{
 				// Each slot is placed saveSlotHeight below the previous one: y = 0, -100, -200
 				// with the default height.
-				GameObject gameObject = UnityEngine.Object.Instantiate(saveSlotItemPrefab) as GameObject;
-				if (!(gameObject == null))
+				GameObject slotObject = UnityEngine.Object.Instantiate(saveSlotItemPrefab) as GameObject;
+				if (!(slotObject == null))
 				{
-					gameObject.transform.parent = saveSlotListRoot;
-					gameObject.transform.localPosition = new Vector3(0f, num, 0f);
-					num -= saveSlotHeight;
-					SaveSlotItem saveSlotItem = gameObject.GetComponent<SaveSlotItem>();
+					slotObject.transform.parent = saveSlotListRoot;
+					slotObject.transform.localPosition = new Vector3(0f, slotY, 0f);
+					slotY -= saveSlotHeight;
+					SaveSlotItem saveSlotItem = slotObject.GetComponent<SaveSlotItem>();
 					if (saveSlotItem != null && saveSlotItem.slotNameText != null)
 					{
 						// Assumes SlotStatus is indexed in step with the slot-name array.
@@ -129,17 +129,17 @@ public class SaveManagerHandle : MobileMenuHandle
 						}
 						else
 						{
-							saveSlotItem.slotNameText.text = array[i];
+							saveSlotItem.slotNameText.text = slotNames[i];
 							allSlotsEmpty = false;
 						}
 					}
-					if ((bool)saveSlotItem.deleteButton)
+					if (saveSlotItem.deleteButton)
 					{
 						saveSlotItem.deleteButton.SetActive(SaveLoadData.SlotStatus[i]);
 					}
 					saveSlotItem.saveManagerHandle = this;
 					saveSlotItem.thisSlotIndex = i;
-					currentSaveSlots.Add(gameObject);
+					currentSaveSlots.Add(slotObject);
 				}
 			}
 			if (sliderManager != null)
