@@ -156,16 +156,16 @@ public class FlightLogMenuHandle : MobileMenuHandle
 				newObject.transform.localPosition = 
 					new Vector3(0.0f, height, 0.0f);
 				
-				FlightLogFighterPilotItem npm = newObject.GetComponent<FlightLogFighterPilotItem>();
-				if(npm)
+				FlightLogFighterPilotItem playerItem = newObject.GetComponent<FlightLogFighterPilotItem>();
+				if(playerItem)
 				{
-					npm.nameText.text = CharRec.GetPlayerRank(GlobalVars.PlayerSellected) + " " + CharRec.RequestSpecificName(GlobalVars.PlayerSellected);	// Name
+					playerItem.nameText.text = CharRec.GetPlayerRank(GlobalVars.PlayerSellected) + " " + CharRec.RequestSpecificName(GlobalVars.PlayerSellected);	// Name
 					// PlayerKills04 is shown separately as balloons, so it is subtracted here to
 					// keep it out of the kills column.
-					npm.killsText.text = (ScoreCalc.GetPlayerKills () - ScoreCalc.PlayerKills04).ToString();	// max 45
-					npm.statusText.text = ScoreCalc.GetPlayerState();	// Is hurt, red cross points
-					npm.balloonsText.text = ScoreCalc.PlayerKills04.ToString();
-					npm.TriggerLocationUpdate();
+					playerItem.killsText.text = (ScoreCalc.GetPlayerKills () - ScoreCalc.PlayerKills04).ToString();	// max 45
+					playerItem.statusText.text = ScoreCalc.GetPlayerState();	// Is hurt, red cross points
+					playerItem.balloonsText.text = ScoreCalc.PlayerKills04.ToString();
+					playerItem.TriggerLocationUpdate();
 				}
 				
 				dogfightListObjectsCreated.Add(newObject);
@@ -185,16 +185,16 @@ public class FlightLogMenuHandle : MobileMenuHandle
 					newObject.transform.localPosition = 
 						new Vector3(0.0f, height, 0.0f);
 					
-					FlightLogFighterPilotItem npm2 = newObject.GetComponent<FlightLogFighterPilotItem>();
-					if(npm2)
+					FlightLogFighterPilotItem allyItem = newObject.GetComponent<FlightLogFighterPilotItem>();
+					if(allyItem)
 					{
-						npm2.nameText.text = Diary.GetAllyRankFromPossInList(index + 1) + " " + Diary.GetPilotName(index);	// Name
+						allyItem.nameText.text = Diary.GetAllyRankFromPossInList(index + 1) + " " + Diary.GetPilotName(index);	// Name
 						// Balloon kills are subtracted in the same way as for the player, so the
 						// two columns never count the same kill.
-						npm2.killsText.text = (ScoreCalc.AllyKillsGet(index) - ScoreCalc.AllyKillsGetBalloons(index)).ToString();	// max 45
-						npm2.statusText.text = ScoreCalc.AllyStateGetFormated(index).ToString();	// Is hurt, red cross points
-						npm2.balloonsText.text = ScoreCalc.AllyKillsGetBalloons(index).ToString();
-						npm2.TriggerLocationUpdate();
+						allyItem.killsText.text = (ScoreCalc.AllyKillsGet(index) - ScoreCalc.AllyKillsGetBalloons(index)).ToString();	// max 45
+						allyItem.statusText.text = ScoreCalc.AllyStateGetFormated(index).ToString();	// Is hurt, red cross points
+						allyItem.balloonsText.text = ScoreCalc.AllyKillsGetBalloons(index).ToString();
+						allyItem.TriggerLocationUpdate();
 					}
 					
 					dogfightListObjectsCreated.Add(newObject);
@@ -399,7 +399,7 @@ public class FlightLogMenuHandle : MobileMenuHandle
 			{
 				// The result is truncated, not rounded: 3 hits from 7 shots gives 42.86, shown as
 				// 42%.
-				int percent = (int)((100.0f / (float)ScoreCalcStrafing.GettotalShots ()) * (float)ScoreCalcStrafing.GettotalHits ());
+				int percent = (int)((100.0f / ScoreCalcStrafing.GettotalShots ()) * ScoreCalcStrafing.GettotalHits ());
 				strafeRoundsHit.text = percent.ToString() + "%";
 			}
 			else
