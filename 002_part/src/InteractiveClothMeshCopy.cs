@@ -35,7 +35,7 @@ public class InteractiveClothMeshCopy : MonoBehaviour {
 	private MeshFollowPoint[] targetMeshPoints = new MeshFollowPoint[0];
 	private Vector3[] rawMeshPoints = new Vector3[0];
 
-	private Matrix4x4 scalfMatrix;
+	private Matrix4x4 worldToClothMatrix;
 
 	public void Start () {
 		if( cloth == null || anchor == null || targetMesh == null ) return;
@@ -57,10 +57,10 @@ public class InteractiveClothMeshCopy : MonoBehaviour {
 	private void SetUpMeshFollowPoints() {
 		// Built only once, from the cloth transform. Its inverse maps world-space cloth vertices
 		// into the cloth's local space, so later changes to the cloth transform are not reflected.
-		scalfMatrix.SetTRS( cloth.transform.position, cloth.transform.rotation, cloth.transform.localScale );
-		scalfMatrix = scalfMatrix.inverse;
+		worldToClothMatrix.SetTRS( cloth.transform.position, cloth.transform.rotation, cloth.transform.localScale );
+		worldToClothMatrix = worldToClothMatrix.inverse;
 
-		for( int i = 0; i < ajustedClothVerts.Length; i++ ) ajustedClothVerts[i] = scalfMatrix.MultiplyPoint3x4( ajustedClothVerts[i] );
+		for( int i = 0; i < ajustedClothVerts.Length; i++ ) ajustedClothVerts[i] = worldToClothMatrix.MultiplyPoint3x4( ajustedClothVerts[i] );
 		
 		rawMeshPoints = targetMesh.mesh.vertices;
 		
@@ -69,24 +69,24 @@ public class InteractiveClothMeshCopy : MonoBehaviour {
 			var meshPoint = new MeshFollowPoint();
 			meshPoint.meshIndex = i;
 			
-			int ci = 0;
+			int closestIndex = 0;
 			// -1 means no candidate yet, since real distances are never negative.
-			float cl = -1;
+			float closestDistance = -1;
 			// A linear nearest search, so setup costs mesh vertices times cloth vertices.
 			for( var j = 0; j < ajustedClothVerts.Length; j++ ) {
-				if( cl == -1 ) {
-					ci = j;
-					cl = Vector3.Distance( rawMeshPoints[i], ajustedClothVerts[j] );
+				if( closestDistance == -1 ) {
+					closestIndex = j;
+					closestDistance = Vector3.Distance( rawMeshPoints[i], ajustedClothVerts[j] );
 				}else {
-					var newCl = Vector3.Distance( rawMeshPoints[i], ajustedClothVerts[j] );
-					if( newCl < cl ) {
-						ci = j;
-						cl = newCl;
+					var newDist = Vector3.Distance( rawMeshPoints[i], ajustedClothVerts[j] );
+					if( newDist < closestDistance ) {
+						closestIndex = j;
+						closestDistance = newDist;
 					}					
 				}
 			}
 			
-			meshPoint.clothVertexIndex = ci;
+			meshPoint.clothVertexIndex = closestIndex;
 			meshPoint.positionAjust = ajustedClothVerts[ meshPoint.clothVertexIndex ] - rawMeshPoints[i];
 			
 			targetMeshPoints[i] = meshPoint;
@@ -94,7 +94,7 @@ public class InteractiveClothMeshCopy : MonoBehaviour {
 	}
 	
 	private void UpdateMeshFollowPoints() {
-		for( int i = 0; i < ajustedClothVerts.Length; i++ ) ajustedClothVerts[i] = scalfMatrix.MultiplyPoint3x4( ajustedClothVerts[i] );
+		for( int i = 0; i < ajustedClothVerts.Length; i++ ) ajustedClothVerts[i] = worldToClothMatrix.MultiplyPoint3x4( ajustedClothVerts[i] );
 		
 		// Each mesh vertex is rebuilt from its linked cloth vertex and the offset stored at setup.
 		for( int i = 0; i < targetMeshPoints.Length; i++ ) rawMeshPoints[i] = ajustedClothVerts[ targetMeshPoints[i].clothVertexIndex ] + targetMeshPoints[i].positionAjust;
@@ -134,8 +134,8 @@ public class InteractiveClothMeshCopy : MonoBehaviour {
 		
 		// Drift of the anchor-nearest vertex since setup. Subtracting it pins that vertex; e.g. a
 		// root moved from (0,2,0) to (0,1.5,0) shifts every vertex up by 0.5.
-		Vector3 trans = clothVerts[ closeIndex ] - rootPoint;
+		Vector3 rootDrift = clothVerts[ closeIndex ] - rootPoint;
 		
-		for( int i = 0; i < clothVerts.Length; i++ )  ajustedClothVerts[i] = clothVerts[i] - trans;
+		for( int i = 0; i < clothVerts.Length; i++ )  ajustedClothVerts[i] = clothVerts[i] - rootDrift;
 	}
 }
