@@ -207,30 +207,30 @@ public class OptionsMenuAction : BaseAction
 
                 // Normal texture means the option is off, Down texture means it is on.
                 if(!menu.FullscreenToggle)
-                    renderer.material.mainTexture = NormalTexture as Texture;
+                    renderer.material.mainTexture = NormalTexture;
                 else
-	                renderer.material.mainTexture = DownTexture as Texture;
+	                renderer.material.mainTexture = DownTexture;
                 break;
             case MenuChoice.ShadowsToggle:
 
                 if(!menu.ShadowsToggle)
-                    renderer.material.mainTexture = NormalTexture as Texture;
+                    renderer.material.mainTexture = NormalTexture;
                 else
-	                renderer.material.mainTexture = DownTexture as Texture;
+	                renderer.material.mainTexture = DownTexture;
                 break;
             case MenuChoice.WeatherOnOff:
 
                 if(!menu.WeatherToggle)
-                    renderer.material.mainTexture = NormalTexture as Texture;
+                    renderer.material.mainTexture = NormalTexture;
                 else
-	                renderer.material.mainTexture = DownTexture as Texture;
+	                renderer.material.mainTexture = DownTexture;
                 break;
             case MenuChoice.TargetsOnOff:
 
                 if(!menu.TargetsToggle)
-                    renderer.material.mainTexture = NormalTexture as Texture;
+                    renderer.material.mainTexture = NormalTexture;
                 else
-	                renderer.material.mainTexture = DownTexture as Texture;
+	                renderer.material.mainTexture = DownTexture;
                 break;
             }
 	        }
