@@ -71,9 +71,9 @@ public class GroundTargetReticle : MonoBehaviour
 	/// </summary>
 	virtual public void SetUp()
 	{
-		BaseEnemy bae = (BaseEnemy)transform.root.gameObject.GetComponent(typeof(BaseEnemy));
-		if (bae != null)
-			baseEnemy = bae;
+		BaseEnemy rootEnemy = (BaseEnemy)transform.root.gameObject.GetComponent(typeof(BaseEnemy));
+		if (rootEnemy != null)
+			baseEnemy = rootEnemy;
 		if (!ZenraviaScenes.TutorialEngaged)
 			if (baseEnemy != null)
 				gameObject.SetActive(SaveLoadData.currentSaveData.Targets && !baseEnemy.IsDead());
