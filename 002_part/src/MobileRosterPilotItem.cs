@@ -37,13 +37,13 @@ public class MobileRosterPilotItem : MonoBehaviour
 		}
 		if (repromandsText != null)
 		{
-			string text = string.Empty;
+			string reprimandMarks = string.Empty;
 			// One "R" per reprimand; zero or a negative count gives empty text.
 			for (int i = 0; i < noOfReprimands; i++)
 			{
-				text = text + "R";
+				reprimandMarks = reprimandMarks + "R";
 			}
-			repromandsText.text = text;
+			repromandsText.text = reprimandMarks;
 		}
 		if (backgroundObject != null)
 		{
