@@ -76,7 +76,7 @@ public class LanguageTextFitter : MonoBehaviour {
 			
 			// Side effect: targetText is left holding the single-line text at its fitted size,
 			// which the bounds check below measures.
-			float oneLine = CalculateSizeForSingleLine( newSizeX );
+			float oneLineSize = CalculateSizeForSingleLine( newSizeX );
 			
 			float twoLineSize = 0;
 			String twoLineTextToTest = String.Empty;
@@ -112,9 +112,9 @@ public class LanguageTextFitter : MonoBehaviour {
 				
 				// The single line is restored only if it is narrower than the area and gives
 				// larger characters. Otherwise the two-line text and size stay.
-				if( doTwoLines && oneLine > twoLineSize ) {
+				if( doTwoLines && oneLineSize > twoLineSize ) {
 					targetText.text = currentDisplayText;
-					targetText.characterSize = oneLine;
+					targetText.characterSize = oneLineSize;
 				}
 			}
 		}
