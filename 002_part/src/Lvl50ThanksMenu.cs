@@ -30,14 +30,13 @@ public class Lvl50ThanksMenu : MonoBehaviour
 	
 	 
  public virtual void OnGUI (){
-			bool check = true;
 		// Completed stops a second click from clearing the save slot again.
-		if (Completed == check ) return ;
+		if (Completed) return ;
 		GUI.skin = newSkin ;
 		
 		
 		if (CountDown <= 0 &&
-		    GUI.Button(new Rect((float)(Screen.width * 0 ) ,  (float)(Screen.height * 0 ) ,  (float)(Screen.width * 1 ) , (float)(Screen.height * 1 )  ) ,"" ) )
+		    GUI.Button(new Rect(Screen.width * 0 ,  Screen.height * 0 ,  Screen.width * 1 , Screen.height * 1  ) ,"" ) )
 		{
 			Completed = true ;
 				

@@ -25,24 +25,24 @@ public class NewsPaperScript : MonoBehaviour
  public virtual void Start (){
 		BindingTest.UpdateButtonBits() ;
 			
-		var G = "" ;
+		var newsText = "" ;
 		if ( NewsPaperState == 0)
-			G = (Translator.GetText("#News01") ) ;
+			newsText = (Translator.GetText("#News01") ) ;
 		if ( NewsPaperState == 1)
-			G = ( Translator.GetText("#News02") ) ;
+			newsText = ( Translator.GetText("#News02") ) ;
 		if ( NewsPaperState == 2)
-			G = ( Translator.GetText("#News03") ) ;
+			newsText = ( Translator.GetText("#News03") ) ;
 		if ( NewsPaperState == 3)
-			G = ( Translator.GetText("#News04") ) ;
+			newsText = ( Translator.GetText("#News04") ) ;
 		if ( NewsPaperState == 4)
-			G = ( Translator.GetText("#News05") ) ;
+			newsText = ( Translator.GetText("#News05") ) ;
 		if ( NewsPaperState == 5 )
-			G = ( Translator.GetText("#News06") ) ;
+			newsText = ( Translator.GetText("#News06") ) ;
 		if ( NewsPaperState == 6 )
-			G = ( Translator.GetText("#News07") ) ;
+			newsText = ( Translator.GetText("#News07") ) ;
 		
 		// The translated strings use * as a line break marker.
-		TextObject.text =	G.Replace("*","\n") ;
+		TextObject.text =	newsText.Replace("*","\n") ;
 	}
 	
 	
@@ -54,11 +54,10 @@ public class NewsPaperScript : MonoBehaviour
 	
 	 
  public virtual void OnGUI (){
-		bool check = true;
 		GUI.skin = newSkin ;
 		// A click anywhere or the OK button moves on.
-		if (GUI.Button(new Rect((float)(Screen.width * 0 ) ,  (float)(Screen.height * 0 ) ,  (float)(Screen.width * 1 ) , (float)(Screen.height * 1 )  ) ,"" ) ||
-			BindingTest.ButtonDownGet( InputRequest.MenuNavOk ) == check) 
+		if (GUI.Button(new Rect(Screen.width * 0 ,  Screen.height * 0 ,  Screen.width * 1 , Screen.height * 1  ) ,"" ) ||
+			BindingTest.ButtonDownGet( InputRequest.MenuNavOk )) 
 		{
 			if(!LastMission) {	 		
 				// Touch builds go to their own diary scene; after the last mission the end scene
