@@ -92,12 +92,12 @@ public class MedalHandHandler : MonoBehaviour {
 	/// </summary>
 	private void Update()
 	{
-		CurrntState currntState = this.currntState;
-		if (currntState != CurrntState.WAITING) {
-			if (currntState != CurrntState.FORWARD) {
-				if (currntState != CurrntState.PLACING) {
-					if (currntState != CurrntState.BACK) {
-						if (currntState != CurrntState.DONE) {
+		CurrntState state = this.currntState;
+		if (state != CurrntState.WAITING) {
+			if (state != CurrntState.FORWARD) {
+				if (state != CurrntState.PLACING) {
+					if (state != CurrntState.BACK) {
+						if (state != CurrntState.DONE) {
 						}
 					} else {
 						// Counting down reuses the same curve in reverse. For example, with
