@@ -28,13 +28,13 @@ public class NewspaperMenuHandle : MobileMenuHandle
 			buttonFunctionCaller.functionToCall = new MenuCallable(this.DonePressed);
 		}
 		// Picks the news text key from NewsPaperState plus one; state 0 gives "#News01".
-		string text = Translator.GetText("#News0" + (NewsPaperScript.NewsPaperState + 1).ToString());
+		string newsText = Translator.GetText("#News0" + (NewsPaperScript.NewsPaperState + 1).ToString());
 		// Asterisks are removed together with one neighbouring space where there is one, so no
 		// double spaces are left behind.
-		text = text.Replace("* ", string.Empty);
-		text = text.Replace(" *", string.Empty);
-		text = text.Replace("*", string.Empty);
-		TextFormater.FitTextWithinWidth(text, newspaperText, leftPoint, rightPoint);
+		newsText = newsText.Replace("* ", string.Empty);
+		newsText = newsText.Replace(" *", string.Empty);
+		newsText = newsText.Replace("*", string.Empty);
+		TextFormater.FitTextWithinWidth(newsText, newspaperText, leftPoint, rightPoint);
 	}
 	public override void EndMenu()
 	{
