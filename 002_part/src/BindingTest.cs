@@ -551,12 +551,12 @@ public class BindingTest : MonoBehaviour {
 
 		// Any touch that changed within the last 0.1 s brings the touch controls back. Key, button
 		// and axis input further down hides them again.
-		int ontVar = Moga_Input.touchCount -1;
-		while(ontVar > -1 ){
-			if(Moga_Input.GetTouch(ontVar).deltaTime < 0.1f){
+		int touchIndex = Moga_Input.touchCount -1;
+		while(touchIndex > -1 ){
+			if(Moga_Input.GetTouch(touchIndex).deltaTime < 0.1f){
 				touchControllsHidden = false;
 			}
-			ontVar -= 1;
+			touchIndex -= 1;
 		}
 		if(GlobalVars.BuildDevice() == buildDevices.PC){
 			touchControllsHidden = false;
@@ -847,8 +847,7 @@ public class BindingTest : MonoBehaviour {
 	/// </summary>
 	public static void UpdateInputs(){
 		if(settingnewKey){
-			ControllSettings PossibleBinding;
-			PossibleBinding = ReciveHitKey();
+			ControllSettings PossibleBinding = ReciveHitKey();
 			if(!FrameAfter){
 				if(PossibleBinding.keyIfKey != KeyCode.Return && PossibleBinding.buttonIdIf != "Button1")//Menu okay
 					FrameAfter = true;
@@ -899,9 +898,9 @@ public class BindingTest : MonoBehaviour {
 							// The axis number is read from character 4 on, so "Axis3" gives "3"
 							// and "Axis10" (length 6) gives "10". Names must keep the "Axis"
 							// prefix, and numbers above 99 would be cut to two digits.
-							string num = saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf[4].ToString();
-							if(	saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf.Length == 6) num = num + saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf[5].ToString();
-							return(Translator.GetText("#Axis") + " " + num + direction);
+							string axisNumber = saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf[4].ToString();
+							if(	saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf.Length == 6) axisNumber = axisNumber + saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf[5].ToString();
+							return(Translator.GetText("#Axis") + " " + axisNumber + direction);
 						}else{
 							return("N/A");
 						}
@@ -913,9 +912,9 @@ public class BindingTest : MonoBehaviour {
 						}else if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].inputTypeUsed == inputType.joystick){
 							string direction = " +";
 							if(!saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis) direction = " -";
-							string num = saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf[4].ToString();
-							if(	saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf.Length == 6) num = num + saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf[5].ToString();
-						return(Translator.GetText("#Axis") + " " + num + direction);
+							string axisNumber = saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf[4].ToString();
+							if(	saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf.Length == 6) axisNumber = axisNumber + saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf[5].ToString();
+						return(Translator.GetText("#Axis") + " " + axisNumber + direction);
 						}else{
 							return("N/A");
 						}
@@ -1142,16 +1141,16 @@ public class BindingTest : MonoBehaviour {
 			}else if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].inputTypeUsed == inputType.button){
 				// The button number starts at character 6, so "Button3" gives BT3 and "Button10"
 				// (length 8) gives BT10.
-				string buttonAssButthole = "BT" + saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].buttonIdIf[6].ToString();
+				string buttonCode = "BT" + saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].buttonIdIf[6].ToString();
 				if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].buttonIdIf.Length == 8)
-					buttonAssButthole = buttonAssButthole + saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].buttonIdIf[7].ToString();
-				return(buttonAssButthole);
+					buttonCode = buttonCode + saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].buttonIdIf[7].ToString();
+				return(buttonCode);
 			}else if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].inputTypeUsed == inputType.joystick){
 				bool positive = true;
 				if(!saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].postivieIfAxis) positive = false;
-				string num = saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].axisIDIf[4].ToString();
-				if(	saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].axisIDIf.Length == 6) num = num + saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].axisIDIf[5].ToString();
-				return( positive == true ? "AP" + num : "AN" + num);
+				string axisNumber = saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].axisIDIf[4].ToString();
+				if(	saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].axisIDIf.Length == 6) axisNumber = axisNumber + saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y].axisIDIf[5].ToString();
+				return( positive == true ? "AP" + axisNumber : "AN" + axisNumber);
 			}else{
 				return("");
 			}
@@ -1159,16 +1158,16 @@ public class BindingTest : MonoBehaviour {
 			if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].inputTypeUsed == inputType.key){
 				return("KB" + saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].keyIfKey);
 			}else if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].inputTypeUsed == inputType.button){
-				string buttonAssButthole = "BT" + saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].buttonIdIf[6].ToString();
+				string buttonCode = "BT" + saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].buttonIdIf[6].ToString();
 				if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].buttonIdIf.Length == 8)
-					buttonAssButthole = buttonAssButthole + saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].buttonIdIf[7].ToString();
-				return(buttonAssButthole);
+					buttonCode = buttonCode + saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].buttonIdIf[7].ToString();
+				return(buttonCode);
 			}else if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].inputTypeUsed == inputType.joystick){
 				bool positive = true;
 				if(!saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].postivieIfAxis) positive = false;
-				string num = saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].axisIDIf[4].ToString();
-				if(	saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].axisIDIf.Length == 6) num = num + saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].axisIDIf[5].ToString();
-				return( positive == true ? "AP" + num : "AN" + num);
+				string axisNumber = saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].axisIDIf[4].ToString();
+				if(	saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].axisIDIf.Length == 6) axisNumber = axisNumber + saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y].axisIDIf[5].ToString();
+				return( positive == true ? "AP" + axisNumber : "AN" + axisNumber);
 			}else{
 				return("");
 			}
