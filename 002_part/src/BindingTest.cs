@@ -547,7 +547,6 @@ public class BindingTest : MonoBehaviour {
 	public static float GetInput(InputRequest InputReq){
 
 		float outValue;
-		bool down = true;
 
 		// Any touch that changed within the last 0.1 s brings the touch controls back. Key, button
 		// and axis input further down hides them again.
@@ -682,11 +681,11 @@ public class BindingTest : MonoBehaviour {
 				}
 			}
 		}else if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputReq].inputTypeUsed == inputType.joystick){
-			// down is always true here, so a binding with postivieIfAxis set reads the positive
+			// A binding with postivieIfAxis set reads the positive
 			// half of the axis and one without it reads the negative half. Only values past
 			// deadZone (0.5) count, so a stick at 0.4 gives nothing, and one at -0.8 on a negative
 			// binding gives 0.8.
-			if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputReq].postivieIfAxis == down){
+			if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputReq].postivieIfAxis){
 				float val = Moga_Input.GetAxis (saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputReq].axisIDIf);
 				if(val > deadZone && !(outValue >= Mathf.Abs(val))){
 					outValue = Mathf.Abs(val);
@@ -723,7 +722,7 @@ public class BindingTest : MonoBehaviour {
 			// The secondary binding follows the same rules as the primary one, but the axis is
 			// read before the direction check.
 			float val = Moga_Input.GetAxis (saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputReq].axisIDIf);
-			if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputReq].postivieIfAxis == down){
+			if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputReq].postivieIfAxis){
 				if(val > deadZone && !(outValue >= Mathf.Abs(val))){
 					outValue = Mathf.Abs(val);
 					if(!(InputReq == InputRequest.PAUSE || InputReq == InputRequest.MenuNavCancel))
@@ -930,7 +929,6 @@ public class BindingTest : MonoBehaviour {
 			
 			string Output = "";
 			
-		bool down = true;
 		
 			bool Any360Found = false;
 			// CurrentInputs is set by Start (SetUpInputNames) or SetCurrInputs.
@@ -971,16 +969,16 @@ public class BindingTest : MonoBehaviour {
 						}
 					}else if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].inputTypeUsed == inputType.joystick){
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf == "Axis2"){
-							// down is always true, so postivieIfAxis selects the positive side:
+							// postivieIfAxis selects the positive side:
 							// down for Axis2/5/7 and right for Axis1/4/6.
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 LS " + Translator.GetText("#Down");
 							}else{
 								Output = "360 LS " + Translator.GetText("#Up");
 							}
 						}
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf == "Axis1"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 LS " + Translator.GetText("#Right");
 							}else{
 								Output = "360 LS " + Translator.GetText("#Left");
@@ -989,14 +987,14 @@ public class BindingTest : MonoBehaviour {
 						
 						
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf == "Axis5"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 RS " + Translator.GetText("#Down");
 							}else{
 								Output = "360 RS " + Translator.GetText("#Up");
 							}
 						}
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf == "Axis4"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 RS " + Translator.GetText("#Right");
 							}else{
 								Output = "360 RS " + Translator.GetText("#Left");
@@ -1005,14 +1003,14 @@ public class BindingTest : MonoBehaviour {
 						
 				
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf == "Axis7"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 D  " + Translator.GetText("#Down");
 							}else{
 								Output = "360 D " + Translator.GetText("#Up");
 							}
 						}
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf == "Axis6"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 D " + Translator.GetText("#Right");
 							}else{
 								Output = "360 D " + Translator.GetText("#Left");
@@ -1023,13 +1021,13 @@ public class BindingTest : MonoBehaviour {
 				// The triggers get a label only for their positive side. A negative trigger
 				// binding keeps "", so GetText shows the generic axis text.
 				if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf == "Axis9"){
-					if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis == down){
+					if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis){
 						Output = "360 LT";
 					}
 				}
 				
 				if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].axisIDIf == "Axis10"){
-					if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis == down){
+					if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].postivieIfAxis){
 						Output = "360 RT";
 					}
 				}
@@ -1062,14 +1060,14 @@ public class BindingTest : MonoBehaviour {
 						}
 					}else if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].inputTypeUsed == inputType.joystick){
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf == "Axis2"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 LS " + Translator.GetText("#Down");
 							}else{
 								Output = "360 LS " + Translator.GetText("#Up");
 							}
 						}
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf == "Axis1"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 LS " + Translator.GetText("#Right");
 							}else{
 								Output = "360 LS " + Translator.GetText("#Left");
@@ -1078,14 +1076,14 @@ public class BindingTest : MonoBehaviour {
 						
 						
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf == "Axis5"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 RS " + Translator.GetText("#Down");
 							}else{
 								Output = "360 RS " + Translator.GetText("#Up");
 							}
 						}
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf == "Axis4"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 RS " + Translator.GetText("#Right");
 							}else{
 								Output = "360 RS " + Translator.GetText("#Left");
@@ -1094,14 +1092,14 @@ public class BindingTest : MonoBehaviour {
 						
 						
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf == "Axis7"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 D  " + Translator.GetText("#Down");
 							}else{
 								Output = "360 D " + Translator.GetText("#Up");
 							}
 						}
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf == "Axis6"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 D " + Translator.GetText("#Right");
 							}else{
 								Output = "360 D " + Translator.GetText("#Left");
@@ -1110,13 +1108,13 @@ public class BindingTest : MonoBehaviour {
 						
 						
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf == "Axis9"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 LT";
 							}
 						}
 						
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].axisIDIf == "Axis10"){
-							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis == down){
+							if(saveLoadSettings.currentSettingsData.newkeyBindingsSec[(int)InputInput.y -1].postivieIfAxis){
 								Output = "360 RT";
 							}
 						}
