@@ -882,9 +882,9 @@ public class BindingTest : MonoBehaviour {
 	/// controller-specific name from GetTextIf360 takes priority whenever it is not empty.
 	/// </summary>
 	public static string GetText(Vector2 InputInput){
-				string XboxCheck = GetTextIf360(InputInput);
-				if(XboxCheck != ""){
-					return(XboxCheck);
+				string xboxText = GetTextIf360(InputInput);
+				if(xboxText != ""){
+					return(xboxText);
 				} 
 					if(InputInput.x == 0){
 						if(saveLoadSettings.currentSettingsData.newkeyBindingsPrime[(int)InputInput.y -1].inputTypeUsed == inputType.key){
@@ -1281,9 +1281,9 @@ public class BindingTest : MonoBehaviour {
 		int total = System.Enum.GetNames(typeof(KeyCode)).Length;
 		for (int i = 0 ; i < total ; i ++){
 			// i runs over positions 0..count-1 and is converted to a KeyCode by value.
-			KeyCode output = (KeyCode)System.Enum.ToObject(typeof(KeyCode), i);
-			if(Moga_Input.GetKey(output)){
-				GotKey = output;
+			KeyCode key = (KeyCode)System.Enum.ToObject(typeof(KeyCode), i);
+			if(Moga_Input.GetKey(key)){
+				GotKey = key;
 			}
 		}
 		//ArrowFix
