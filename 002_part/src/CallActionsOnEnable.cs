@@ -16,16 +16,16 @@ public class CallActionsOnEnable : MonoBehaviour {
 	/// </summary>
 	public virtual void OnEnable()
 	{
-		BaseAction ua;
+		BaseAction action;
 		 int actionIndex = 0;
 		BaseAction[] actionList = this.actions;
-		int actionCount = ((System.Array)actionList).Length;
+		int actionCount = actionList.Length;
 		while (actionIndex < actionCount)
 		{
-			ua=actionList[actionIndex];
-			if (ua != null)
+			action=actionList[actionIndex];
+			if (action != null)
 			{
-				ua.OnAction();
+				action.OnAction();
 			}
 			actionIndex++;
 		}
