@@ -45,29 +45,29 @@ public class MemorialMenuHandle : MobileMenuHandle {
 		if (this.listItem == null || this.listParent == null) {
 			return;
 		}
-		float num = 0f;
+		float itemY = 0f;
 		for (int i = 0; i < SaveLoadData.currentSaveData.Memorials.Count; i++) {
-			GameObject original = (GameObject)UnityEngine.Object.Instantiate(this.listItem);
-			if (original != null) {
-				original.transform.parent = this.listParent;
+			GameObject memorialItem = (GameObject)UnityEngine.Object.Instantiate(this.listItem);
+			if (memorialItem != null) {
+				memorialItem.transform.parent = this.listParent;
 				// Each item sits listItemHeight further along local Y. With the default of 50, the
 				// third item is at 100.
-				original.transform.localPosition = new Vector3(0f, num, 0f);
-				MobileMemoriallistItem component = original.GetComponent<MobileMemoriallistItem>();
-				if (component != null) {
-					component.SetUpItem(Translator.TranslateRank(SaveLoadData.currentSaveData.Memorials[i].Kills) + " " + SaveLoadData.currentSaveData.Memorials[i].Name, Translator.ReturnFormatedDateFromInts(SaveLoadData.currentSaveData.Memorials[i].DeathDay, SaveLoadData.currentSaveData.Memorials[i].DeathMonth, SaveLoadData.currentSaveData.Memorials[i].DeathYear), SaveLoadData.currentSaveData.Memorials[i].Missions, SaveLoadData.currentSaveData.Memorials[i].Kills);
+				memorialItem.transform.localPosition = new Vector3(0f, itemY, 0f);
+				MobileMemoriallistItem memorialListItem = memorialItem.GetComponent<MobileMemoriallistItem>();
+				if (memorialListItem != null) {
+					memorialListItem.SetUpItem(Translator.TranslateRank(SaveLoadData.currentSaveData.Memorials[i].Kills) + " " + SaveLoadData.currentSaveData.Memorials[i].Name, Translator.ReturnFormatedDateFromInts(SaveLoadData.currentSaveData.Memorials[i].DeathDay, SaveLoadData.currentSaveData.Memorials[i].DeathMonth, SaveLoadData.currentSaveData.Memorials[i].DeathYear), SaveLoadData.currentSaveData.Memorials[i].Missions, SaveLoadData.currentSaveData.Memorials[i].Kills);
 				}
-				this.currentListItems.Add(original);
-				num += this.listItemHeight;
+				this.currentListItems.Add(memorialItem);
+				itemY += this.listItemHeight;
 			}
 		}
 		// Tile count is the list height over the section size, with at least 4 tiles. For example,
 		// 20 items give 1000 / 158, so 6 tiles, while 5 items give 1, raised to 4.
-		int num2 = (int)Mathf.Abs(num / this.repeateOriginalSizeY);
-		if (num2 < 4) {
-			num2 = 4;
+		int tileCount = (int)Mathf.Abs(itemY / this.repeateOriginalSizeY);
+		if (tileCount < 4) {
+			tileCount = 4;
 		}
-		this.SetUpBackgroundImage(num2);
+		this.SetUpBackgroundImage(tileCount);
 	}
 
 	/// <summary>
@@ -80,7 +80,7 @@ public class MemorialMenuHandle : MobileMenuHandle {
 			this.repeateScaleUsingCamera.originalTextureSize.y = this.repeateOriginalSizeY * numberOfRepeatedSections;
 			this.repeateScaleUsingCamera.UpdateScale();
 			Vector2 mainTextureScale = this.repeateSectionRenderer.material.mainTextureScale;
-			mainTextureScale.y = (float)numberOfRepeatedSections;
+			mainTextureScale.y = numberOfRepeatedSections;
 			this.repeateSectionRenderer.material.mainTextureScale = mainTextureScale;
 			this.repeateQuadAncher.UpdatePosition();
 		}
@@ -88,10 +88,9 @@ public class MemorialMenuHandle : MobileMenuHandle {
 
 	private void ClearList()
 	{
-		foreach (object originalObject in this.currentListItems) {
-			GameObject gameObject = (GameObject)originalObject;
-			if (gameObject != null) {
-				UnityEngine.Object.Destroy(gameObject);
+		foreach (GameObject listItemObject in this.currentListItems) {
+			if (listItemObject != null) {
+				UnityEngine.Object.Destroy(listItemObject);
 			}
 		}
 		this.currentListItems.Clear();
