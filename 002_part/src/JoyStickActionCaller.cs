@@ -57,7 +57,7 @@ public class JoyStickActionCaller : BaseCaller
                         currentTouchID = inputReciver.currentTouches[i].touchID;
                         if (inputReciver.currentTouches[i].touchPhase != TouchPhase.Stationary)
                         {
-                            stickCenter = (Vector2)stickCamera.ScreenToWorldPoint(inputReciver.currentTouches[i].position);
+                            stickCenter = stickCamera.ScreenToWorldPoint(inputReciver.currentTouches[i].position);
                             centPointOnScreen = inputReciver.currentTouches[i].position;
                             SetStickImageAlpha(1);
                         }
@@ -67,7 +67,7 @@ public class JoyStickActionCaller : BaseCaller
             }
             else
             {
-                var flag = false;
+                var touchFound = false;
                 i = 0;
                 while (i < inputReciver.currentTouches.Count)
                 {
@@ -86,15 +86,15 @@ public class JoyStickActionCaller : BaseCaller
                             break;
                         }
                         previousJoystickLoc = inputReciver.currentTouches[i].position;
-                        flag = true;
-                        Vector2 vector2 = (Vector2)stickCamera.ScreenToWorldPoint(inputReciver.currentTouches[i].position);
-                        Vector2 normalized = vector2 - stickCenter;
-                        normalized.Normalize();
+                        touchFound = true;
+                        Vector2 touchPoint = stickCamera.ScreenToWorldPoint(inputReciver.currentTouches[i].position);
+                        Vector2 direction = touchPoint - stickCenter;
+                        direction.Normalize();
                         // Distance is clamped to stickRadius, so e.g. radius 2 and a finger 3
                         // units away gives a stick offset of 2 and an axis value of 1.
-                        float num = Vector2.Distance(vector2, stickCenter);
-                        num = Mathf.Clamp(num, 0, stickRadius);
-                        stickPosition = normalized * num;
+                        float stickDistance = Vector2.Distance(touchPoint, stickCenter);
+                        stickDistance = Mathf.Clamp(stickDistance, 0, stickRadius);
+                        stickPosition = direction * stickDistance;
                         // The zero check leaves the axis at 0 without dividing when that component
                         // is 0.
                         if (stickPosition.x != 0)
@@ -111,7 +111,7 @@ public class JoyStickActionCaller : BaseCaller
                 }
                 // The tracked touch is gone, so the stick recentres, listeners get zeros and the
                 // fade starts in one second.
-                if (!flag)
+                if (!touchFound)
                 {
                     currentTouchID = -1;
                     stickPosition = Vector2.zero;
