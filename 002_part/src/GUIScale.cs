@@ -71,14 +71,13 @@ public class GUIScale : MonoBehaviour
 	
 	 
  public virtual void Start (){
-	 bool check = true;
 		if (TextureIfUsed != null )
 		SetTexture();
 		
-		if (AutomaticScaling == check)
+		if (AutomaticScaling)
 		GetAutomaticScale();
 		
-		if (ScalePosition == check)
+		if (ScalePosition)
 		 CalculateLocation();
 	
 	}
@@ -104,14 +103,14 @@ public class GUIScale : MonoBehaviour
 			// Aspect ratio of the texture, or of OriginalSize when that flag is set; a 512x256
 			// texture gives 2, so x ends up twice z.
 			if ( ! OriginalSizeUsed ) 
-				widthOfTex = ((float) TextureIfUsed.width + (float)0)  / ( (float)TextureIfUsed.height + (float)0) ;
+				widthOfTex = ((float) TextureIfUsed.width + 0)  / ( (float)TextureIfUsed.height + 0) ;
 			else 
-				widthOfTex = ( OriginalSize.x + (float)0) / ( OriginalSize.y + (float)0) ;
+				widthOfTex = ( OriginalSize.x + 0) / ( OriginalSize.y + 0) ;
 			
 			// Despite the names, v3Bottom is the top-right screen corner and v3Top the
 			// bottom-left, so their x difference is the visible world width at the near plane.
-			var v3Bottom = c.ScreenToWorldPoint( new Vector3( (float)0 + (float)1 * (float) Screen.width , (float)0 + (float)1 * (float) Screen.height , c.nearClipPlane )  );
-			var v3Top = c.ScreenToWorldPoint( new Vector3((float) 0 + 0 * (float) Screen.width , (float) 0 + 0 * (float)Screen.height , c.nearClipPlane )  );
+			var v3Bottom = c.ScreenToWorldPoint( new Vector3( 0 + 1 * Screen.width , 0 + 1 * Screen.height , c.nearClipPlane )  );
+			var v3Top = c.ScreenToWorldPoint( new Vector3( 0 + 0 * Screen.width , 0 + 0 * Screen.height , c.nearClipPlane )  );
 			
 			// One three-hundredth of the screen width; if the visible width is 6 units this gives
 			// 0.02, which the cap below cuts to 0.002516655.
@@ -164,7 +163,7 @@ public class GUIScale : MonoBehaviour
 		
 		if (ParentIfAny == null )
 		{
-			pos = c.ScreenToWorldPoint(new Vector3((float)0 + (float)PositionIndent.x * (float) Screen.width , (float) 0 + (float)PositionIndent.y * (float)Screen.height , c.nearClipPlane ) ) ;
+			pos = c.ScreenToWorldPoint(new Vector3(0 + PositionIndent.x * Screen.width , 0 + PositionIndent.y * Screen.height , c.nearClipPlane ) ) ;
 			Vector3 posX = transform.position ;
 			posX.x = pos.x ;
 			transform.position = posX ;
@@ -175,7 +174,7 @@ public class GUIScale : MonoBehaviour
 		else 
 		{
 			var sPos = c.WorldToScreenPoint( ParentIfAny.position ) ;
-			pos = c.ScreenToWorldPoint(new Vector3((float)sPos.x + (float)PositionIndent.x * (float) Screen.width , (float) sPos.y + (float)PositionIndent.y * (float)Screen.height , c.nearClipPlane ) ) ;
+			pos = c.ScreenToWorldPoint(new Vector3(sPos.x + PositionIndent.x * Screen.width , sPos.y + PositionIndent.y * Screen.height , c.nearClipPlane ) ) ;
 			Vector3 posX = transform.position ;
 			posX.x = pos.x ;
 			transform.position = posX ;
@@ -187,7 +186,7 @@ public class GUIScale : MonoBehaviour
 		Vector3 posZ = transform.position ;
 		// Adds 0.002 past the near plane plus ObjectDepth so the sprite sits just in front of the
 		// camera instead of on the clip plane.
-		posZ.z = pos.z  + (float)0.002f  + ObjectDepth ;
+		posZ.z = pos.z  + 0.002f  + ObjectDepth ;
 		transform.position = posZ ;
 		
 	}
