@@ -147,7 +147,7 @@ public class DogfightStandardGuns : MonoBehaviour{
 					
 					// The gun fires when a target lies within 10 degrees of the nose. Every target
 					// is checked, so any one of them in the cone is enough.
-					if(CalculateAngle.CalclulateAngleDeg(this.transform.position,this.transform.position + this.transform.forward*(float)10,Targets[i].transform.position)<10)
+					if(CalculateAngle.CalclulateAngleDeg(this.transform.position,this.transform.position + this.transform.forward*10,Targets[i].transform.position)<10)
 					{
 						IsShooting = true;
 						gunloaded = true;
@@ -179,23 +179,22 @@ public class DogfightStandardGuns : MonoBehaviour{
 
 					// Adds a spread of up to ±0.05 on each side axis for every unit forward, about
 					// 2.9 degrees; the same offsets are given to the visible bullet.
-					float offsetdX =  Random.Range((float)-.05f, (float).05f);
-					float offsetdY =  Random.Range((float)-.05f, (float).05f);
+					float offsetdX =  Random.Range(-.05f, .05f);
+					float offsetdY =  Random.Range(-.05f, .05f);
 					Vector3 NewOffsetDir = this.transform.TransformDirection(new Vector3(offsetdX*DogfightController.LevelSize,offsetdY*DogfightController.LevelSize,1*DogfightController.LevelSize));
 					
 				
 					if(GlobalVars.BuildDevice()==buildDevices.PC)
 					{
-						Transform bullet_prefab = (Transform)Instantiate(BulletFlac, transform.position, Quaternion.identity);
-						bullet_prefab.eulerAngles =transform.eulerAngles;
+						Transform bullet = (Transform)Instantiate(BulletFlac, transform.position, Quaternion.identity);
+						bullet.eulerAngles =transform.eulerAngles;
 						// Moves the bullet forward by one frame of player-plane travel so it does
 						// not appear behind the muzzle.
-						bullet_prefab.Translate(Vector3.forward * CorePlayerPlane.PlaneSpeed * Time.deltaTime);
+						bullet.Translate(Vector3.forward * CorePlayerPlane.PlaneSpeed * Time.deltaTime);
 
-						Bullet Bull = null;
-						Bull = bullet_prefab.GetComponent("Bullet") as Bullet;
-						Bull.XOffset = offsetdX;
-						Bull.YOffset = offsetdY;
+						Bullet bulletScript = bullet.GetComponent("Bullet") as Bullet;
+						bulletScript.XOffset = offsetdX;
+						bulletScript.YOffset = offsetdY;
 
 
 
@@ -219,16 +218,13 @@ public class DogfightStandardGuns : MonoBehaviour{
 								// DestructableObject.
 								if(hit.transform.gameObject.name!="PlayerPlane")
 								{
-									DestructableObject DestScript=null;
-
 									DestructableObject Destscript = (DestructableObject)hit.transform.gameObject.transform.root.gameObject.GetComponent(typeof(DestructableObject));
 									if(Destscript!=null)
 										Destscript.GotHit(1,this.IDStamp.ToString());
 								}
 								else
 								{
-									CorePlayerPlane PlayerPlaneScript=null;
-									PlayerPlaneScript = hit.transform.gameObject.GetComponent("CorePlayerPlane") as CorePlayerPlane;
+									CorePlayerPlane PlayerPlaneScript = hit.transform.gameObject.GetComponent("CorePlayerPlane") as CorePlayerPlane;
 										// The player's damage per hit is set by difficulty: 0.5, 1
 										// or 2. Any other difficulty value deals no damage.
 										if(SaveLoadData.currentSaveData.Difficulty==0)
@@ -248,8 +244,6 @@ public class DogfightStandardGuns : MonoBehaviour{
 									SFXSpawn.PlaySound(hit.point,new string[]{"#PH"},1,1000);
 									Transform expl = (Transform)Instantiate(ExplosionEffect, hit.point, Quaternion.identity);
 								}
-								DestructableObject DestScript=null;
-
 								DestructableObject Destscript = (DestructableObject)hit.transform.gameObject.transform.root.gameObject.GetComponent(typeof(DestructableObject));
 								if(Destscript!=null)
 									Destscript.GotHit(1,this.IDStamp.ToString());
@@ -304,22 +298,22 @@ public class DogfightStandardGuns : MonoBehaviour{
 			// The target list is built only once, so objects spawned after this first call are
 			// never aimed at on mobile.
 			settupDone = true;
-			GameObject[] plr = null;
+			GameObject[] targetObjects = null;
 			if(EnemyFalseAllyTrue==false)
-				plr = GameObject.FindGameObjectsWithTag("Player");
+				targetObjects = GameObject.FindGameObjectsWithTag("Player");
 			else
-				plr = GameObject.FindGameObjectsWithTag("Enemy");
+				targetObjects = GameObject.FindGameObjectsWithTag("Enemy");
 
-			for (int i=0;i< plr.Length;i+=1)
+			for (int i=0;i< targetObjects.Length;i+=1)
 			{
-				Target tg = new Target();
+				Target target = new Target();
 
-				tg.Location = plr[i].transform;
-				tg.DestScript = (DestructableObject)plr[i].transform.root.gameObject.GetComponent(typeof(DestructableObject));
-				tg.tagItem =  plr[i].tag;
-				tg.name = plr[i].transform.gameObject.name;
+				target.Location = targetObjects[i].transform;
+				target.DestScript = (DestructableObject)targetObjects[i].transform.root.gameObject.GetComponent(typeof(DestructableObject));
+				target.tagItem =  targetObjects[i].tag;
+				target.name = targetObjects[i].transform.gameObject.name;
 
-				targets.Add(tg);
+				targets.Add(target);
 			}
 		}
 
