@@ -40,15 +40,15 @@ public class FitBoxColliderToScreen : MonoBehaviour {
 
 		// The x span scaled by targetSize.x; e.g. a 10-unit-wide view with targetSize.x 0.5 gives
 		// collider size.x 5.
-		var height = Vector2.Distance( new Vector2(leftBottomAcr.x,0), new Vector2(rightTopAcr.x,0) )*targetSize.x;
+		var width = Vector2.Distance( new Vector2(leftBottomAcr.x,0), new Vector2(rightTopAcr.x,0) )*targetSize.x;
 		
 		var scale = targetCollider.size;
-		targetCollider.size = scale = new Vector3( height, scale.y, scale.z );
+		targetCollider.size = scale = new Vector3( width, scale.y, scale.z );
 		
-		var width = Vector2.Distance( new Vector2(0,leftBottomAcr.y), new Vector2(0,rightTopAcr.y) )*targetSize.y;
+		var height = Vector2.Distance( new Vector2(0,leftBottomAcr.y), new Vector2(0,rightTopAcr.y) )*targetSize.y;
 		
 		var scale2 = targetCollider.size;
-		targetCollider.size = scale2 = new Vector3( scale2.x, width, scale2.z );
+		targetCollider.size = scale2 = new Vector3( scale2.x, height, scale2.z );
 		
 		lastTargetSize = targetSize;
 	}
