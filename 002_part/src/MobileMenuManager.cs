@@ -282,12 +282,12 @@ public class MobileMenuManager : MonoBehaviour
 		// last one found wins.
 		if (musicManager == null)
 		{
-			MobileMusicManager[] array = UnityEngine.Object.FindObjectsOfType<MobileMusicManager>();
-			for (int i = 0; i < array.Length; i++)
+			MobileMusicManager[] musicManagers = UnityEngine.Object.FindObjectsOfType<MobileMusicManager>();
+			for (int i = 0; i < musicManagers.Length; i++)
 			{
-				if (array[i].firstAudioManager)
+				if (musicManagers[i].firstAudioManager)
 				{
-					musicManager = array[i];
+					musicManager = musicManagers[i];
 				}
 			}
 		}
