@@ -74,13 +74,13 @@ public class StrafeLoadTruckManager : MonoBehaviour {
 				for(int i = 0; i < lbm.truckData.Count; i++) {
 					GameObject truckFab = (GameObject)Resources.Load(lbm.truckData[i].itemIdentifierResouce, typeof(GameObject));
 					if(truckFab != null) {
-						GameObject GO = (GameObject)Instantiate(truckFab);
-						if(GO != null) {
-							GO.transform.position = lbm.truckData[i].position;
-							GO.transform.rotation = lbm.truckData[i].rotation;
-							GO.transform.localScale = lbm.truckData[i].scale;
+						GameObject truckObject = (GameObject)Instantiate(truckFab);
+						if(truckObject != null) {
+							truckObject.transform.position = lbm.truckData[i].position;
+							truckObject.transform.rotation = lbm.truckData[i].rotation;
+							truckObject.transform.localScale = lbm.truckData[i].scale;
 							lbm.truckData[i].created = true;
-							StrafeLoadTruck truck = (StrafeLoadTruck)GO.GetComponent(typeof(StrafeLoadTruck));
+							StrafeLoadTruck truck = (StrafeLoadTruck)truckObject.GetComponent(typeof(StrafeLoadTruck));
 							if(truck != null) {
 								this.currentTrucks.Add(truck);
 							}
