@@ -36,11 +36,10 @@ public class NameLineFormatter : MonoBehaviour {
 		}
 		
 		// Calulate the disance between the center of the screen and the ancher's x position:
-		float distX = 0.0f;
 		
 		// Only the x-offsets matter, so this is the horizontal gap between the label and the
 		// anchor.
-		distX = Vector2.Distance(new Vector2(lableText.transform.position.x, 0.0f), new Vector2(quadAncher.position.x, 0.0f));
+		float distX = Vector2.Distance(new Vector2(lableText.transform.position.x, 0.0f), new Vector2(quadAncher.position.x, 0.0f));
 		
 		// Get the lable width:
 		float lableWidth = lableText.renderer.bounds.size.x;
