@@ -19,16 +19,13 @@ public class Handyfunctions : MonoBehaviour
 	/// </summary>
 	public static float DistanceWithoutY (Vector3 Target1, Vector3 Target2)
 	{
-		Vector3 NewlocTarPos = new Vector3(0f, 0f, 0f);
-		NewlocTarPos = Target1;
+		Vector3 NewlocTarPos = Target1;
 		NewlocTarPos.y = 0;
 		
-		Vector3 NEWmyLocation = new Vector3(0f, 0f, 0f);
-		NEWmyLocation = Target2;
+		Vector3 NEWmyLocation = Target2;
 		NEWmyLocation.y = 0;
 		
-		var distance = Vector3.Distance(NewlocTarPos, NEWmyLocation);
-		return distance;
+		return Vector3.Distance(NewlocTarPos, NEWmyLocation);
 	}
 
 	/// <summary>
@@ -42,9 +39,9 @@ public class Handyfunctions : MonoBehaviour
 		
 		
 		
-		foreach (var Paraword1 in Paragraphs) {
+		foreach (var paragraph in Paragraphs) {
 			
-			var ParagraphSplit = Paraword1.Split(" "[0]);
+			var ParagraphSplit = paragraph.Split(" "[0]);
 			var currentLine = string.Empty;
 			
 			
