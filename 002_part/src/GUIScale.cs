@@ -122,15 +122,15 @@ public class GUIScale : MonoBehaviour
 			
 			// With ObjectSize 1, ratio 2 and the capped step, x scale comes to about 0.00503 and z
 			// to about 0.00252.
-			var d = ObjectSize * (1 * RelativeDistanceX) * widthOfTex  ;
+			var width = ObjectSize * (1 * RelativeDistanceX) * widthOfTex  ;
 			Vector3 scaleX = transform.localScale ;
-			scaleX.x = d  ;
+			scaleX.x = width  ;
 			transform.localScale = scaleX ;
 			
 				// Depth 
-			var d2 = 1 * (ObjectSize * 1  ) * RelativeDistanceX  ;
+			var depth = 1 * (ObjectSize * 1  ) * RelativeDistanceX  ;
 			Vector3 scaleZ = transform.localScale ;
-			scaleZ.z = d2  ;
+			scaleZ.z = depth  ;
 			transform.localScale = scaleZ ;
 			
 		}
