@@ -211,7 +211,7 @@ public class DogfightStandardGuns : MonoBehaviour{
 								if(GlobalVars.BuildDevice()==buildDevices.PC)
 								{
 									SFXSpawn.PlaySound(hit.point,new string[]{"#PH"},1,1000);
-									Transform expl = (Transform)Instantiate(ExplosionEffect, hit.point, Quaternion.identity);
+									Instantiate(ExplosionEffect, hit.point, Quaternion.identity);
 								}
 								// Any "Player"-tagged object other than PlayerPlane is treated as
 								// a destructible ally and takes 1 damage through its root object's
@@ -242,7 +242,7 @@ public class DogfightStandardGuns : MonoBehaviour{
 								if(GlobalVars.BuildDevice()==buildDevices.PC)
 								{
 									SFXSpawn.PlaySound(hit.point,new string[]{"#PH"},1,1000);
-									Transform expl = (Transform)Instantiate(ExplosionEffect, hit.point, Quaternion.identity);
+									Instantiate(ExplosionEffect, hit.point, Quaternion.identity);
 								}
 								DestructableObject Destscript = (DestructableObject)hit.transform.gameObject.transform.root.gameObject.GetComponent(typeof(DestructableObject));
 								if(Destscript!=null)
