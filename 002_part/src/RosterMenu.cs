@@ -16,19 +16,19 @@ public class RosterMenu : MonoBehaviour
 	{
 		for (int i = 0; i < nameTexts.Length; i++)
 		{
-			string name = string.Empty;
+			string pilotName = string.Empty;
 			string kills = string.Empty;
 			if (i == 0)
 			{
-				name = CharRec.GetPlayerRank(GlobalVars.PlayerSellected) + " " + CharRec.RequestSpecificName(GlobalVars.PlayerSellected);
+				pilotName = CharRec.GetPlayerRank(GlobalVars.PlayerSellected) + " " + CharRec.RequestSpecificName(GlobalVars.PlayerSellected);
 				kills = CharRec.RequestKIllCount(GlobalVars.PlayerSellected).ToString();
 			}
 			else if (i - 1 < SquadronRec.HowManyRoster())
 			{
-				name = SquadronRec.GenerateSpecificRank(i - 1) + " " + SquadronRec.GetSpecificName(i - 1);
+				pilotName = SquadronRec.GenerateSpecificRank(i - 1) + " " + SquadronRec.GetSpecificName(i - 1);
 				kills = SquadronRec.GetSpecificKills(i - 1);
 			}
-			if (nameTexts[i] != null) nameTexts[i].text = name;
+			if (nameTexts[i] != null) nameTexts[i].text = pilotName;
 			if (i < killTexts.Length && killTexts[i] != null) killTexts[i].text = kills;
 		}
 	}
