@@ -23,7 +23,7 @@ public class SwitchTexureAction : BaseAction
 		
 	    if(target != null && newTexture != null && target.material != null)
 	    {
-	        target.material.mainTexture = newTexture as Texture;
+	        target.material.mainTexture = newTexture;
 	    }
 	}
 	
