@@ -53,8 +53,8 @@ public class AssignSkillSliderBarAction : BaseAction
 		if ( pts > maxNumberOfPoints )
    			pts = (int)maxNumberOfPoints ;
 
-		var slide = (float) ( ( 1f / maxNumberOfPoints ) * pts ) ;
-		slider.SetSliderValue( (double)slide ) ;
+		var sliderValue = (float) ( ( 1f / maxNumberOfPoints ) * pts ) ;
+		slider.SetSliderValue( sliderValue ) ;
 		CalculatePoints() ;
 	}
 	
