@@ -29,10 +29,10 @@ public class BezierCurve : MonoBehaviour {
                         cp.lineP2 = points[1];
 			return cp;
 		} else {
-			System.Collections.Generic.List<Vector3> v = new System.Collections.Generic.List<Vector3>();
+			System.Collections.Generic.List<Vector3> nextPoints = new System.Collections.Generic.List<Vector3>();
 			for(int i = 1; i < points.Count; ++i)	
-				v.Add(LinearInterpolate(points[i-1], points[i], t));
-			return CasteljauBezier(v, t);
+				nextPoints.Add(LinearInterpolate(points[i-1], points[i], t));
+			return CasteljauBezier(nextPoints, t);
 		}
 	}
 	
