@@ -44,9 +44,9 @@ public class LevelBlockManager : MonoBehaviour {
 		// loads "Level Files/StrafingLevel1", "3001" "Level Files/BombingLevel1". Flight school's
 		// lessons have no briefing: its StrafeTest and Bombing scenes fly level 1 of their kind.
 		string mission = ZenraviaScenes.TutorialEngaged ? (Application.loadedLevelName == "Bombing" ? "3001" : "2001") : Diary.CurrentMissionStuff;
-		int num = int.Parse(mission.Substring(1, 3));
+		int levelNumber = int.Parse(mission.Substring(1, 3));
 		string kind = mission[0] == '3' ? "BombingLevel" : "StrafingLevel";
-		TextAsset layoutFile = (TextAsset)Resources.Load("Level Files/" + kind + num, typeof(TextAsset));
+		TextAsset layoutFile = (TextAsset)Resources.Load("Level Files/" + kind + levelNumber, typeof(TextAsset));
 		this.levelData = Serialization.RawDeserialize<LevelLayoutData>(layoutFile.text);
 		this.truckLaneData = this.levelData.vehicleLaneLocations;
 		if(ZenraviaScenes.TutorialEngaged) {
@@ -67,9 +67,9 @@ public class LevelBlockManager : MonoBehaviour {
 				truck.scale = item.scale;
 				this.truckData.Add(truck);
 			} else {
-				GameObject GO = (GameObject)Instantiate(prefab, item.position, item.rotation);
-				GO.transform.localScale = item.scale;
-				SnapToGridObject snap = (SnapToGridObject)GO.GetComponent(typeof(SnapToGridObject));
+				GameObject placed = (GameObject)Instantiate(prefab, item.position, item.rotation);
+				placed.transform.localScale = item.scale;
+				SnapToGridObject snap = (SnapToGridObject)placed.GetComponent(typeof(SnapToGridObject));
 				if(item.snapToGrid && snap != null) {
 					snap.targetSize = item.targetSize;
 					snap.scaleDirection = item.scaleDirection;
@@ -79,8 +79,8 @@ public class LevelBlockManager : MonoBehaviour {
 		}
 		ScoreCalcBombing.StartRun(this.levelData.noOfBombs);
 		foreach(LevelLayoutData.BombingTargetNameItem target in this.levelData.bombingTargetNamesList) {
-			GameObject GO = (GameObject)Instantiate(Resources.Load(target.itemIdentifier, typeof(GameObject)), target.position, Quaternion.identity);
-			this.primeTargets.Add((BaseEnemy)GO.GetComponent(typeof(BaseEnemy)));
+			GameObject targetObject = (GameObject)Instantiate(Resources.Load(target.itemIdentifier, typeof(GameObject)), target.position, Quaternion.identity);
+			this.primeTargets.Add((BaseEnemy)targetObject.GetComponent(typeof(BaseEnemy)));
 			ScoreCalcBombing.AddPrimary(this.PrimeTargetName());
 		}
 		foreach(LevelLayoutData.SecondaryBombingDescriptions target in this.levelData.secondBombingTarget) {
