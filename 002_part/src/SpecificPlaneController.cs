@@ -31,9 +31,9 @@ public class SpecificPlaneController : PlaneScript {
 				// Allies face roughly toward +Z, from -30 to 30 degrees; enemies face back at
 				// them, from 150 to 210 degrees.
 				int Y = Random.Range(-30,30);
-				Vector3 pos = transform.eulerAngles;
-				pos.y = Y;
-				transform.eulerAngles= pos;
+				Vector3 angles = transform.eulerAngles;
+				angles.y = Y;
+				transform.eulerAngles= angles;
 				SetCollisionObject(0);
 				AllyPlane01.gameObject.SetActive(true);
 		
@@ -47,9 +47,9 @@ public class SpecificPlaneController : PlaneScript {
 			{
 				
 				int Y = Random.Range(150,210);
-				Vector3 pos = transform.eulerAngles;
-				pos.y = Y;
-				transform.eulerAngles= pos;
+				Vector3 angles = transform.eulerAngles;
+				angles.y = Y;
+				transform.eulerAngles= angles;
 				SetCollisionObject(1);
 				AllyPlane01.gameObject.SetActive(false);
 
@@ -63,9 +63,9 @@ public class SpecificPlaneController : PlaneScript {
 			{
 				
 				int Y = Random.Range(150,210);
-				Vector3 pos = transform.eulerAngles;
-				pos.y = Y;
-				transform.eulerAngles= pos;
+				Vector3 angles = transform.eulerAngles;
+				angles.y = Y;
+				transform.eulerAngles= angles;
 				SetCollisionObject(2);
 				AllyPlane01.gameObject.SetActive(false);
 
@@ -80,9 +80,9 @@ public class SpecificPlaneController : PlaneScript {
 			{
 				
 				int Y = Random.Range(150,210);
-				Vector3 pos = transform.eulerAngles;
-				pos.y = Y;
-				transform.eulerAngles= pos;
+				Vector3 angles = transform.eulerAngles;
+				angles.y = Y;
+				transform.eulerAngles= angles;
 				SetCollisionObject(3);
 				AllyPlane01.gameObject.SetActive(false);
 
@@ -101,9 +101,9 @@ public class SpecificPlaneController : PlaneScript {
 			if(AlliesTrueEnemiesFalse == true)
 			{
 				int Y = Random.Range(-30,30);
-				Vector3 pos = transform.eulerAngles;
-				pos.y = Y;
-				transform.eulerAngles= pos;
+				Vector3 angles = transform.eulerAngles;
+				angles.y = Y;
+				transform.eulerAngles= angles;
 				SetCollisionObject(5);
 				AllyPlane01.gameObject.SetActive(false);
 				EnemyPlane01.gameObject.SetActive(false);
@@ -115,9 +115,9 @@ public class SpecificPlaneController : PlaneScript {
 			else
 			{
 				int Y = Random.Range(150,210);
-				Vector3 pos = transform.eulerAngles;
-				pos.y = Y;
-				transform.eulerAngles= pos;
+				Vector3 angles = transform.eulerAngles;
+				angles.y = Y;
+				transform.eulerAngles= angles;
 
 				SetCollisionObject(4);
 				AllyPlane01.gameObject.SetActive(false);
@@ -132,18 +132,17 @@ public class SpecificPlaneController : PlaneScript {
 	}
 
 	public override void Update() {
-		bool i = true;
 		sinceLastHit += Time.deltaTime;
 		// Once the level ends or the bomber is destroyed, planes at zero health are forced into
 		// the ground-hit path.
-		if(DogfightController.LevelOver == i)
+		if(DogfightController.LevelOver)
 		{
 			if(!(Health > 0)) {
 				print("FAUX HIT GROuND");
 				HitTheGround();
 			}
 		}
-		if(DogfightController.BomberDestroyed == i)
+		if(DogfightController.BomberDestroyed)
 		{
 			if(!(Health > 0)) {
 				print("FAUX HIT GROuND");
@@ -166,10 +165,8 @@ public class SpecificPlaneController : PlaneScript {
 	}
 
 	public override void CheckCollisions() {
-		ColliderScript tmpCol = null;
-		ColliderScript col = (ColliderScript)ColliderObject.gameObject.gameObject.GetComponent(typeof(ColliderScript));
-		bool k = true;
-		if(col.HitGround == k) HitTheGround();
+		ColliderScript col = (ColliderScript)ColliderObject.gameObject.GetComponent(typeof(ColliderScript));
+		if(col.HitGround) HitTheGround();
 		// Being below y = -1 counts as hitting the ground even if the collider never reported it.
 		if(!(transform.position.y > -1)) HitTheGround();
 
@@ -191,7 +188,7 @@ public class SpecificPlaneController : PlaneScript {
 
 		// The difficulty factor grows with mission progress; at MissionUpto 248, the final value
 		// gains 0.5.
-		diffic += 1f*(float)SaveLoadData.currentSaveData.MissionUpto/248*.5f;
+		diffic += 1f*SaveLoadData.currentSaveData.MissionUpto/248*.5f;
 
 		float baserotat=.1f*diffic;
 		float multrotat=.2f*diffic;
