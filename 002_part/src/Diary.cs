@@ -47,26 +47,24 @@ public class Diary : MonoBehaviour
 	public static void AssignMissionTeam ()
 	{
 		SellectedPilots.clear();
-		int MissionFlightCount = 0;
 		// The third character of CurrentMissionStuff is read as a single digit, so the count is 0
 		// to 9; a non-digit there makes int.Parse throw.
-		MissionFlightCount = int.Parse(CurrentMissionStuff[2].ToString()); //the amount of hed pilots in the flight for the misson.
-		int i;
+		int MissionFlightCount = int.Parse(CurrentMissionStuff[2].ToString()); //the amount of hed pilots in the flight for the misson.
+		int rosterIndex;
 		for (; MissionFlightCount > 0; MissionFlightCount -= 1) {
 			
-			i = UnityEngine.Random.Range(0, SquadronRec.HowManyRoster());
+			rosterIndex = UnityEngine.Random.Range(0, SquadronRec.HowManyRoster());
 			// Rerolls until the index is not already chosen; if the roster holds fewer pilots than
 			// the flight count, this never ends.
-			while (!(CompareArray(i))) {
-				i = UnityEngine.Random.Range(0, SquadronRec.HowManyRoster());
+			while (!(CompareArray(rosterIndex))) {
+				rosterIndex = UnityEngine.Random.Range(0, SquadronRec.HowManyRoster());
 			}
-			SellectedPilots.push(i);
+			SellectedPilots.push(rosterIndex);
 		}
 		
 		PilotsInMission = string.Empty;
 
-		int j = 0;
-		for (j = 0; j < SellectedPilots.length; j += 1) {
+		for (int j = 0; j < SellectedPilots.length; j += 1) {
 			
 			PilotsInMission += SellectedPilots[j];
 			// No separator after the last entry, so Split("|") gives exactly one element per
@@ -75,11 +73,11 @@ public class Diary : MonoBehaviour
 		}
 	}
 
-	public static bool CompareArray (int NewVar)
+	public static bool CompareArray (int rosterIndex)
 	{
 		bool result = true;
 		for (int i = 0; i < SellectedPilots.length; i += 1) {
-			if (object.Equals(SellectedPilots[i], NewVar)) result = false;
+			if (object.Equals(SellectedPilots[i], rosterIndex)) result = false;
 		}
 		return result;
 	}
@@ -96,10 +94,9 @@ public class Diary : MonoBehaviour
 
 	public static string GetListORanks ()
 	{
-		string[] SplitMissionTeam;
 		// Splitting an empty string gives one empty element, which is why the empty check below
 		// must come before the parse loop.
-		SplitMissionTeam = PilotsInMission.Split("|"[0]);
+		string[] SplitMissionTeam = PilotsInMission.Split("|"[0]);
 		
 		string ReturnString = CharRec.GetPlayerRank(GlobalVars.PlayerSellected) + "\n";
 		
@@ -107,24 +104,23 @@ public class Diary : MonoBehaviour
 		if (PilotsInMission == string.Empty) return ReturnString;
 		
 		for (int i = 0; i < SplitMissionTeam.Length; i++) {
-			int theInt = int.Parse(SplitMissionTeam[i]);
-			ReturnString += (SquadronRec.GenerateSpecificRank(theInt) + "\n");
+			int rosterIndex = int.Parse(SplitMissionTeam[i]);
+			ReturnString += (SquadronRec.GenerateSpecificRank(rosterIndex) + "\n");
 		}
 		return ReturnString;
 	}
 
 	public static string GetListONames ()
 	{
-		string[] SplitMissionTeam;
-		SplitMissionTeam = PilotsInMission.Split("|"[0]);
+		string[] SplitMissionTeam = PilotsInMission.Split("|"[0]);
 		
 		string ReturnString = CharRec.RequestSpecificName(GlobalVars.PlayerSellected) + "\n";
 		
 		if (PilotsInMission == string.Empty) return ReturnString;
 		
 		for (int i = 0; i < SplitMissionTeam.Length; i++) {
-			int theInt = int.Parse(SplitMissionTeam[i]);
-			ReturnString += (SquadronRec.GetSpecificName(theInt) + "\n");
+			int rosterIndex = int.Parse(SplitMissionTeam[i]);
+			ReturnString += (SquadronRec.GetSpecificName(rosterIndex) + "\n");
 			
 		}
 		return ReturnString;
@@ -132,16 +128,15 @@ public class Diary : MonoBehaviour
 
 	public static string GetMissionRosterDiaryFormat ()
 	{
-		string[] SplitMissionTeam;
-		SplitMissionTeam = PilotsInMission.Split("|"[0]);
+		string[] SplitMissionTeam = PilotsInMission.Split("|"[0]);
 		
 		string ReturnString = CharRec.GetPlayerRank(GlobalVars.PlayerSellected) + "   " + CharRec.RequestSpecificName(GlobalVars.PlayerSellected) + "\n";
 		
 		if (PilotsInMission == string.Empty) return ReturnString;
 		
 		for (int i = 0; i < SplitMissionTeam.Length; i++) {
-			int theInt = int.Parse(SplitMissionTeam[i]);
-			ReturnString += (SquadronRec.GenerateSpecificRank(theInt) + "   " + SquadronRec.GetSpecificName(theInt) + "\n");
+			int rosterIndex = int.Parse(SplitMissionTeam[i]);
+			ReturnString += (SquadronRec.GenerateSpecificRank(rosterIndex) + "   " + SquadronRec.GetSpecificName(rosterIndex) + "\n");
 			
 		}
 		return ReturnString;
@@ -159,18 +154,16 @@ public class Diary : MonoBehaviour
 
 	public static string GetAllyFromPossInList (int AllyNeed)
 	{
-		string[] SplitAllyTeam;
-		SplitAllyTeam = PilotsInMission.Split("|"[0]);
+		string[] SplitAllyTeam = PilotsInMission.Split("|"[0]);
 		// AllyNeed is a slot in the flight, not a roster index; out of range throws.
 		return SplitAllyTeam[AllyNeed];
 	}
 
 	public static string GetAllyRankFromPossInList (int AllyNeed)
 	{
-		string[] SplitAllyTeam;
 		// The rank list starts with the player's rank, so slot 0 is the player and wingman slots
 		// start at 1.
-		SplitAllyTeam = GetListORanks().Split("\n"[0]);
+		string[] SplitAllyTeam = GetListORanks().Split("\n"[0]);
 		
 		return SplitAllyTeam[AllyNeed];
 	}
@@ -186,8 +179,7 @@ public class Diary : MonoBehaviour
 	/// </summary>
 	public static int AllyPilotPlaceFromID (int AllyID)
 	{
-		string[] SplitPilotTeam;
-		SplitPilotTeam = PilotsInMission.Split("|"[0]);
+		string[] SplitPilotTeam = PilotsInMission.Split("|"[0]);
 		for (int i = 0; i < SplitPilotTeam.Length; i++) {
 			if (SplitPilotTeam[i] == AllyID.ToString()) {
 				return i;
@@ -198,8 +190,7 @@ public class Diary : MonoBehaviour
 
 	public static int HowManyAllyPilots ()
 	{
-		string[] SplitPilotTeam;
-		SplitPilotTeam = PilotsInMission.Split("|"[0]);
+		string[] SplitPilotTeam = PilotsInMission.Split("|"[0]);
 		// Guards against the single empty element that Split returns for an empty string.
 		if (PilotsInMission != string.Empty)
 			return SplitPilotTeam.Length;
