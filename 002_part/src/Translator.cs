@@ -81,7 +81,7 @@ public class Translator : MonoBehaviour
 		// The settings are saved before the reload, so the saved code matches what
 		// LoadIntoMemoryText reads through LanguageState.
 		saveLoadSettings.Serialize();
-		LoadIntoMemoryText();;
+		LoadIntoMemoryText();
 	}
 	
 	/// <summary>
@@ -135,7 +135,7 @@ public class Translator : MonoBehaviour
 		}
 		else
 		{
-			LoadIntoMemoryText();;
+			LoadIntoMemoryText();
 			if(GlobalVars.BuildDevice() != buildDevices.PC)
 			Application.LoadLevel("ControllTypeSet") ;
 			else
@@ -329,7 +329,7 @@ public class Translator : MonoBehaviour
 	public static string  GetSkillRankName ( int SkillType ,   int Value   )
 	{
 		string SkillName = null ;
-		if(Value > 8 || Value < 1)
+		if(Value > SkillAjust.MaxSkill || Value < 1)
 		{
 			SkillName = "OUR" ;
 		}	
@@ -358,15 +358,15 @@ public class Translator : MonoBehaviour
 	/// </summary>
 	public static string  GetRandomDate ()
 	{
-		string [] GetMissionDate = GetText ("Dat" + (SaveLoadData.currentSaveData).MissionUpto.ToString()).Split(new char[]{'/'});
+		string [] DateFrom = GetText ("Dat" + (SaveLoadData.currentSaveData).MissionUpto.ToString()).Split(new char[]{'/'});
 		
-		string DayNumberFrom = GetMissionDate[0] ;
-		string MonthNumberFrom = GetMissionDate[1] ;
+		string DayNumberFrom = DateFrom[0] ;
+		string MonthNumberFrom = DateFrom[1] ;
 		
-		string [] GetMissionDateNext = GetText ("Dat" + ((SaveLoadData.currentSaveData).MissionUpto + 1).ToString()).Split(new char[]{'/'});
+		string [] DateTo = GetText ("Dat" + ((SaveLoadData.currentSaveData).MissionUpto + 1).ToString()).Split(new char[]{'/'});
 		
-		string DayNumberTo = GetMissionDateNext[0];
-		string MonthNumberTo = GetMissionDateNext[1] ;
+		string DayNumberTo = DateTo[0];
+		string MonthNumberTo = DateTo[1] ;
 		
 		UnityScript.Lang.Array CycledDates = new UnityScript.Lang.Array();
 		int Max;
@@ -383,7 +383,7 @@ public class Translator : MonoBehaviour
 			 Max = int.Parse(DayNumberTo);
 			for( i = day ;  i <= (Max) ;  i++)
 			{
-				CycledDates.Push(ReturnFormatedDate(i.ToString() + "/" + MonthNumberFrom + "/" + GetMissionDate[2]));
+				CycledDates.Push(ReturnFormatedDate(i.ToString() + "/" + MonthNumberFrom + "/" + DateFrom[2]));
 			}
 		}
 		
@@ -408,13 +408,13 @@ public class Translator : MonoBehaviour
 			if(MonthNumberFrom == "12") LastDay = 31;
 			for(i = day2 ;  i <= (LastDay) ;  i++)
 			{
-				CycledDates.Push(ReturnFormatedDate(i.ToString() + "/" + MonthNumberFrom + "/" + GetMissionDate[2]));
+				CycledDates.Push(ReturnFormatedDate(i.ToString() + "/" + MonthNumberFrom + "/" + DateFrom[2]));
 			
 			}
 			int LastDay1 = int.Parse(DayNumberTo);
 			for(i = 1 ;  i <= LastDay1 ;  i++)
 			{
-				CycledDates.Push(ReturnFormatedDate(i.ToString() + "/" + MonthNumberTo + "/" + GetMissionDate[2]));
+				CycledDates.Push(ReturnFormatedDate(i.ToString() + "/" + MonthNumberTo + "/" + DateFrom[2]));
 			
 			}
 			
@@ -492,11 +492,11 @@ public class Translator : MonoBehaviour
 	{
 		if(TranslationItem == "0")
 		{
-			return GetText("#SecLuit") as string ;
+			return GetText("#SecLuit") ;
 		}
 		else if(TranslationItem == "1")
 		{
-			return GetText("#Luit") as string ;
+			return GetText("#Luit") ;
 		}
 		else
 		{
@@ -591,26 +591,26 @@ public class Translator : MonoBehaviour
 				{
 					if(ValueIn >= 67 )
 					{
-						return GetText("#Leui") as string ;
+						return GetText("#Leui") ;
 					}
 					else
 					{
-						return GetText("#Maj") as string ;
+						return GetText("#Maj") ;
 					}
 				}
 				else
 				{
-					return GetText("#Capt") as string ;
+					return GetText("#Capt") ;
 				}
 			}
 			else
 			{
-				return GetText("#Luit") as string ;
+				return GetText("#Luit") ;
 			}
 		}
 		else
 		{
-			return GetText("#SecLuit") as string ;
+			return GetText("#SecLuit") ;
 		}
 	}
 	
@@ -618,19 +618,19 @@ public class Translator : MonoBehaviour
 	{
 		if(StateReq == 0)
 		{
-			return GetText("#Ok") as string ;
+			return GetText("#Ok") ;
 		}
 		else if(StateReq == 1)
 		{
-			return GetText("#KIA") as string ;
+			return GetText("#KIA") ;
 		}
 		else if(StateReq == 2)
 		{
-			return GetText("#Ditch") as string ;
+			return GetText("#Ditch") ;
 		}
 		else if(StateReq == 11)
 		{
-			return GetText("#SDown") as string ;
+			return GetText("#SDown") ;
 		}
 		else
 		{
@@ -673,19 +673,19 @@ public class Translator : MonoBehaviour
 	/// </summary>
 	public static  void  LoadIntoMemoryText ()
 	{
-		TextAsset text = Resources.Load("Translations") as TextAsset ;
+		TextAsset TranslationsFile = Resources.Load("Translations") as TextAsset ;
 		// Split only on '\n', so a trailing '\r' from CRLF line endings stays in the last column.
-		string [] RawData = text.text.Split(new char[]{'\n'});
+		string [] RawData = TranslationsFile.text.Split(new char[]{'\n'});
 		for(int i = 0; i < RawData.Length ; i++)
 		{
 			
-			string[] TempReplace = RawData[i].Split(new char[]{'|'});
-			if(TempReplace.Length == 8)
+			string[] Columns = RawData[i].Split(new char[]{'|'});
+			if(Columns.Length == 8)
 			{
-				if(TempReplace[0] != string.Empty) myHashtable[TempReplace[0]] = TempReplace[(int)LanguageState+1];
+				if(Columns[0] != string.Empty) myHashtable[Columns[0]] = Columns[(int)LanguageState+1];
 			}
 			else
-				print("ERROR AT " + i + " - " + TempReplace.Length);
+				print("ERROR AT " + i + " - " + Columns.Length);
 		}
 	}
 	
@@ -716,20 +716,20 @@ public class Translator : MonoBehaviour
 	
 	public static string  GetMissionEnding ( EndingTypes EndingType   )
 	{
-		int Size = 0 ;
+		int Variant = 0 ;
 		
 		string EndText ;
 		if(EndingType == EndingTypes.DogLostNoneWin)
 		{
 			// The int Range excludes the maximum, so this gives suffixes 0 to 10. Those keys must
 			// exist, or the missing-key marker is shown.
-			Size = (int)UnityEngine.Random.Range(0,11);
-			EndText = GetText ("#DogUnconVic"+ Size) ;
+			Variant = UnityEngine.Random.Range(0,11);
+			EndText = GetText ("#DogUnconVic"+ Variant) ;
 		}
 		else if(EndingType == EndingTypes.DogAllWingmenDead)
 		{
-			Size = (int)UnityEngine.Random.Range(0,4);
-			EndText = GetText ("#DogVicLosses" + Size) ;
+			Variant = UnityEngine.Random.Range(0,4);
+			EndText = GetText ("#DogVicLosses" + Variant) ;
 		}
 		else if (EndingType == EndingTypes.DogShotNoneWin)
 		{
@@ -741,8 +741,8 @@ public class Translator : MonoBehaviour
 		}
 		else if (EndingType == EndingTypes.DogKilledAlly)
 		{
-			Size = (int)UnityEngine.Random.Range(0,2);
-			EndText = GetText ("#DogRepp" + Size) ;
+			Variant = UnityEngine.Random.Range(0,2);
+			EndText = GetText ("#DogRepp" + Variant) ;
 		}
 		else if (EndingType == EndingTypes.DogShotDown)
 		{
@@ -750,8 +750,8 @@ public class Translator : MonoBehaviour
 		}
 		else if (EndingType == EndingTypes.DogDitch)
 		{
-			Size = (int)UnityEngine.Random.Range(0,2);
-			EndText = GetText ("#DogDitch" + Size) ;
+			Variant = UnityEngine.Random.Range(0,2);
+			EndText = GetText ("#DogDitch" + Variant) ;
 		}
 		else
 		EndText = EndingType == EndingTypes.StrafeVic?GetText ("#StrafeVic") :EndingType == EndingTypes.StrafeVicHD? GetText ("#StrafeVicHD") : EndingType == EndingTypes.StrafeFail? GetText ("#StrafeFail") :  EndingType == EndingTypes.StrafeShotDown? GetText ("#StrafeShotDown") :  EndingType == EndingTypes.BombVic? GetText ("#BombVic") :  EndingType == EndingTypes.BombFail? GetText ("#BombFail") :EndingType == EndingTypes.BombShot? GetText ("#BombShot") :"ERROR";
@@ -765,7 +765,7 @@ public class Translator : MonoBehaviour
 	/// </summary>
 	public static string  GetRandomMissionEndMsg ( int EndConditions   )
 	{
-		int Size = 0 ;
+		int Variant = 0 ;
 		print(EndConditions);
 		string EndMsg = "Null" ;
 		if(EndConditions == 1 )//Gun
@@ -774,38 +774,38 @@ public class Translator : MonoBehaviour
 		} 
 		else if(EndConditions == 2 )//Death
 		{
-			// Range(0,3) gives 0 to 2, so the Size == 3 branch is never reached.
-			Size = (int)UnityEngine.Random.Range(0,3);
-			if(Size == 0 )
+			// Range(0,3) gives 0 to 2, so the Variant == 3 branch is never reached.
+			Variant = UnityEngine.Random.Range(0,3);
+			if(Variant == 0 )
 			{
 				EndMsg = myHashtable["#Death01"] as string ;
 			}
-			else if(Size == 1 )
+			else if(Variant == 1 )
 			{
 				EndMsg = myHashtable["#Death02"] as string ;
 			}
-			else if(Size == 2 )
+			else if(Variant == 2 )
 			{
 				EndMsg = myHashtable["#Death03"] as string ;
 			}
-			else if(Size == 3 )
+			else if(Variant == 3 )
 			{
 				EndMsg = myHashtable["#Death04"] as string ;
 			}
 		}
 		else if(EndConditions == 3 )//Ditch
 		{
-			// Range(0,2) gives 0 to 1, so the Size == 2 branch is never reached.
-			Size = (int)UnityEngine.Random.Range(0,2);
-			if(Size == 0 )
+			// Range(0,2) gives 0 to 1, so the Variant == 2 branch is never reached.
+			Variant = UnityEngine.Random.Range(0,2);
+			if(Variant == 0 )
 			{
 				EndMsg = myHashtable["#Ditch01"] as string ;
 			}
-			else if(Size == 1 )
+			else if(Variant == 1 )
 			{
 				EndMsg = myHashtable["#Ditch02"] as string ;
 			}
-			else if(Size == 2 )
+			else if(Variant == 2 )
 			{
 				EndMsg = myHashtable["#Ditch03"] as string ;
 			}
