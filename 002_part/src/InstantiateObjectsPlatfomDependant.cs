@@ -19,7 +19,7 @@ public class InstantiateObjectsPlatfomDependant : MonoBehaviour {
 		Destroy( gameObject );
 	}
 
-	private void CreateObject( GameObject obj ) {
-		if( obj != null ) Instantiate( obj );
+	private void CreateObject( GameObject prefab ) {
+		if( prefab != null ) Instantiate( prefab );
 	}
 }
