@@ -133,13 +133,13 @@ public class MobileArrowBounce: MonoBehaviour {
 		}
 		
 		if(pointsLeft){
-			Vector3 v = target.eulerAngles;
-			v.z = pointLeftAngle;
-			target.eulerAngles = v;
+			Vector3 angles = target.eulerAngles;
+			angles.z = pointLeftAngle;
+			target.eulerAngles = angles;
 		}else{
-			Vector3 v = target.eulerAngles;
-			v.z = pointRightAngle;
-			target.eulerAngles = v;
+			Vector3 angles = target.eulerAngles;
+			angles.z = pointRightAngle;
+			target.eulerAngles = angles;
 		}
 		
      	// The value |sin(timeCount·t)| repeats every π/timeCount seconds. With timeCount 1, the
