@@ -18,9 +18,7 @@ public class JSSerialization : MonoBehaviour {
 			// DTDs are refused and no resolver is set, so external entities are not fetched.
 			settings.ProhibitDtd = true;
 			settings.XmlResolver = null;
-			var ret = serializer.Deserialize( XmlReader.Create( stream, settings ) );
-			stream.Close();
-			return ret;
+			return serializer.Deserialize( XmlReader.Create( stream, settings ) );
 		}
 	}
 
